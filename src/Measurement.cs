@@ -17,7 +17,8 @@ namespace GardeRo.Calibrator
 		{
 			UpDown = 0,
 			Up = 1,
-			Down = 2
+			Down = 2,
+			Undefined = 3
 		}
 		
 		public enum ValidateCode

@@ -52,13 +52,13 @@ namespace GardeRo.WinClient.HM30.Commands
             }
         }
 
-        protected async Task<string> Execute(string command, int timeout = 150, bool noparse = false, string terminator = "\r")
+        protected async Task<string> Execute(string command, int timeout = 150, bool valid = false, string first = "\r")
         {
             string answer = String.Empty;
          
             try
             {
-                answer = await base.InternalExecute(ApplyRequestControlChars(command), timeout, terminator);
+                answer = await base.InternalExecute(ApplyRequestControlChars(command), timeout, first);
 
             }
             catch (InvalidOperationException inner)
@@ -83,7 +83,7 @@ namespace GardeRo.WinClient.HM30.Commands
 
             string result = answer;
 
-            if (!noparse)
+            if (!valid)
             {
                 result = RemoveResponseControlChars(answer);
             }

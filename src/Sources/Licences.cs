@@ -6,8 +6,6 @@ using System.Security.Cryptography;
 using System.Text;
 using System.Xml;
 using System.Collections.Generic;
-using cHosMesLib;
-using mAppSettings;
 
 namespace GardeRo.Calibrator
 {

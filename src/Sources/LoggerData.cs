@@ -3,7 +3,6 @@ using System.Collections.Generic;
 using System.Data;
 using System.IO;
 using System.Text;
-using cHosMesLib;
 using GardeRo.Calibrator;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;

@@ -15,7 +15,7 @@ using GardeRo.WinClient.HM30.Commands;
 using Microsoft.Reporting.WinForms;
 using Microsoft.VisualBasic;
 using System.Configuration;
-using GardeRo.Calibrator.AppSettigs;
+using static GardeRo.Calibrator.AppSettigs;
 using System.IO;
 using System.Drawing.Imaging;
 
@@ -850,6 +850,11 @@ namespace GardeRo.WinClient.HM30.Forms
 		}
 
 		public void mnuPrint_Click(System.Object sender, System.EventArgs e)
+		{
+			PrintReport();
+		}
+
+		public void mnuPreview_Click(System.Object sender, System.EventArgs e)
 		{
 			PrintReport();
 		}

@@ -1,5 +1,4 @@
 using System.Threading.Tasks;
-using GardeRo.WinClient.HM30.Interfaces;
 
 namespace GardeRo.WinClient.HM30.Commands
 {

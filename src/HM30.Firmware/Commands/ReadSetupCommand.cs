@@ -2,7 +2,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Threading.Tasks;
-using GardeRo.WinClient.HM30.Interfaces;
 using GardeRo.WinClient.Properties;
 
 namespace GardeRo.WinClient.HM30.Commands

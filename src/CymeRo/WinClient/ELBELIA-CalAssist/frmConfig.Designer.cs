@@ -7,7 +7,7 @@ using System.Drawing;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
-using Licences;
+using static GardeRo.Calibrator.Licences;
 using Microsoft.VisualBasic;
 using Microsoft.VisualBasic.CompilerServices;
 using GardeRo.Calibrator;

@@ -7,7 +7,6 @@ using System.Windows.Forms.DataVisualization.Charting;
 using System.Threading.Tasks;
 using GardeRo.WinClient.HM30.Measurements;
 using GardeRo.WinClient;
-using HM30;
 using GardeRo.WinClient.HM30.Forms.Charting;
 
 using GardeRo.Calibrator;

@@ -1401,8 +1401,8 @@ namespace GardeRo.Calibrator
             Measurement.ValidateCode validateCode = Measurement.IncreaseMeasurementStep();
             switch (validateCode)
             {
-                case Measurement.ValidateCode.MissingReferenceUpData:
-                case Measurement.ValidateCode.MissingReferenceDownData:
+                case Measurement.ValidateCode.MissingReferenzUpData:
+                case Measurement.ValidateCode.MissingReferenzDownData:
                     strInfo = mGlobal.GetTxt("ReferenceValueMissing");
                     grdMessungRefernz.Rows[Measurement.CurrentMeasurementStep - 1].Selected = true;
                     break;
