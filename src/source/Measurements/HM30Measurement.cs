@@ -388,7 +388,7 @@ namespace GardeRo.WinClient.HM30.Measurements
                 if (actualvalues)
                 {
                     var file = new FileInfo(filepath);
-                    File.WriteAllLines(file.DirectoryName + "\\actualvalues.csv", new[] { header, lines.Last() }, Encoding.UTF8);
+                    File.WriteAllLines(Path.Combine(file.DirectoryName, "actualvalues.csv"), new[] { header, lines.Last() }, Encoding.UTF8);
                 }
             }
             catch (Exception)
@@ -417,7 +417,7 @@ namespace GardeRo.WinClient.HM30.Measurements
             {
                 var lines = new List<string>();
                 var dat = new FileInfo(fileName);
-                var filepath = dat.Directory + @"\" + dat.Name.Replace(dat.Extension, string.Empty) + "-alarmnotes.csv";
+                var filepath = Path.Combine(dat.DirectoryName, dat.Name.Replace(dat.Extension, string.Empty) + "-alarmnotes.csv");
 
                 var calcSince = DateTime.Now;
 
