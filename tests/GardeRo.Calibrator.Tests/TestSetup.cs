@@ -24,7 +24,7 @@ namespace GardeRo.Calibrator.Tests
             var dataPath = Path.Combine(Path.GetTempPath(), "GardeRoTests", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
             mGlobal.gl_Res = new ResourceManager("GardeRo.WinClient.Resources.MyResources", typeof(mGlobal).Assembly);
             mGlobal.gl_App_DataPath = dataPath;
-            mGlobal.gl_App_Path = Path.GetDirectoryName(typeof(mGlobal).Assembly.Location) + Path.DirectorySeparatorChar;
+            mGlobal.gl_App_Path = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
             mGlobal.gl_AppSettings = new AppSettigs(dataPath, true);
             mGlobal.gl_TemUnits = new List<TempUnitItem>
             {

@@ -1,0 +1,89 @@
+using System;
+using System.Data;
+using System.Globalization;
+using System.Linq;
+using System.Threading;
+using Microsoft.Reporting.WinForms;
+using Xunit;
+
+namespace GardeRo.Calibrator.Tests
+{
+    public class ReportTests
+    {
+        private static string PageText(LocalReport report)
+        {
+            return string.Join("\n", report.GetPages().SelectMany(p => p).Select(l => string.Join(" ", l.Cells)));
+        }
+
+        private static Device_HM35 Reference()
+        {
+            return new Device_HM35() { SerialNo = "4711", DeviceType = "HM35", DeviceUnit = "mbar", Tolerance = 0.1m, Temperature = 21m, Range = 2000m, TemperatureUnit = mGlobal.FindTempUnit(TempUnitItem.TempUnit.Celsius) };
+        }
+
+        [Theory]
+        [InlineData("en-US", "Calibration report")]
+        [InlineData("de-CH", "Kalibrierprotokoll")]
+        public void CalibrationReportTakesWhatPrintingSets(string culture, string title)
+        {
+            TestSetup.Init();
+            Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
+            var run = new Measurement() { NumMeasurementSteps = 2, MeasurementDirectionToDo = Measurement.MeasurementDirections.Up, CurrentMeasurementDirection = Measurement.MeasurementDirections.Up };
+            mGlobal.gl_ReferenceDevice = Reference();
+            run.InitMessdatenReferenz(0, 100);
+            run.InitMessdatenPruefling(0, 100);
+            for (var step = 1; step <= 2; step++)
+            {
+                run.CurrentMeasurementStep = step;
+                run.SetCurrentReferenzValue(step * 100m - 100m);
+                run.SetCurrentPrueflingValue(step * 100m - 99m);
+            }
+            var proof = new Device_Proof() { SerialNo = "P-1", DeviceType = "Gauge", DeviceUnit = "mbar", Tolerance = 1m, Fabricator = "Acme" };
+            var report = new LocalReport();
+            new Printing().PrintCalibrationReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameCali"), run.GetMeasurementDataTable(1m, "mbar"),
+                mGlobal.gl_ReferenceDevice, proof, DateTime.Now, "ReportLogo.gif", "Line one", "Line two", "Tester", "ok", report);
+            var text = PageText(report);
+            Assert.Contains(title, text);
+            Assert.Contains("Acme", text);
+            Assert.Contains("101", text);
+        }
+
+        [Fact]
+        public void DataLoggerReportTakesWhatPrintingSets()
+        {
+            TestSetup.Init();
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-CH");
+            var logger = new cLoggerData();
+            logger.Measurements.Rows.Add(1, 1, DateTime.Now, "1s", 1013.5m, 1013.5m, 21m);
+            var report = new LocalReport();
+            new Printing().PrintDataLoggerReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), logger.Measurements, DateTime.Now, Reference(),
+                "mbar", "Temperatur [°C]", "00:00:01", "ReportLogo.gif", "Line one", "Line two", "Tester", "", report);
+            var text = PageText(report);
+            Assert.Contains("Datenlogger-Protokoll", text);
+            Assert.Contains("1013.5", text);
+        }
+
+        [Fact]
+        public void UndeclaredParameterAndMissingDataAreRefused()
+        {
+            TestSetup.Init();
+            var report = new LocalReport() { ReportPath = mGlobal.GetReportPath() + "Klima.rdlc" };
+            Assert.Throws<ArgumentException>(() => report.SetParameters(new[] { new ReportParameter("Unknown", "x") }));
+            Assert.Throws<InvalidOperationException>(() => report.GetTotalPages());
+        }
+    }
+
+    public class TextTests
+    {
+        [Fact]
+        public void BothLanguagesHoldEveryText()
+        {
+            TestSetup.Init();
+            var neutral = mGlobal.gl_Res.GetResourceSet(CultureInfo.InvariantCulture, true, true).Cast<System.Collections.DictionaryEntry>().Select(e => (string)e.Key).ToList();
+            var german = mGlobal.gl_Res.GetResourceSet(new CultureInfo("de"), true, false).Cast<System.Collections.DictionaryEntry>().Select(e => (string)e.Key).ToList();
+            Assert.Empty(neutral.Except(german));
+            Assert.Equal("&File", mGlobal.GetTxt("mnuFile"));
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-CH");
+            Assert.Equal("&Datei", mGlobal.GetTxt("mnuFile"));
+        }
+    }
+}
