@@ -3,13 +3,13 @@
 DeviceCommand.cs on stdin/stdout (give it a serial port with socat, see start.sh) in the wire format that
 DeviceCommunication.cs parses: "data*checksum\\r", checksum = byte sum of "data*" modulo 256, in decimal.
 State: pressure drifting with time, a zero offset, a logger memory that can be read and erased.
-Usage: hm35.py [serial-number] [type] [range, e.g. "2000 mbar"]"""
+Usage: hm35.py [serial-number] [type] [unit: mbar or bar]"""
 import datetime, math, os, sys, threading, time
 
 SERIAL = sys.argv[1] if len(sys.argv) > 1 else "350123"
 TYPE = sys.argv[2] if len(sys.argv) > 2 else "HM35"
-RANGE = sys.argv[3] if len(sys.argv) > 3 else "2000 mbar"
-UNIT = RANGE.split()[-1]
+UNIT = sys.argv[3] if len(sys.argv) > 3 else "mbar"
+RANGE = "20 bar" if UNIT == "bar" else "2000 mbar"
 START = time.time()
 lock = threading.Lock()
 state = {"zero": 0.0, "stream": 0}
