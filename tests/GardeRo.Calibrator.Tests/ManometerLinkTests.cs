@@ -43,9 +43,10 @@ namespace GardeRo.Calibrator.Tests
                 if (state == DeviceCommunication.CommState.OK)
                     received[command] = data;
             };
+            var expected = commands.Count;
             communication.StartCommQueue(commands, false);
             var watch = Stopwatch.StartNew();
-            while ((communication.IsBusy || received.Count < commands.Count) && watch.Elapsed.TotalSeconds < 20)
+            while (received.Count < expected && watch.Elapsed.TotalSeconds < 20)
                 Thread.Sleep(100);
             communication.ClosePort();
         }
