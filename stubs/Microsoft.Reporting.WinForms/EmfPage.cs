@@ -1,5 +1,5 @@
 // Part of the report viewer stand-in: writes one laid out page as an A4 EMF. Text is drawn as filled polygons
-// (GraphicsPath.AddString, flattened), since libgdiplus plays polygon records but not text records.
+// (GraphicsPath.AddString, flattened), since libgdiplus plays polygon records but not text or bitmap records.
 using System;
 using System.Collections.Generic;
 using System.Drawing;
@@ -13,16 +13,26 @@ namespace Microsoft.Reporting.WinForms
     {
         // A4 at 100 dpi
         public const int Width = 827, Height = 1169, Margin = 60, LineHeight = 21;
+        public static readonly StringFormat CellFormat = new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter };
 
-        /// <summary>Calls draw(text, x, y, bold) for every cell of the page, in page pixels.</summary>
-        public static void Lay(List<ReportLine> lines, Action<string, float, float, bool> draw)
+        /// <summary>Calls draw(text, cell, bold) for every cell and drawImage(image, box) for every image of the page,
+        /// in page pixels.</summary>
+        public static void Lay(List<ReportLine> lines, Action<string, RectangleF, bool> draw, Action<Image, RectangleF> drawImage)
         {
             var y = Margin;
             foreach (var line in lines)
             {
+                if (line.Image != null)
+                {
+                    var height = ReportLine.ImageLines * LineHeight;
+                    var width = Math.Min(Width - 2 * Margin, height * line.Image.Width / (float)line.Image.Height);
+                    drawImage(line.Image, new RectangleF(Margin, y, width, width * line.Image.Height / line.Image.Width));
+                    y += height;
+                    continue;
+                }
                 var columnWidth = (Width - 2 * Margin) / (float)line.Cells.Length;
                 for (var i = 0; i < line.Cells.Length; i++)
-                    draw(line.Cells[i], Margin + i * columnWidth, y, line.Bold);
+                    draw(line.Cells[i], new RectangleF(Margin + i * columnWidth, y, columnWidth - 4, LineHeight), line.Bold);
                 y += LineHeight;
             }
         }
@@ -32,18 +42,18 @@ namespace Microsoft.Reporting.WinForms
             var records = new List<byte[]>();
             records.Add(Record(39, w => { w.Write(1); w.Write(0); w.Write(0); w.Write(0); }));  // EMR_CREATEBRUSHINDIRECT: black solid brush
             records.Add(Record(37, w => w.Write(1)));                                        // EMR_SELECTOBJECT
-            Lay(lines, (text, x, y, bold) =>
+            Lay(lines, (text, cell, bold) =>
             {
                 if (string.IsNullOrEmpty(text))
                     return;
                 using (var path = new GraphicsPath())
                 {
-                    path.AddString(text, FontFamily.GenericSansSerif, bold ? (int)FontStyle.Bold : (int)FontStyle.Regular, 13f, new PointF(x, y), StringFormat.GenericDefault);
+                    path.AddString(text, FontFamily.GenericSansSerif, bold ? (int)FontStyle.Bold : (int)FontStyle.Regular, 13f, cell, CellFormat);
                     path.Flatten();
                     if (path.PointCount > 0)
                         records.Add(PolyPolygon(path));
                 }
-            });
+            }, (image, box) => records.Add(Frame(box)));
             records.Add(Record(14, w => { w.Write(0); w.Write(16); w.Write(20); }));          // EMR_EOF
             var size = 108 + records.Sum(r => r.Length);
             var header = Record(1, w =>
@@ -58,6 +68,17 @@ namespace Microsoft.Reporting.WinForms
                 w.Write(210000); w.Write(297000);
             });
             return header.Concat(records.SelectMany(r => r)).ToArray();
+        }
+
+        /// <summary>libgdiplus plays no bitmap records: an image is printed as its frame</summary>
+        private static byte[] Frame(RectangleF box)
+        {
+            using (var path = new GraphicsPath())
+            {
+                path.AddRectangle(box);
+                path.AddRectangle(RectangleF.Inflate(box, -1, -1));
+                return PolyPolygon(path);
+            }
         }
 
         private static byte[] PolyPolygon(GraphicsPath path)

@@ -1,6 +1,6 @@
 // Stand-in for the report viewer's LocalReport (Microsoft.Reporting.WinForms is not served): a plain renderer.
-// It lays out the definition's text boxes (parameters filled) line by line and each table with the rows of its
-// data source, in pages; Render("Image") writes those pages as EMF (text as polygon outlines) that Mono can play.
+// It lays out the definition's text boxes (parameters filled) line by line, each table with the rows of its data
+// source, and an image given as a base64 parameter, in pages; Render("Image") writes those pages as EMF (text as polygon outlines) that Mono can play.
 using System;
 using System.Collections;
 using System.Collections.Generic;
@@ -57,11 +57,14 @@ namespace Microsoft.Reporting.WinForms
     {
     }
 
-    /// <summary>One line of a laid out page: one cell for a text box, one cell a column for a table row.</summary>
+    /// <summary>One line of a laid out page: one cell for a text box, one cell a column for a table row,
+    /// or an image that takes ImageLines lines.</summary>
     public sealed class ReportLine
     {
+        public const int ImageLines = 20;
         public string[] Cells;
         public bool Bold;
+        public System.Drawing.Image Image;
     }
 
     public sealed class LocalReport
@@ -125,16 +128,25 @@ namespace Microsoft.Reporting.WinForms
 
         public int GetTotalPages()
         {
-            return Math.Max(1, (Layout().Count + LinesPerPage - 1) / LinesPerPage);
+            return GetPages().Count;
         }
 
         /// <summary>The laid out pages.</summary>
         public List<List<ReportLine>> GetPages()
         {
-            var lines = Layout();
-            var pages = new List<List<ReportLine>>();
-            for (var i = 0; i < lines.Count || i == 0; i += LinesPerPage)
-                pages.Add(lines.Skip(i).Take(LinesPerPage).ToList());
+            var pages = new List<List<ReportLine>>() { new List<ReportLine>() };
+            var used = 0;
+            foreach (var line in Layout())
+            {
+                var height = line.Image == null ? 1 : ReportLine.ImageLines;
+                if (used + height > LinesPerPage && used > 0)
+                {
+                    pages.Add(new List<ReportLine>());
+                    used = 0;
+                }
+                pages[pages.Count - 1].Add(line);
+                used += height;
+            }
             return pages;
         }
 
@@ -181,6 +193,13 @@ namespace Microsoft.Reporting.WinForms
                 {
                     LayoutItems(item.SelectSingleNode("r:ReportItems", names), names, lines);
                 }
+                else if (item.LocalName == "Image")
+                {
+                    var match = ImageExpression.Match(item.SelectSingleNode("r:Value", names).InnerText);
+                    ReportParameter parameter;
+                    if (match.Success && parameters.TryGetValue(match.Groups[1].Value, out parameter) && !string.IsNullOrEmpty(parameter.Values[0]))
+                        lines.Add(new ReportLine() { Cells = new string[0], Image = System.Drawing.Image.FromStream(new MemoryStream(Convert.FromBase64String(parameter.Values[0]))) });
+                }
                 else if (item.LocalName == "Tablix")
                 {
                     var rows = item.SelectNodes("r:TablixBody/r:TablixRows/r:TablixRow", names);
@@ -212,6 +231,7 @@ namespace Microsoft.Reporting.WinForms
         }
 
         private static readonly Regex ParameterExpression = new Regex(@"^=Parameters!(\w+)\.Value(?:\((\d+)\))?$");
+        private static readonly Regex ImageExpression = new Regex(@"FromBase64String\(Parameters!(\w+)\.Value\)");
         private static readonly Regex FieldExpression = new Regex(@"^=Fields!(\w+)\.Value$");
 
         /// <summary>A literal, =Parameters!X.Value, =Parameters!X.Value(i) or =Fields!X.Value; any other expression is left empty.</summary>

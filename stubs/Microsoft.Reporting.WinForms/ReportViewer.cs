@@ -69,7 +69,8 @@ namespace Microsoft.Reporting.WinForms
                 using (var regular = new Font(FontFamily.GenericSansSerif, 9.75f))
                 using (var bold = new Font(FontFamily.GenericSansSerif, 9.75f, FontStyle.Bold))
                 {
-                    EmfPage.Lay(Pages[Index], (text, x, y, isBold) => e.Graphics.DrawString(text, isBold ? bold : regular, Brushes.Black, x, y));
+                    EmfPage.Lay(Pages[Index], (text, cell, isBold) => e.Graphics.DrawString(text, isBold ? bold : regular, Brushes.Black, cell, EmfPage.CellFormat),
+                        (image, box) => e.Graphics.DrawImage(image, box));
                 }
             }
         }

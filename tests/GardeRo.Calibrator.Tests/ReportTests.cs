@@ -2,7 +2,11 @@ using System;
 using System.Data;
 using System.Globalization;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Windows.Forms;
+using GardeRo.WinClient.HM30.Forms;
+using GardeRo.WinClient.HM30.Measurements;
 using Microsoft.Reporting.WinForms;
 using Xunit;
 
@@ -60,6 +64,26 @@ namespace GardeRo.Calibrator.Tests
             var text = PageText(report);
             Assert.Contains("Datenlogger-Protokoll", text);
             Assert.Contains("1013.5", text);
+        }
+
+        [Fact]
+        public void ClimateReportTakesWhatTheModuleSets()
+        {
+            TestSetup.Init();
+            var measurement = new HM30Measurement();
+            measurement.AlarmNotes.Add(new AlarmNotes() { MeasurementTime = DateTime.Now, Alarm = "Barometer: Alarm max 1000" });
+            using (var module = new ucKlima())
+            {
+                typeof(ucKlima).GetField("Measurement", BindingFlags.NonPublic | BindingFlags.Instance).SetValue(module, measurement);
+                module.mnuPrint_Click(null, EventArgs.Empty);
+            }
+            var preview = Application.OpenForms.OfType<frmPreview>().Single();
+            var lines = preview.Report.GetPages().SelectMany(p => p).ToList();
+            preview.Close();
+            Assert.Contains(lines, l => l.Image != null);
+            var text = string.Join("\n", lines.Select(l => string.Join(" ", l.Cells)));
+            Assert.Contains("Climate report", text);
+            Assert.Contains("Barometer: Alarm max 1000", text);
         }
 
         [Fact]
