@@ -15,7 +15,7 @@ namespace GardeRo.Calibrator
         internal DataGridView grdMeasurements = new DataGridView()
         {
             Dock = DockStyle.Fill, ReadOnly = true, AllowUserToAddRows = false, AllowUserToDeleteRows = false, MultiSelect = false,
-            SelectionMode = DataGridViewSelectionMode.FullRowSelect, AutoSizeColumnsMode = DataGridViewAutoSizeColumnsMode.Fill
+            SelectionMode = DataGridViewSelectionMode.FullRowSelect
         };
         internal Button btnOK = new Button() { DialogResult = DialogResult.OK };
         internal Button btnDelete = new Button();
@@ -56,8 +56,9 @@ namespace GardeRo.Calibrator
             foreach (DataGridViewColumn column in grdMeasurements.Columns)
             {
                 var caption = table.Columns[column.DataPropertyName].Caption;
-                column.Visible = !string.IsNullOrEmpty(caption) && caption != column.DataPropertyName;
+                column.Visible = !string.IsNullOrEmpty(caption);
                 column.HeaderText = caption;
+                column.AutoSizeMode = DataGridViewAutoSizeColumnMode.Fill;
             }
         }
 

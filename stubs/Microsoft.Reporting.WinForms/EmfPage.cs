@@ -40,8 +40,8 @@ namespace Microsoft.Reporting.WinForms
         public static byte[] Write(List<ReportLine> lines)
         {
             var records = new List<byte[]>();
-            records.Add(Record(39, w => { w.Write(1); w.Write(0); w.Write(0); w.Write(0); }));  // EMR_CREATEBRUSHINDIRECT: black solid brush
-            records.Add(Record(37, w => w.Write(1)));                                        // EMR_SELECTOBJECT
+            records.Add(Record(37, w => w.Write(unchecked((int)0x80000004))));               // EMR_SELECTOBJECT: stock black brush
+            records.Add(Record(37, w => w.Write(unchecked((int)0x80000008))));               // EMR_SELECTOBJECT: stock null pen
             Lay(lines, (text, cell, bold) =>
             {
                 if (string.IsNullOrEmpty(text))
@@ -50,55 +50,84 @@ namespace Microsoft.Reporting.WinForms
                 {
                     path.AddString(text, FontFamily.GenericSansSerif, bold ? (int)FontStyle.Bold : (int)FontStyle.Regular, 13f, cell, CellFormat);
                     path.Flatten();
-                    if (path.PointCount > 0)
-                        records.Add(PolyPolygon(path));
+                    records.AddRange(Fill(path, cell.Right));
                 }
-            }, (image, box) => records.Add(Frame(box)));
+            }, (image, box) => records.AddRange(Frame(box)));
             records.Add(Record(14, w => { w.Write(0); w.Write(16); w.Write(20); }));          // EMR_EOF
-            var size = 108 + records.Sum(r => r.Length);
+            var size = 88 + records.Sum(r => r.Length);
             var header = Record(1, w =>
             {
                 WriteRect(w, 0, 0, Width - 1, Height - 1);      // bounds, pixels
                 WriteRect(w, 0, 0, 21000, 29700);               // frame, 0.01 mm
                 w.Write(0x464D4520); w.Write(0x10000); w.Write(size); w.Write(records.Count + 1);
-                w.Write((short)2); w.Write((short)0);           // handles, reserved
+                w.Write((short)1); w.Write((short)0);           // handles, reserved
                 w.Write(0); w.Write(0); w.Write(0);             // description, palette
                 w.Write(Width); w.Write(Height); w.Write(210); w.Write(297);
-                w.Write(0); w.Write(0); w.Write(0);             // pixel format, OpenGL
-                w.Write(210000); w.Write(297000);
-            });
+            });                                                 // the plain 88-byte header: libgdiplus starts reading records there
             return header.Concat(records.SelectMany(r => r)).ToArray();
         }
 
         /// <summary>libgdiplus plays no bitmap records: an image is printed as its frame</summary>
-        private static byte[] Frame(RectangleF box)
+        private static IEnumerable<byte[]> Frame(RectangleF box)
         {
             using (var path = new GraphicsPath())
             {
                 path.AddRectangle(box);
-                path.AddRectangle(RectangleF.Inflate(box, -1, -1));
-                return PolyPolygon(path);
+                path.AddPolygon(new[] { new PointF(box.Left + 1, box.Top + 1), new PointF(box.Left + 1, box.Bottom - 1), new PointF(box.Right - 1, box.Bottom - 1), new PointF(box.Right - 1, box.Top + 1) });
+                return Fill(path, float.MaxValue);
             }
         }
 
-        private static byte[] PolyPolygon(GraphicsPath path)
+        /// <summary>
+        /// Fills the path's figures. libgdiplus fills each polygon on its own, so the figures that run the other way
+        /// round than the largest one (the holes of glyphs) are filled white afterwards; figures of fewer than three
+        /// points (libgdiplus refuses them) and those that reach past clipRight (text wider than its cell) are left out.
+        /// </summary>
+        private static IEnumerable<byte[]> Fill(GraphicsPath path, float clipRight)
         {
-            var points = path.PathPoints;
+            var figures = new List<List<PointF>>();
+            var all = path.PathPoints;
             var types = path.PathTypes;
-            var counts = new List<int>();
-            for (var i = 0; i < points.Length; i++)
+            for (var i = 0; i < all.Length; i++)
             {
                 if ((types[i] & (byte)PathPointType.PathTypeMask) == (byte)PathPointType.Start)
-                    counts.Add(0);
-                counts[counts.Count - 1]++;
+                    figures.Add(new List<PointF>());
+                figures[figures.Count - 1].Add(all[i]);
             }
-            var bounds = path.GetBounds();
+            figures.RemoveAll(f => f.Count < 3 || f.Max(p => p.X) > clipRight);
+            if (figures.Count == 0)
+                yield break;
+            var outer = Math.Sign(figures.Select(Area).OrderByDescending(Math.Abs).First());
+            yield return PolyPolygon(figures.Where(f => Math.Sign(Area(f)) == outer).ToList());
+            var holes = figures.Where(f => Math.Sign(Area(f)) != outer).ToList();
+            if (holes.Count > 0)
+            {
+                yield return Record(37, w => w.Write(unchecked((int)0x80000000)));              // stock white brush
+                yield return PolyPolygon(holes);
+                yield return Record(37, w => w.Write(unchecked((int)0x80000004)));              // stock black brush
+            }
+        }
+
+        private static double Area(List<PointF> figure)
+        {
+            double area = 0;
+            for (var i = 0; i < figure.Count; i++)
+            {
+                var next = figure[(i + 1) % figure.Count];
+                area += figure[i].X * next.Y - next.X * figure[i].Y;
+            }
+            return area;
+        }
+
+        private static byte[] PolyPolygon(List<List<PointF>> figures)
+        {
+            var points = figures.SelectMany(f => f).ToArray();
             return Record(91, w =>                                                           // EMR_POLYPOLYGON16
             {
-                WriteRect(w, (int)bounds.Left, (int)bounds.Top, (int)Math.Ceiling(bounds.Right), (int)Math.Ceiling(bounds.Bottom));
-                w.Write(counts.Count);
+                WriteRect(w, (int)points.Min(p => p.X), (int)points.Min(p => p.Y), (int)Math.Ceiling(points.Max(p => p.X)), (int)Math.Ceiling(points.Max(p => p.Y)));
+                w.Write(figures.Count);
                 w.Write(points.Length);
-                counts.ForEach(w.Write);
+                figures.ForEach(f => w.Write(f.Count));
                 foreach (var p in points)
                 {
                     w.Write((short)Math.Round(p.X));
