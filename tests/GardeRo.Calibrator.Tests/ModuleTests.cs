@@ -1,0 +1,148 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Windows.Forms;
+using GardeRo.WinClient.HM30.Forms;
+using Xunit;
+
+namespace GardeRo.Calibrator.Tests
+{
+    /// <summary>
+    /// The calibration and data logger modules as the main window hosts them, offline, with saved data
+    /// </summary>
+    public class ModuleTests
+    {
+        private static Device_HM35 Reference()
+        {
+            return new Device_HM35() { SerialNo = "4711", DeviceType = "HM35", DeviceUnit = "mbar", Tolerance = 0.1m, Temperature = 21m, Range = 2000m, TemperatureUnit = mGlobal.FindTempUnit(TempUnitItem.TempUnit.Celsius) };
+        }
+
+        private static Measurement SaveCalibration()
+        {
+            mGlobal.gl_ReferenceDevice = Reference();
+            var run = new Measurement() { NumMeasurementSteps = 2, MeasurementDirectionToDo = Measurement.MeasurementDirections.Up, CurrentMeasurementDirection = Measurement.MeasurementDirections.Up };
+            run.InitMessdatenReferenz(0, 100);
+            run.InitMessdatenPruefling(0, 100);
+            for (var step = 1; step <= 2; step++)
+            {
+                run.CurrentMeasurementStep = step;
+                run.SetCurrentReferenzValue(step * 100m - 100m);
+                run.SetCurrentPrueflingValue(step * 100m - 99m);
+            }
+            run.MeasurementTime = new DateTime(2026, 5, 4, 10, 30, 0);
+            run.SaveData(mGlobal.gl_ReferenceDevice, new Device_Proof() { SerialNo = "P-1", DeviceType = "Gauge", Tolerance = 1m, Fabricator = "Acme" }, "Tester", "mbar");
+            return run;
+        }
+
+        /// <summary>answers like a user working offline: "Offline" to the start question, OK to messages</summary>
+        private static void Offline(Form dialog)
+        {
+            dialog.DialogResult = dialog is FrmMessageBox ? DialogResult.Cancel : dialog is frmMeasurements ? DialogResult.None : DialogResult.OK;
+            var list = dialog as frmMeasurements;
+            if (list != null)
+                list.btnOK.PerformClick();
+        }
+
+        private static T Open<T>(T module) where T : Control, WinClient.Forms.IScreenModule
+        {
+            var host = new Form() { Width = 1100, Height = 700 };
+            host.Controls.Add(module);
+            host.Show();
+            DialogAnswer.While(module.InitForm, Offline);
+            return module;
+        }
+
+        [Fact]
+        public void CalibrationOpensASavedRunChosenInTheList()
+        {
+            TestSetup.Init();
+            SaveCalibration();
+            mGlobal.gl_ReferenceDevice = null;
+            var module = Open(new ucCali());
+            var dialogs = DialogAnswer.While(() => module.mnuLoad_Click(null, EventArgs.Empty), Offline);
+            Assert.Contains(dialogs, d => d is frmMeasurements);
+            Assert.Equal("P-1", module.txtProofSerialNo.Text);
+            Assert.Equal("4711", module.txtRefSerialNo.Text);
+            Assert.Equal(101m, Convert.ToDecimal(module.grdMessungPruefling.Rows[1].Cells["IstUpPruef"].Value));
+            module.FindForm().Dispose();
+        }
+
+        [Fact]
+        public void DeletingInTheListRemovesTheRunFromTheFile()
+        {
+            TestSetup.Init();
+            SaveCalibration();
+            var saved = new Measurement();
+            saved.LoadAllSavedData();
+            using (var list = new frmMeasurements(saved))
+            {
+                list.Show();
+                DialogAnswer.While(list.btnDelete.PerformClick, d => d.DialogResult = DialogResult.OK);
+                Assert.False(list.btnOK.Enabled);
+            }
+            var reloaded = new Measurement();
+            reloaded.LoadAllSavedData();
+            Assert.Equal(0, reloaded.SavedMeasurements.Tables["Properties"].Rows.Count);
+        }
+
+        [Fact]
+        public void ProofDeviceProfileIsSavedFoundAndDeleted()
+        {
+            TestSetup.Init();
+            mGlobal.gl_ProofDevices = new ProofDevices();
+            var module = Open(new ucCali());
+            module.txtProofFabricator.Text = "Acme";
+            module.txtProofType.Text = "Bourdon 100";
+            module.txtProofSerialNo.Text = "G-778";
+            DialogAnswer.While(module.tsbSavePoofDeviceProfil.PerformClick, d => d.DialogResult = DialogResult.OK);
+            var stored = mGlobal.DeserializeXMLStringToObject<ProofDevices>(mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ProofDevices, ""));
+            Assert.NotNull(stored.Find("Acme", "Bourdon 100", "G-778"));
+            Assert.Equal(0, module.cboProofDevices.ComboBox.SelectedIndex);
+
+            DialogAnswer.While(module.tsbDeletePoofDeviceProfil.PerformClick, d => d.DialogResult = DialogResult.Yes);
+            stored = mGlobal.DeserializeXMLStringToObject<ProofDevices>(mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ProofDevices, ""));
+            Assert.Empty(stored);
+            module.FindForm().Dispose();
+        }
+
+        [Fact]
+        public void DataLoggerChangesTheUnitOfEveryValue()
+        {
+            TestSetup.Init();
+            var logger = new cLoggerData();
+            for (var i = 0; i < 3; i++)
+                logger.Measurements.Rows.Add(0, i + 1, new DateTime(2026, 3, 2, 8, 0, i), "1s", 1000m + 100m * i, 1000m, 21m);
+            logger.SaveData(Reference(), "Tester");
+
+            var module = Open(new ucDataLogger());
+            DialogAnswer.While(() => module.mnuLoad_Click(null, EventArgs.Empty), Offline);
+            Assert.Equal(3, module.grdMessungen.Rows.Count);
+            DialogAnswer.While(module.btnCalc.PerformClick, d =>
+            {
+                ((frmChangeUnit)d).SelectedUnit = "bar";
+                d.DialogResult = DialogResult.OK;
+            });
+            Assert.Equal(new[] { 1m, 1.1m, 1.2m }, module.grdMessungen.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDecimal(r.Cells["Pressure"].Value)));
+            Assert.Equal(1.1m, decimal.Parse(module.txtAverage.Text));
+            module.FindForm().Dispose();
+        }
+
+        [Fact]
+        public void CsvExportsHoldTheValues()
+        {
+            var folder = TestSetup.Init();
+            var run = SaveCalibration();
+            run.SaveDataToCSV(folder + "calibration.csv");
+            var lines = File.ReadAllLines(folder + "calibration.csv");
+            Assert.StartsWith("Pressure [mbar] up;", lines[0]);
+            Assert.StartsWith("101;1;1;", lines[2]);
+
+            var logger = new cLoggerData();
+            logger.Measurements.Rows.Add(0, 1, new DateTime(2026, 3, 2, 8, 0, 0), "1s", 1013.5m, 1013.5m, 21.5m);
+            logger.SaveDataToCSV(folder + "logger.csv", "mbar", "°C");
+            lines = File.ReadAllLines(folder + "logger.csv");
+            Assert.Equal("No;Time;Interval;Pressure [mbar];Temperature [°C];", lines[0]);
+            Assert.EndsWith(";1s;1013.5;21.5;", lines[1]);
+        }
+    }
+}
