@@ -12,28 +12,6 @@ namespace GardeRo.Calibrator.Tests
     /// </summary>
     public class ModuleTests
     {
-        private static Device_HM35 Reference()
-        {
-            return new Device_HM35() { SerialNo = "4711", DeviceType = "HM35", DeviceUnit = "mbar", Tolerance = 0.1m, Temperature = 21m, Range = 2000m, TemperatureUnit = mGlobal.FindTempUnit(TempUnitItem.TempUnit.Celsius) };
-        }
-
-        private static Measurement SaveCalibration()
-        {
-            mGlobal.gl_ReferenceDevice = Reference();
-            var run = new Measurement() { NumMeasurementSteps = 2, MeasurementDirectionToDo = Measurement.MeasurementDirections.Up, CurrentMeasurementDirection = Measurement.MeasurementDirections.Up };
-            run.InitMessdatenReferenz(0, 100);
-            run.InitMessdatenPruefling(0, 100);
-            for (var step = 1; step <= 2; step++)
-            {
-                run.CurrentMeasurementStep = step;
-                run.SetCurrentReferenzValue(step * 100m - 100m);
-                run.SetCurrentPrueflingValue(step * 100m - 99m);
-            }
-            run.MeasurementTime = new DateTime(2026, 5, 4, 10, 30, 0);
-            run.SaveData(mGlobal.gl_ReferenceDevice, new Device_Proof() { SerialNo = "P-1", DeviceType = "Gauge", Tolerance = 1m, Fabricator = "Acme" }, "Tester", "mbar");
-            return run;
-        }
-
         /// <summary>answers like a user working offline: "Offline" to the start question, OK to messages</summary>
         private static void Offline(Form dialog)
         {
@@ -56,7 +34,7 @@ namespace GardeRo.Calibrator.Tests
         public void CalibrationOpensASavedRunChosenInTheList()
         {
             TestSetup.Init();
-            SaveCalibration();
+            TestSetup.SaveCalibration();
             mGlobal.gl_ReferenceDevice = null;
             var module = Open(new ucCali());
             var dialogs = DialogAnswer.While(() => module.mnuLoad_Click(null, EventArgs.Empty), Offline);
@@ -71,7 +49,7 @@ namespace GardeRo.Calibrator.Tests
         public void DeletingInTheListRemovesTheRunFromTheFile()
         {
             TestSetup.Init();
-            SaveCalibration();
+            TestSetup.SaveCalibration();
             var saved = new Measurement();
             saved.LoadAllSavedData();
             using (var list = new frmMeasurements(saved))
@@ -112,7 +90,7 @@ namespace GardeRo.Calibrator.Tests
             var logger = new cLoggerData();
             for (var i = 0; i < 3; i++)
                 logger.Measurements.Rows.Add(0, i + 1, new DateTime(2026, 3, 2, 8, 0, i), "1s", 1000m + 100m * i, 1000m, 21m);
-            logger.SaveData(Reference(), "Tester");
+            logger.SaveData(TestSetup.Reference(), "Tester");
 
             var module = Open(new ucDataLogger());
             DialogAnswer.While(() => module.mnuLoad_Click(null, EventArgs.Empty), Offline);
@@ -131,7 +109,7 @@ namespace GardeRo.Calibrator.Tests
         public void CsvExportsHoldTheValues()
         {
             var folder = TestSetup.Init();
-            var run = SaveCalibration();
+            var run = TestSetup.SaveCalibration();
             run.SaveDataToCSV(folder + "calibration.csv");
             var lines = File.ReadAllLines(folder + "calibration.csv");
             Assert.StartsWith("Pressure [mbar] up;", lines[0]);

@@ -19,11 +19,6 @@ namespace GardeRo.Calibrator.Tests
             return string.Join("\n", report.GetPages().SelectMany(p => p).Select(l => string.Join(" ", l.Cells)));
         }
 
-        private static Device_HM35 Reference()
-        {
-            return new Device_HM35() { SerialNo = "4711", DeviceType = "HM35", DeviceUnit = "mbar", Tolerance = 0.1m, Temperature = 21m, Range = 2000m, TemperatureUnit = mGlobal.FindTempUnit(TempUnitItem.TempUnit.Celsius) };
-        }
-
         [Theory]
         [InlineData("en-US", "Calibration report")]
         [InlineData("de-CH", "Kalibrierprotokoll")]
@@ -31,16 +26,7 @@ namespace GardeRo.Calibrator.Tests
         {
             TestSetup.Init();
             Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
-            var run = new Measurement() { NumMeasurementSteps = 2, MeasurementDirectionToDo = Measurement.MeasurementDirections.Up, CurrentMeasurementDirection = Measurement.MeasurementDirections.Up };
-            mGlobal.gl_ReferenceDevice = Reference();
-            run.InitMessdatenReferenz(0, 100);
-            run.InitMessdatenPruefling(0, 100);
-            for (var step = 1; step <= 2; step++)
-            {
-                run.CurrentMeasurementStep = step;
-                run.SetCurrentReferenzValue(step * 100m - 100m);
-                run.SetCurrentPrueflingValue(step * 100m - 99m);
-            }
+            var run = TestSetup.SaveCalibration();
             var proof = new Device_Proof() { SerialNo = "P-1", DeviceType = "Gauge", DeviceUnit = "mbar", Tolerance = 1m, Fabricator = "Acme" };
             var report = new LocalReport();
             new Printing().PrintCalibrationReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameCali"), run.GetMeasurementDataTable(1m, "mbar"),
@@ -59,7 +45,7 @@ namespace GardeRo.Calibrator.Tests
             var logger = new cLoggerData();
             logger.Measurements.Rows.Add(1, 1, DateTime.Now, "1s", 1013.5m, 1013.5m, 21m);
             var report = new LocalReport();
-            new Printing().PrintDataLoggerReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), logger.Measurements, DateTime.Now, Reference(),
+            new Printing().PrintDataLoggerReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), logger.Measurements, DateTime.Now, TestSetup.Reference(),
                 "mbar", "Temperatur [°C]", "00:00:01", "ReportLogo.gif", "Line one", "Line two", "Tester", "", report);
             var text = PageText(report);
             Assert.Contains("Datenlogger-Protokoll", text);

@@ -35,5 +35,28 @@ namespace GardeRo.Calibrator.Tests
             mGlobal.gl_Compensation = new cCompensation("");
             return dataPath;
         }
+
+        public static Device_HM35 Reference()
+        {
+            return new Device_HM35() { SerialNo = "4711", DeviceType = "HM35", DeviceUnit = "mbar", Tolerance = 0.1m, Temperature = 21m, Range = 2000m, TemperatureUnit = mGlobal.FindTempUnit(TempUnitItem.TempUnit.Celsius) };
+        }
+
+        /// <summary>a two-step upward calibration run, saved to Calibration.data</summary>
+        public static Measurement SaveCalibration()
+        {
+            mGlobal.gl_ReferenceDevice = Reference();
+            var run = new Measurement() { NumMeasurementSteps = 2, MeasurementDirectionToDo = Measurement.MeasurementDirections.Up, CurrentMeasurementDirection = Measurement.MeasurementDirections.Up };
+            run.InitMessdatenReferenz(0, 100);
+            run.InitMessdatenPruefling(0, 100);
+            for (var step = 1; step <= 2; step++)
+            {
+                run.CurrentMeasurementStep = step;
+                run.SetCurrentReferenzValue(step * 100m - 100m);
+                run.SetCurrentPrueflingValue(step * 100m - 99m);
+            }
+            run.MeasurementTime = new DateTime(2026, 5, 4, 10, 30, 0);
+            run.SaveData(mGlobal.gl_ReferenceDevice, new Device_Proof() { SerialNo = "P-1", DeviceType = "Gauge", Tolerance = 1m, Fabricator = "Acme" }, "Tester", "mbar");
+            return run;
+        }
     }
 }
