@@ -65,6 +65,7 @@ namespace GardeRo.Calibrator
 		private void frmMain_FormClosing(object sender, FormClosingEventArgs e)
 		{
 			try {
+				e.Cancel = false;
 				SetDefaultValues();
 				if (ActiveScreenModule != null) {
 					ActiveScreenModule.FormClosing();

@@ -13,7 +13,24 @@ namespace Microsoft.Reporting.WinForms
     {
         // A4 at 100 dpi
         public const int Width = 827, Height = 1169, Margin = 60, LineHeight = 21;
-        public static readonly StringFormat CellFormat = new StringFormat(StringFormatFlags.NoWrap) { Trimming = StringTrimming.EllipsisCharacter };
+        public static readonly StringFormat CellFormat = new StringFormat() { Trimming = StringTrimming.EllipsisCharacter };
+
+        /// <summary>The lines a report line takes: an image ImageLines, text as many as its longest cell needs when wrapped
+        /// in its column (the definition's text boxes can grow).</summary>
+        public static int LinesOf(ReportLine line)
+        {
+            if (line.Image != null)
+                return ReportLine.ImageLines;
+            using (var bitmap = new Bitmap(1, 1))
+            using (var graphics = Graphics.FromImage(bitmap))
+            using (var font = new Font(FontFamily.GenericSansSerif, 13f, line.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Pixel))
+                return line.Cells.Select(c => (int)Math.Ceiling(graphics.MeasureString(c ?? "", font, (int)ColumnWidth(line) - 4, CellFormat).Height / LineHeight)).DefaultIfEmpty(1).Max();
+        }
+
+        private static float ColumnWidth(ReportLine line)
+        {
+            return (Width - 2 * Margin) / (float)line.Cells.Length;
+        }
 
         /// <summary>Calls draw(text, cell, bold) for every cell and drawImage(image, box) for every image of the page,
         /// in page pixels.</summary>
@@ -22,18 +39,15 @@ namespace Microsoft.Reporting.WinForms
             var y = Margin;
             foreach (var line in lines)
             {
+                var height = line.Lines * LineHeight;
                 if (line.Image != null)
                 {
-                    var height = ReportLine.ImageLines * LineHeight;
                     var width = Math.Min(Width - 2 * Margin, height * line.Image.Width / (float)line.Image.Height);
                     drawImage(line.Image, new RectangleF(Margin, y, width, width * line.Image.Height / line.Image.Width));
-                    y += height;
-                    continue;
                 }
-                var columnWidth = (Width - 2 * Margin) / (float)line.Cells.Length;
                 for (var i = 0; i < line.Cells.Length; i++)
-                    draw(line.Cells[i], new RectangleF(Margin + i * columnWidth, y, columnWidth - 4, LineHeight), line.Bold);
-                y += LineHeight;
+                    draw(line.Cells[i], new RectangleF(Margin + i * ColumnWidth(line), y, ColumnWidth(line) - 4, height), line.Bold);
+                y += height;
             }
         }
 
@@ -74,14 +88,15 @@ namespace Microsoft.Reporting.WinForms
             {
                 path.AddRectangle(box);
                 path.AddPolygon(new[] { new PointF(box.Left + 1, box.Top + 1), new PointF(box.Left + 1, box.Bottom - 1), new PointF(box.Right - 1, box.Bottom - 1), new PointF(box.Right - 1, box.Top + 1) });
-                return Fill(path, float.MaxValue);
+                return Fill(path, float.MaxValue).ToList();
             }
         }
 
         /// <summary>
-        /// Fills the path's figures. libgdiplus fills each polygon on its own, so the figures that run the other way
-        /// round than the largest one (the holes of glyphs) are filled white afterwards; figures of fewer than three
-        /// points (libgdiplus refuses them) and those that reach past clipRight (text wider than its cell) are left out.
+        /// Fills the path's figures. libgdiplus fills each polygon on its own, so they are filled by how deep each lies
+        /// inside the others: outlines black, their holes white over them, a figure inside a hole (the c of ©) black
+        /// again; figures of fewer than three points (libgdiplus refuses them) and those that reach past clipRight
+        /// (text wider than its cell) are left out.
         /// </summary>
         private static IEnumerable<byte[]> Fill(GraphicsPath path, float clipRight)
         {
@@ -97,26 +112,23 @@ namespace Microsoft.Reporting.WinForms
             figures.RemoveAll(f => f.Count < 3 || f.Max(p => p.X) > clipRight);
             if (figures.Count == 0)
                 yield break;
-            var outer = Math.Sign(figures.Select(Area).OrderByDescending(Math.Abs).First());
-            yield return PolyPolygon(figures.Where(f => Math.Sign(Area(f)) == outer).ToList());
-            var holes = figures.Where(f => Math.Sign(Area(f)) != outer).ToList();
-            if (holes.Count > 0)
+            foreach (var layer in figures.GroupBy(f => figures.Count(other => other != f && Inside(f[0], other))).OrderBy(g => g.Key))
             {
-                yield return Record(37, w => w.Write(unchecked((int)0x80000000)));              // stock white brush
-                yield return PolyPolygon(holes);
-                yield return Record(37, w => w.Write(unchecked((int)0x80000004)));              // stock black brush
+                yield return Record(37, w => w.Write(unchecked((int)(layer.Key % 2 == 0 ? 0x80000004 : 0x80000000))));   // stock black or white brush
+                yield return PolyPolygon(layer.ToList());
             }
+            yield return Record(37, w => w.Write(unchecked((int)0x80000004)));
         }
 
-        private static double Area(List<PointF> figure)
+        private static bool Inside(PointF point, List<PointF> figure)
         {
-            double area = 0;
-            for (var i = 0; i < figure.Count; i++)
+            var inside = false;
+            for (int i = 0, j = figure.Count - 1; i < figure.Count; j = i++)
             {
-                var next = figure[(i + 1) % figure.Count];
-                area += figure[i].X * next.Y - next.X * figure[i].Y;
+                if ((figure[i].Y > point.Y) != (figure[j].Y > point.Y) && point.X < (figure[j].X - figure[i].X) * (point.Y - figure[i].Y) / (figure[j].Y - figure[i].Y) + figure[i].X)
+                    inside = !inside;
             }
-            return area;
+            return inside;
         }
 
         private static byte[] PolyPolygon(List<List<PointF>> figures)

@@ -65,6 +65,8 @@ namespace Microsoft.Reporting.WinForms
         public string[] Cells;
         public bool Bold;
         public System.Drawing.Image Image;
+        /// <summary>The lines it takes on its page (EmfPage.LinesOf), set when the pages are laid out.</summary>
+        public int Lines = 1;
     }
 
     public sealed class LocalReport
@@ -138,7 +140,8 @@ namespace Microsoft.Reporting.WinForms
             var used = 0;
             foreach (var line in Layout())
             {
-                var height = line.Image == null ? 1 : ReportLine.ImageLines;
+                line.Lines = EmfPage.LinesOf(line);
+                var height = line.Lines;
                 if (used + height > LinesPerPage && used > 0)
                 {
                     pages.Add(new List<ReportLine>());
@@ -225,8 +228,8 @@ namespace Microsoft.Reporting.WinForms
         private string TextOf(XmlNode textbox, XmlNamespaceManager names, Func<string, object> row)
         {
             var text = new StringBuilder();
-            foreach (XmlNode value in textbox.SelectNodes(".//r:TextRun/r:Value", names))
-                text.Append(Evaluate(value.InnerText, row));
+            foreach (XmlNode run in textbox.SelectNodes(".//r:TextRun", names))
+                text.Append(Evaluate(run.SelectSingleNode("r:Value", names).InnerText, row, run.SelectSingleNode("r:Style/r:Format", names)?.InnerText));
             return text.ToString();
         }
 
@@ -234,8 +237,9 @@ namespace Microsoft.Reporting.WinForms
         private static readonly Regex ImageExpression = new Regex(@"FromBase64String\(Parameters!(\w+)\.Value\)");
         private static readonly Regex FieldExpression = new Regex(@"^=Fields!(\w+)\.Value$");
 
-        /// <summary>A literal, =Parameters!X.Value, =Parameters!X.Value(i) or =Fields!X.Value; any other expression is left empty.</summary>
-        private string Evaluate(string expression, Func<string, object> row)
+        /// <summary>A literal, =Parameters!X.Value, =Parameters!X.Value(i) or =Fields!X.Value (a number in the run's format);
+        /// any other expression is left empty.</summary>
+        private string Evaluate(string expression, Func<string, object> row, string format)
         {
             if (!expression.StartsWith("="))
                 return expression;
@@ -250,7 +254,10 @@ namespace Microsoft.Reporting.WinForms
             }
             match = FieldExpression.Match(expression);
             if (match.Success && row != null)
-                return Convert.ToString(row(match.Groups[1].Value));
+            {
+                var value = row(match.Groups[1].Value);
+                return value is IFormattable && format != null ? ((IFormattable)value).ToString(format, null) : Convert.ToString(value);
+            }
             return "";
         }
     }

@@ -1,7 +1,8 @@
 // Stand-in for the chart control of System.Windows.Forms.DataVisualization (Debian's Mono ships only a skeleton whose
 // Chart.BeginInit and ChartAreas.Add throw NotImplementedException): a plain line chart with the members the program
 // calls. It draws the enabled series of the first chart area against a time axis, a primary and a secondary Y axis,
-// point markers with their labels, and reports a range selected with the mouse on the X axis.
+// point markers with their labels, and reports a range selected with the mouse on the X axis. It redraws when a
+// series is switched on or off or a point's marker or label changes, as the real chart does.
 using System.Collections.Generic;
 using System.Collections.ObjectModel;
 using System.ComponentModel;
@@ -113,12 +114,16 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
     public class DataPoint
     {
+        internal Action Changed;
+        private string label;
+        private MarkerStyle markerStyle;
+
         public double XValue { get; set; }
         public double[] YValues { get; set; }
         public bool IsEmpty { get; set; }
-        public string Label { get; set; }
+        public string Label { get { return label; } set { label = value; Changed?.Invoke(); } }
         public string LabelToolTip { get; set; }
-        public MarkerStyle MarkerStyle { get; set; }
+        public MarkerStyle MarkerStyle { get { return markerStyle; } set { markerStyle = value; Changed?.Invoke(); } }
         public int MarkerBorderWidth { get; set; }
         public Color MarkerBorderColor { get; set; }
         public ChartDashStyle LabelBorderDashStyle { get; set; }
@@ -163,6 +168,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
 
         protected override void InsertItem(int index, DataPoint item)
         {
+            item.Changed = Changed;
             base.InsertItem(index, item);
             Changed();
         }
@@ -189,6 +195,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
     public class Series
     {
         internal Chart Chart;
+        private bool enabled = true;
 
         public Series(string name)
         {
@@ -197,7 +204,7 @@ namespace System.Windows.Forms.DataVisualization.Charting
         }
 
         public string Name { get; set; }
-        public bool Enabled { get; set; } = true;
+        public bool Enabled { get { return enabled; } set { enabled = value; Chart?.Invalidate(); } }
         public AxisType YAxisType { get; set; }
         public string ToolTip { get; set; }
         public SeriesChartType ChartType { get; set; }

@@ -122,5 +122,28 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal("No;Time;Interval;Pressure [mbar];Temperature [°C];", lines[0]);
             Assert.EndsWith(";1s;1013.5;21.5;", lines[1]);
         }
+
+        [Fact]
+        public void ExitClosesTheMainWindowFromTheDataLogger()
+        {
+            TestSetup.Init();
+            var settings = WinClient.Properties.Settings.Default;
+            var lastModule = settings.LastScreenModule;
+            try
+            {
+                settings.LastScreenModule = (int)WinClient.Forms.ScreenModuleTypes.DataLogger;
+                frmMain main = null;
+                DialogAnswer.While(() => main = new frmMain(), Offline);
+                main.Show();
+                main.Size = new System.Drawing.Size(1000, 650);
+                DialogAnswer.While(main.mnuExit.PerformClick, Offline);
+                Assert.True(main.IsDisposed);
+                Assert.Equal(new System.Drawing.Size(1000, 650), settings.frmMainSize);
+            }
+            finally
+            {
+                settings.LastScreenModule = lastModule;
+            }
+        }
     }
 }

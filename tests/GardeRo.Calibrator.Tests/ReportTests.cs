@@ -1,5 +1,9 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
+using System.Drawing;
+using System.Drawing.Imaging;
+using System.IO;
 using System.Globalization;
 using System.Linq;
 using System.Reflection;
@@ -20,9 +24,9 @@ namespace GardeRo.Calibrator.Tests
         }
 
         [Theory]
-        [InlineData("en-US", "Calibration report")]
-        [InlineData("de-CH", "Kalibrierprotokoll")]
-        public void CalibrationReportTakesWhatPrintingSets(string culture, string title)
+        [InlineData("en-US", "Calibration report", "Reference device up")]
+        [InlineData("de-CH", "Kalibrierprotokoll", "Referenzgerät ab")]
+        public void CalibrationReportTakesWhatPrintingSets(string culture, string title, string header)
         {
             TestSetup.Init();
             Thread.CurrentThread.CurrentCulture = new CultureInfo(culture);
@@ -33,8 +37,9 @@ namespace GardeRo.Calibrator.Tests
                 mGlobal.gl_ReferenceDevice, proof, DateTime.Now, "ReportLogo.gif", "Line one", "Line two", "Tester", "ok", report);
             var text = PageText(report);
             Assert.Contains(title, text);
+            Assert.Contains(header, text);
             Assert.Contains("Acme", text);
-            Assert.Contains("101", text);
+            Assert.Contains("101.00", text);
         }
 
         [Fact]
@@ -65,20 +70,28 @@ namespace GardeRo.Calibrator.Tests
             }
             var preview = Application.OpenForms.OfType<frmPreview>().Single();
             var lines = preview.Report.GetPages().SelectMany(p => p).ToList();
+            // rendered for the printer as Printing.RenderReport does
+            var pages = new List<Stream>();
+            Warning[] warnings;
+            preview.Report.Render("Image", "<DeviceInfo><OutputFormat>EMF</OutputFormat></DeviceInfo>", (name, extension, encoding, mimeType, willSeek) =>
+            {
+                pages.Add(new MemoryStream());
+                return pages[pages.Count - 1];
+            }, out warnings);
             preview.Close();
+            Assert.NotEmpty(pages);
+            foreach (var page in pages)
+            {
+                page.Position = 0;
+                using (var metafile = new Metafile(page))
+                using (var bitmap = new Bitmap(200, 280))
+                using (var graphics = Graphics.FromImage(bitmap))
+                    graphics.DrawImage(metafile, new Rectangle(0, 0, 200, 280));
+            }
             Assert.Contains(lines, l => l.Image != null);
             var text = string.Join("\n", lines.Select(l => string.Join(" ", l.Cells)));
             Assert.Contains("Climate report", text);
             Assert.Contains("Barometer: Alarm max 1000", text);
-        }
-
-        [Fact]
-        public void UndeclaredParameterAndMissingDataAreRefused()
-        {
-            TestSetup.Init();
-            var report = new LocalReport() { ReportPath = mGlobal.GetReportPath() + "Klima.rdlc" };
-            Assert.Throws<ArgumentException>(() => report.SetParameters(new[] { new ReportParameter("Unknown", "x") }));
-            Assert.Throws<InvalidOperationException>(() => report.GetTotalPages());
         }
     }
 

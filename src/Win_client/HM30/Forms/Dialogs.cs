@@ -168,7 +168,7 @@ namespace GardeRo.WinClient.HM30.Forms
                 grdNotes.Columns["MeasurementTime"].HeaderText = mGlobal.GetTxt("lblDateZeit");
                 grdNotes.Columns["Alarm"].HeaderText = mGlobal.GetTxt("lblAlarm");
                 grdNotes.Columns["Acknowledged"].HeaderText = mGlobal.GetTxt("lblAcknowledged");
-                grdNotes.Columns["AcknowledgeTime"].HeaderText = mGlobal.GetTxt("lblDateZeit");
+                grdNotes.Columns["AcknowledgeTime"].HeaderText = mGlobal.GetTxt("lblAcknowledgeTime");
                 grdNotes.Columns["Comment"].HeaderText = mGlobal.GetTxt("lblRemark");
             }
             base.Refresh();
