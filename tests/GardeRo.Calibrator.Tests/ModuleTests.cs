@@ -132,6 +132,7 @@ namespace GardeRo.Calibrator.Tests
             try
             {
                 settings.LastScreenModule = (int)WinClient.Forms.ScreenModuleTypes.DataLogger;
+                mGlobal.gl_frmSplash = new frmSplashScreen();   // as at the start: the main window closes it when shown
                 frmMain main = null;
                 DialogAnswer.While(() => main = new frmMain(), Offline);
                 main.Show();
