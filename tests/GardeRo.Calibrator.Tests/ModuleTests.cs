@@ -129,6 +129,7 @@ namespace GardeRo.Calibrator.Tests
             TestSetup.Init();
             var settings = WinClient.Properties.Settings.Default;
             var lastModule = settings.LastScreenModule;
+            var splash = mGlobal.gl_frmSplash;
             try
             {
                 settings.LastScreenModule = (int)WinClient.Forms.ScreenModuleTypes.DataLogger;
@@ -144,6 +145,7 @@ namespace GardeRo.Calibrator.Tests
             finally
             {
                 settings.LastScreenModule = lastModule;
+                mGlobal.gl_frmSplash = splash;
             }
         }
     }
