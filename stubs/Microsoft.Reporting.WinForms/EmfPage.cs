@@ -15,7 +15,7 @@ namespace Microsoft.Reporting.WinForms
         public const int Width = 827, Height = 1169, Margin = 60, LineHeight = 21;
         public static readonly StringFormat CellFormat = new StringFormat() { Trimming = StringTrimming.EllipsisCharacter };
 
-        /// <summary>The lines a report line takes: an image ImageLines, text as many as its longest cell needs when wrapped
+        /// <summary>The lines a report line takes: an image ImageLines, text at least one, as many as its longest cell needs wrapped
         /// in its column (the definition's text boxes can grow).</summary>
         public static int LinesOf(ReportLine line)
         {
@@ -24,7 +24,7 @@ namespace Microsoft.Reporting.WinForms
             using (var bitmap = new Bitmap(1, 1))
             using (var graphics = Graphics.FromImage(bitmap))
             using (var font = new Font(FontFamily.GenericSansSerif, 13f, line.Bold ? FontStyle.Bold : FontStyle.Regular, GraphicsUnit.Pixel))
-                return line.Cells.Select(c => (int)Math.Ceiling(graphics.MeasureString(c ?? "", font, (int)ColumnWidth(line) - 4, CellFormat).Height / LineHeight)).DefaultIfEmpty(1).Max();
+                return Math.Max(1, line.Cells.Select(c => (int)Math.Ceiling(graphics.MeasureString(c ?? "", font, (int)ColumnWidth(line) - 4, CellFormat).Height / LineHeight)).DefaultIfEmpty(1).Max());
         }
 
         private static float ColumnWidth(ReportLine line)
@@ -88,7 +88,7 @@ namespace Microsoft.Reporting.WinForms
             {
                 path.AddRectangle(box);
                 path.AddPolygon(new[] { new PointF(box.Left + 1, box.Top + 1), new PointF(box.Left + 1, box.Bottom - 1), new PointF(box.Right - 1, box.Bottom - 1), new PointF(box.Right - 1, box.Top + 1) });
-                return Fill(path, float.MaxValue).ToList();
+                return Fill(path, float.MaxValue).ToList();         // read before the path is disposed
             }
         }
 
