@@ -265,14 +265,14 @@ namespace GardeRo.Calibrator
 					// Falls Wert am Startpunkt = 0 dann Faktor vom letzten Wert holen
 					if (Convert.ToDecimal(MessdatenPruefling.Rows[i]["Messwert"]) == 0m)
 					{
-						decimal decFactor = Convert.ToDecimal(MessdatenReferenz.Rows[MessdatenReferenz.Rows.Count - 1]["Messwert"]) * Convert.ToDecimal(MessdatenPruefling.Rows[MessdatenPruefling.Rows.Count - 1]["IstUp"]) / Convert.ToDecimal(MessdatenPruefling.Rows[MessdatenPruefling.Rows.Count - 1]["Messwert"]);
+						decimal decFactor = Convert.ToDecimal(MessdatenReferenz.Rows[MessdatenReferenz.Rows.Count - 1]["Messwert"]) * Convert.ToDecimal(MessdatenPruefling.Rows[MessdatenPruefling.Rows.Count - 1][blnDoUpEvaluation ? "IstUp" : "IstDown"]) / Convert.ToDecimal(MessdatenPruefling.Rows[MessdatenPruefling.Rows.Count - 1]["Messwert"]);
 						if ((blnDoUpEvaluation))
 						{
 							decIstUp = decFactor * Convert.ToDecimal(MessdatenPruefling.Rows[i]["IstUp"]) / Convert.ToDecimal(MessdatenPruefling.Rows[MessdatenPruefling.Rows.Count - 1]["IstUp"]);
 						}
 						if ((blnDoDownEvaluation))
 						{
-							decIstDown = decFactor * Convert.ToDecimal(MessdatenPruefling.Rows[i]["IstDown"]) / Convert.ToDecimal(MessdatenPruefling.Rows[MessdatenPruefling.Rows.Count - 1]["IstUp"]);
+							decIstDown = decFactor * Convert.ToDecimal(MessdatenPruefling.Rows[i]["IstDown"]) / Convert.ToDecimal(MessdatenPruefling.Rows[MessdatenPruefling.Rows.Count - 1][blnDoUpEvaluation ? "IstUp" : "IstDown"]);
 						}
 					}
 					else
@@ -615,11 +615,11 @@ namespace GardeRo.Calibrator
 			DeviceRef = Device.FindCurrentDevice(new string[] { Conversions.ToString(newRow["Ref_Type"]), "", Conversions.ToString(newRow["Ref_SerialNo"]) });
 			if (DeviceRef == null)
 			{
-				object[] parms = new object[] { newRow["Device_Type"] };
+				object[] parms = new object[] { newRow["Ref_Type"] };
 				bool[] parmsAreByRef = new bool[] { true };
 				if (parmsAreByRef[0])
 				{
-					newRow["Device_Type"] = parms[0];
+					newRow["Ref_Type"] = parms[0];
 				}
 
 				DeviceRef = (IDevice)NewLateBinding.LateGet(null, typeof(Device), "FindCurrentDevice", parms, null, null, parmsAreByRef);

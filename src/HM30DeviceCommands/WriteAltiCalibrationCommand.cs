@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace GardeRo.WinClient.HM30.Commands
@@ -9,7 +10,7 @@ namespace GardeRo.WinClient.HM30.Commands
 
         public async Task Execute()
         {
-            await Execute("setalti " + Alti, -1);
+            await Execute("setalti " + Alti.ToString(CultureInfo.InvariantCulture), -1);
         }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Globalization;
 using System.Threading.Tasks;
 
 namespace GardeRo.WinClient.HM30.Commands
@@ -9,7 +10,7 @@ namespace GardeRo.WinClient.HM30.Commands
 
         public async Task Execute()
         {
-            await Execute("setqnh " + QNH, 150);
+            await Execute("setqnh " + QNH.ToString(CultureInfo.InvariantCulture), 150);
         }
     }
 }

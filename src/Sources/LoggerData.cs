@@ -75,7 +75,7 @@ namespace GardeRo.Calibrator
             {
                 oRow["Device_SerialNo"] = Device.SerialNo;
                 oRow["Device_Type"] = Device.DeviceType;
-                oRow["Device_Class"] = Device.Tolerance;
+                oRow["Device_Class"] = (object)Device.Tolerance ?? DBNull.Value;
                 oRow["Device_Temp"] = Device.Temperature.Value;
                 oRow["Device_TempUnit"] = Device.TemperatureUnit.Unit;
                 oRow["Device_MaxPressure"] = Device.Range.Value;
@@ -145,7 +145,7 @@ namespace GardeRo.Calibrator
                 return false;
             }
 
-            DeviceRef.Tolerance =(decimal?)oMeasurement["Device_Class"];
+            DeviceRef.Tolerance = oMeasurement["Device_Class"] as decimal?;
             DeviceRef.Temperature = Convert.ToDecimal(oMeasurement["Device_Temp"]);
             DeviceRef.TemperatureUnit = mGlobal.FindTempUnit((TempUnitItem.TempUnit)oMeasurement["Device_TempUnit"]);
             DeviceRef.Range = Convert.ToDecimal(oMeasurement["Device_MaxPressure"]);

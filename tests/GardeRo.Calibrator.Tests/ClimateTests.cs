@@ -1,12 +1,18 @@
 using System;
 using System.Collections.Generic;
+using System.Globalization;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
 using System.Threading.Tasks;
+using System.Windows.Forms;
+using System.Windows.Forms.DataVisualization.Charting;
 using GardeRo.WinClient.Connections;
 using GardeRo.WinClient.HM30;
 using GardeRo.WinClient.HM30.Commands;
+using GardeRo.WinClient.HM30.Forms;
+using GardeRo.WinClient.HM30.Forms.Charting;
 using GardeRo.WinClient.HM30.Measurements;
 using GardeRo.WinClient.HM30.Measurements.Validation;
 using Xunit;
@@ -34,7 +40,7 @@ namespace GardeRo.Calibrator.Tests
         public Task<string> WriteAndReadAsync(string strSendData, int sleep, string terminator)
         {
             var command = strSendData.Trim();
-            if (command == "readrecord")
+            if (command == "readrecord" && !Answers.ContainsKey(command))
                 return Task.FromResult(string.Concat(new[]
                 {
                     "1.3.2026 8:0:0 10 s", "BARO[mbar] TEMP1[?C]", "966.1 21.0", "966.3 out of range", "966.2 21.4", "record stopped", "record end", "ok"
@@ -76,6 +82,20 @@ namespace GardeRo.Calibrator.Tests
         }
 
         [Fact]
+        public async Task CalibrationValuesAreSentWithADecimalPointInAnyLanguage()
+        {
+            TestSetup.Init();
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");
+            var connection = new FakeHM30Connection();
+            connection.Answers["setqnh 1013.5"] = "ok";
+            connection.Answers["setalti 412.5"] = "ok";
+            var device = new HM30Device();
+            await device.Connect(connection);
+            await device.SaveDefaultQNH(1013.5m);
+            await device.SaveAltiCalibration(412.5m);
+        }
+
+        [Fact]
         public async Task ErrorAnswersAndSilenceBecomeCommandExceptions()
         {
             TestSetup.Init();
@@ -114,6 +134,83 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal(966.5m, first.First(v => v.SensorKey == "BARO").Value);
             Assert.Null(first.First(v => v.SensorKey == "TEMP2").Value);
             Assert.Null(received.Last().MeasurementValues);
+        }
+
+        [Fact]
+        public async Task MeasurementStoppedAndStartedAgainPollsInOneLoop()
+        {
+            TestSetup.Init();
+            var device = new HM30Device();
+            await device.Connect(new FakeHM30Connection());
+            var first = new ManualResetEventSlim();
+            var reads = 0;
+            device.Measurement += (s, e) =>
+            {
+                first.Set();
+                Interlocked.Increment(ref reads);
+            };
+            device.StartMeasurement(500);
+            Assert.True(first.Wait(5000));
+            device.StopMeasurement();
+            Interlocked.Exchange(ref reads, 0);
+            device.StartMeasurement(500);
+            await Task.Delay(1200);
+            device.StopMeasurement();
+            // one loop reads at 0, 500 and 1000 ms; the stopped one must not read as well
+            Assert.InRange(reads, 1, 3);
+        }
+
+        [Fact]
+        public async Task DatatransferWithoutRecordsOffersNothingToOpen()
+        {
+            TestSetup.Init();
+            var connection = new FakeHM30Connection();
+            connection.Answers["readrecord"] = "ok";
+            var device = new HM30Device();
+            await device.Connect(connection);
+            using (var dialog = new FrmDatatransfer(device))
+            {
+                dialog.Show();
+                var records = (ListBox)typeof(FrmDatatransfer).GetField("lstRecords", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog);
+                records.SelectedIndex = 0;
+                Assert.False(((Button)typeof(FrmDatatransfer).GetField("btnOk", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(dialog)).Enabled);
+            }
+        }
+
+        [Fact]
+        public void PlannedStartCancelledDoesNotStart()
+        {
+            TestSetup.Init();
+            var device = new HM30Device();
+            device.Connect(new FakeHM30Connection()).Wait();
+            var context = SynchronizationContext.Current;
+            SynchronizationContext.SetSynchronizationContext(new WindowsFormsSynchronizationContext());   // as on the program's window thread
+            try
+            {
+                using (var dialog = new FrmMeasurement(device))
+                {
+                    dialog.Show();
+                    var flags = BindingFlags.NonPublic | BindingFlags.Instance;
+                    var start = DateTime.Now.AddSeconds(1);
+                    ((DateTimePicker)typeof(FrmMeasurement).GetField("dtpDateStart", flags).GetValue(dialog)).Value = start;
+                    ((DateTimePicker)typeof(FrmMeasurement).GetField("dtpTimeStart", flags).GetValue(dialog)).Value = start;
+                    typeof(FrmMeasurement).GetMethod("btnStart_Click", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    Assert.True(((Panel)typeof(FrmMeasurement).GetField("pnlPlannedMeasurment", flags).GetValue(dialog)).Visible);
+                    typeof(FrmMeasurement).GetMethod("btnCancel_Click", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
+                    var until = DateTime.Now.AddSeconds(2);
+                    while (DateTime.Now < until)
+                    {
+                        Application.DoEvents();
+                        Thread.Sleep(20);
+                    }
+                    Assert.Null(dialog.Measurement);
+                    Assert.True(dialog.Visible);
+                }
+            }
+            finally
+            {
+                SynchronizationContext.SetSynchronizationContext(context);
+            }
         }
 
         [Fact]
@@ -166,13 +263,29 @@ namespace GardeRo.Calibrator.Tests
         }
 
         [Fact]
+        public void RecordingSavesAgainOnceTheFileCanBeWritten()
+        {
+            var folder = Path.Combine(TestSetup.Init(), "records");
+            var file = Path.Combine(folder, "climate.csv");
+            var measurement = new HM30Measurement() { FileName = file };
+            measurement.AddSensor(HM30DeviceSensorFactory.GetDefaults.First(s => s.Key == "BARO"), true, null, null, null, null);
+            var start = new DateTime(2026, 3, 1, 8, 0, 0);
+            measurement.AddRange(Reading(start, 990m));
+            Assert.False(File.Exists(file));
+            Directory.CreateDirectory(folder);
+            measurement.AddRange(Reading(start.AddSeconds(10), 995m));
+            Assert.Equal(3, File.ReadAllLines(file).Length);
+        }
+
+        [Fact]
         public void SavedCsvWithAlarmNotesLoadsAgain()
         {
             var folder = TestSetup.Init();
             Directory.CreateDirectory(folder);
+            Thread.CurrentThread.CurrentCulture = new CultureInfo("de-DE");   // the alarm limit is written "1000,5"
             var measurement = new HM30Measurement() { AlarmNotesEnabled = true };
             foreach (var sensor in HM30DeviceSensorFactory.GetDefaults)
-                measurement.AddSensor(sensor, sensor.Key == "BARO", null, 1000m, null, null);
+                measurement.AddSensor(sensor, sensor.Key == "BARO", null, 1000.5m, null, null);
             var start = new DateTime(2026, 3, 1, 8, 0, 0);
             measurement.AddRange(Reading(start, 990m));
             measurement.AddRange(Reading(start.AddSeconds(10), 1005m));
@@ -180,7 +293,7 @@ namespace GardeRo.Calibrator.Tests
             var note = measurement.AlarmNotes.Single();
             note.Acknowledged = true;
             note.AcknowledgeTime = start.AddMinutes(5);
-            note.Comment = "door open";
+            note.Comment = "door open, fan off";
             var file = Path.Combine(folder, "climate.csv");
             measurement.Save(file);
             measurement.SaveNotes(file);
@@ -193,8 +306,28 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal(10, loaded.Intervall.Seconds);
             var loadedNote = loaded.AlarmNotes.Single();
             Assert.True(loadedNote.Acknowledged);
-            Assert.Equal("door open", loadedNote.Comment);
+            Assert.Equal("door open, fan off", loadedNote.Comment);
+            Assert.Equal(note.Alarm, loadedNote.Alarm);
             Assert.Equal(start.AddSeconds(10), loadedNote.MeasurementTime);
+        }
+
+        [Fact]
+        public void TrendChartKeepsItsMarkersWhenItThinsItsPoints()
+        {
+            TestSetup.Init();
+            var measurement = new HM30Measurement();
+            measurement.AddSensor(HM30DeviceSensorFactory.GetDefaults.First(s => s.Key == "BARO"), true, null, 1000m, null, null);
+            var series = new SensorChartSeries(measurement.Sensors.Single(), ChartMode.Trend, 4);
+            var start = new DateTime(2026, 3, 1, 8, 0, 0);
+            var values = new[] { 990m, 995m, 1005m, 992m, 991m, 1008m, 993m, 994m, 989m };
+            for (var i = 0; i < values.Length; i++)
+                series.AddPoint(measurement.AddRange(Reading(start.AddSeconds(i), values[i])).Single(), true);
+            Assert.Equal(2, series.Alarms.Count);
+            foreach (var marker in series.Alarms.Concat(new[] { series.Max, series.Min }))
+            {
+                Assert.Contains(marker.Point, series.Points);
+                Assert.Equal(MarkerStyle.Circle, marker.Point.MarkerStyle);
+            }
         }
     }
 }

@@ -1,6 +1,7 @@
 using System;
 using System.Data;
 using System.IO;
+using System.Linq;
 using GardeRo.Calibrator;
 using Xunit;
 
@@ -76,6 +77,10 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal(2, run.CurrentMeasurementStep);
             Measure(run, 100m, 100m);
             Assert.Equal(Measurement.ValidateCode.EndReached, Measure(run, 0m, 0m));
+
+            // the proof device in another unit than the reference
+            var table = run.GetMeasurementDataTable(1m, "bar");
+            Assert.Equal(new[] { 0m, 100m, 200m }, table.Rows.Cast<DataRow>().Select(r => (decimal)r["IstDown"]));
         }
 
         [Fact]
@@ -117,12 +122,19 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal("P-1", proofDevice.SerialNo);
             Assert.Equal(Measurement.MeasurementDirections.Up, loaded.GetMeasurementDataDirections());
             Assert.Equal(101m, Convert.ToDecimal(loaded.MessdatenPruefling.Rows[1]["IstUp"]));
+
+            // a reference device of a type the program does not know: warned, not loaded
+            loaded.SavedMeasurements.Tables["Properties"].Rows[0]["Ref_Type"] = "XY10";
+            var ok = true;
+            var warnings = DialogAnswer.While(() => ok = loaded.GetMeasurementData(run.MeasurementsSavedId.Value, ref refDevice, ref proofDevice, ref user, ref unit), d => d.DialogResult = System.Windows.Forms.DialogResult.OK);
+            Assert.False(ok);
+            Assert.Single(warnings);
         }
     }
 
     public class CompensationTests
     {
-        private static cCompensation Table()
+        internal static cCompensation Table()
         {
             TestSetup.Init();
             var compensation = new cCompensation("");
@@ -147,6 +159,20 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal(297m, compensation.CompensateValue("4711", 300m, Measurement.MeasurementDirections.Up, "mbar"));
             Assert.Equal(-5m, compensation.CompensateValue("4711", -5m, Measurement.MeasurementDirections.Up, "mbar"));
             Assert.Equal(150m, compensation.CompensateValue("other", 150m, Measurement.MeasurementDirections.Up, "mbar"));
+        }
+
+        [Fact]
+        public void SavedTableLoadsAgainUnchanged()
+        {
+            var compensation = Table();
+            compensation.SetProperties("4711", new DateTime(2026, 1, 5), "C 1/26", "HM35 Pro");
+            var loaded = new cCompensation(compensation.GetXMLString());
+            DateTime date = DateTime.MinValue;
+            string number = null, type = null;
+            Assert.True(loaded.GetProperties("4711", ref date, ref number, ref type));
+            Assert.Equal("C 1/26", number);
+            Assert.Equal("HM35 Pro", type);
+            Assert.Equal(148m, loaded.CompensateValue("4711", 150m, Measurement.MeasurementDirections.Up, "mbar"));
         }
 
         [Fact]

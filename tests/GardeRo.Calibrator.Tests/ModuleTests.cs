@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.IO;
 using System.Linq;
 using System.Windows.Forms;
@@ -102,6 +103,30 @@ namespace GardeRo.Calibrator.Tests
             });
             Assert.Equal(new[] { 1m, 1.1m, 1.2m }, module.grdMessungen.Rows.Cast<DataGridViewRow>().Select(r => Convert.ToDecimal(r.Cells["Pressure"].Value)));
             Assert.Equal(1.1m, decimal.Parse(module.txtAverage.Text));
+            module.FindForm().Dispose();
+        }
+
+        [Fact]
+        public void DataLoggerStoresAReadingCompensatedOnceAndKeepsUnsavedReadings()
+        {
+            var compensation = CompensationTests.Table();
+            var module = Open(new ucDataLogger());
+            mGlobal.gl_Compensation = compensation;
+            mGlobal.gl_ReferenceDevice = TestSetup.Reference();
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            typeof(ucDataLogger).GetMethod("ProcessReceivedData", flags).Invoke(module, new object[] { DeviceCommand.Commands.GetCurrentPressure, DeviceCommunication.CommState.OK, 150m });
+            var readings = ((cLoggerData)typeof(ucDataLogger).GetField("DataLogger", flags).GetValue(module)).Measurements;
+            Assert.Equal(147m, readings.Rows[0]["Pressure"]);
+            Assert.Equal(150m, readings.Rows[0]["PressureNotComp"]);
+            Assert.Equal("147", module.txtPressure.Text);
+
+            // reading the logger memory: "No" to overwriting the unsaved readings keeps them and reads nothing
+            var answers = new Queue<DialogResult>(new[] { DialogResult.Yes, DialogResult.No });
+            var dialogs = DialogAnswer.While(() => typeof(ucDataLogger).GetMethod("btnReadMem_Click", flags).Invoke(module, new object[] { null, EventArgs.Empty }),
+                d => d.DialogResult = answers.Count > 0 ? answers.Dequeue() : DialogResult.OK);
+            Assert.Equal(2, dialogs.Count);
+            Assert.Equal(1, readings.Rows.Count);
+            Assert.True(module.btnReset.Enabled);
             module.FindForm().Dispose();
         }
 

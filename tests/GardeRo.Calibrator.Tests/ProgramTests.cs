@@ -28,6 +28,15 @@ namespace GardeRo.Calibrator.Tests
         }
 
         [Fact]
+        public void AnUnhandledErrorIsShown()
+        {
+            TestSetup.Init();
+            var handler = typeof(MyApplication).GetMethod("Application_ThreadException", BindingFlags.NonPublic | BindingFlags.Static);
+            var shown = DialogAnswer.While(() => handler.Invoke(null, new object[] { null, new ThreadExceptionEventArgs(new InvalidOperationException("broken")) }), d => d.DialogResult = DialogResult.OK);
+            Assert.Single(shown);
+        }
+
+        [Fact]
         public void ConfigurationStoresItsChoicesAndSwitchesLanguage()
         {
             TestSetup.Init();

@@ -43,6 +43,17 @@ namespace GardeRo.Calibrator.Tests
         }
 
         [Fact]
+        public void CancelInThePrintDialogPrintsNothing()
+        {
+            TestSetup.Init();
+            var report = new LocalReport();
+            new Printing().PrintDataLoggerReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), new cLoggerData().Measurements, DateTime.Now, TestSetup.Reference(),
+                "mbar", "Temperature [°C]", "00:00:00", "ReportLogo.gif", "", "", "Tester", "", report);
+            var dialogs = DialogAnswer.While(() => Printing.Print(report, false, -1), d => d.DialogResult = DialogResult.Cancel);
+            Assert.Single(dialogs);
+        }
+
+        [Fact]
         public void DataLoggerReportTakesWhatPrintingSets()
         {
             TestSetup.Init();

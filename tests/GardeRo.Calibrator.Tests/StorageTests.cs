@@ -27,6 +27,7 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal("Ünïcode Street 5", loaded.GetValue(AppSettigs.Settings.ReportAdressLine1, ""));
             Assert.Equal("default", loaded.GetValue(AppSettigs.Settings.ReportAdressLine2, "default"));
             Assert.Equal("COM9", loaded.GetValue(AppSettigs.Settings.LastComPortName, "COM9"));
+            Assert.Equal("Ünïcode Street 5", mGlobal.DecompressString(mGlobal.CompressString("Ünïcode Street 5")));
         }
     }
 
@@ -77,6 +78,15 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal("tank test", loaded.Remark);
             Assert.Equal(2000m, reference.Range);
             Assert.Equal(new[] { 1000m, 1001m, 1002m }, loaded.Measurements.Rows.Cast<System.Data.DataRow>().Select(r => (decimal)r["Pressure"]));
+
+            // a device whose class was not read
+            device.Tolerance = null;
+            logger.MeasurementsSavedId = null;
+            logger.SaveData(device, "Tester");
+            loaded = new cLoggerData();
+            loaded.LoadAllSavedData();
+            Assert.True(loaded.GetMeasurementData(logger.MeasurementsSavedId.Value, ref reference, ref user));
+            Assert.Null(reference.Tolerance);
         }
     }
 }

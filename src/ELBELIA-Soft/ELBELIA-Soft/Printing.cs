@@ -113,6 +113,10 @@ namespace GardeRo.Calibrator
         public static void Print(LocalReport Report, bool bolPrintLandscape, int intCurrentPage)
         {
             PrinterSettings PrinterSetting = GetPrinterSettings(Report.GetTotalPages());
+            if (PrinterSetting == null)
+            {
+                return;
+            }
             using (RenderReport Renderer = new RenderReport())
             {
                 Renderer.PrintReport(Report, bolPrintLandscape, PrinterSetting, intCurrentPage);

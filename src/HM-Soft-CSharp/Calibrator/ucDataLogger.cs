@@ -442,8 +442,12 @@ namespace GardeRo.Calibrator
 				if (MessageBox.Show(mGlobal.GetTxt("dlgReadMemory") + "\r\n\r\n" + mGlobal.GetTxt("dlgReadMem"), mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Question) == DialogResult.Yes)
 				{
 					btnReset.PerformClick();
-					EnableControls(false);
-					mGlobal.gl_DeviceComm.StartCommQueue(new DeviceCommand.CommandList(DeviceCommand.Commands.GetLogginMemory), false);
+					// not when the user kept the unsaved measurements
+					if (DataLogger.Measurements.Rows.Count == 0)
+					{
+						EnableControls(false);
+						mGlobal.gl_DeviceComm.StartCommQueue(new DeviceCommand.CommandList(DeviceCommand.Commands.GetLogginMemory), false);
+					}
 				}
 			}
 			catch (Exception ex)
@@ -826,7 +830,7 @@ namespace GardeRo.Calibrator
 						break;
 					case DeviceCommand.Commands.GetCurrentPressure:
 					case DeviceCommand.Commands.GetIntervalPressure5:
-						decimal decData = mGlobal.gl_Compensation.CompensateValue(mGlobal.gl_ReferenceDevice.SerialNo,Conversions.ToDecimal(Data), Measurement.MeasurementDirections.Undefined, mGlobal.gl_ReferenceDevice.DeviceUnit);
+						decimal decData = Conversions.ToDecimal(Data);
 						ShowMeasurement(decData, mGlobal.gl_ReferenceDevice.DeviceUnit, txtInterval.Text + ddlInterval.SelectedItem);
 						break;
 					case DeviceCommand.Commands.GetLogginMemory:
@@ -919,7 +923,7 @@ namespace GardeRo.Calibrator
 		private void ShowMeasurement(decimal decData, string strUnit, string strInterval)
 		{
 			AddMeasurement(decData, DateTime.Now, mGlobal.gl_ReferenceDevice.Temperature, strUnit, strInterval);
-			ShowMeasurementsData(decData);
+			ShowMeasurementsData(mGlobal.gl_Compensation.CompensateValue(mGlobal.gl_ReferenceDevice.SerialNo, decData, Measurement.MeasurementDirections.Undefined, strUnit));
 		}
 
 		private void ShowMeasurements(DeviceCommunication.IntervalData IntervalData, DateTime dteTime, string strUnit, string strInterval)

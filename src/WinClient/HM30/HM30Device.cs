@@ -16,6 +16,7 @@ namespace GardeRo.WinClient.HM30
     {
         private IDeviceConnection connection;
         private List<HM30DeviceSensor> sensors = HM30DeviceSensorFactory.GetDefaults;
+        private int measurementRun;
 
         public class MeasurementEventArgs : EventArgs
         {
@@ -139,12 +140,14 @@ namespace GardeRo.WinClient.HM30
         }
 
         /// <summary>
-        /// reads all sensors every interval and raises Measurement until stopped or the device stays silent
+        /// reads all sensors every interval and raises Measurement until stopped or the device stays silent;
+        /// a loop that was stopped ends when it wakes after a newer one has started
         /// </summary>
         public async void StartMeasurement(int intervalMilliseconds)
         {
+            var run = ++measurementRun;
             MeasurementIsRunning = true;
-            while (MeasurementIsRunning)
+            while (MeasurementIsRunning && run == measurementRun)
             {
                 var watch = Stopwatch.StartNew();
                 var args = new MeasurementEventArgs();
@@ -154,10 +157,11 @@ namespace GardeRo.WinClient.HM30
                 }
                 catch (CommandException)
                 {
-                    MeasurementIsRunning = false;
+                    if (run == measurementRun)
+                        MeasurementIsRunning = false;
                 }
                 args.TimeOverflow = watch.ElapsedMilliseconds > intervalMilliseconds;
-                if (Measurement != null)
+                if (Measurement != null && run == measurementRun)
                     Measurement(this, args);
                 if (MeasurementIsRunning)
                     await Task.Delay((int)Math.Max(0, intervalMilliseconds - watch.ElapsedMilliseconds));

@@ -5,6 +5,7 @@ using System.Globalization;
 using System.IO;
 using System.Linq;
 using System.Text;
+using System.Text.RegularExpressions;
 using System.Threading.Tasks;
 
 namespace GardeRo.WinClient.HM30.Measurements
@@ -226,7 +227,8 @@ namespace GardeRo.WinClient.HM30.Measurements
                 foreach (var line in data)
                 {
                     var newAlarms = new List<string>();
-                    var columns = line.Split(',');
+                    // the alarms are the last column and may hold commas (decimal commas of their limits)
+                    var columns = line.Split(new[] { ',' }, colAlarms == -1 ? int.MaxValue : colAlarms + 1);
                     for (int i = 0; i < columns.Count(); i++)
                     {
                         if (i == colDate || i == colAlarms)
@@ -281,7 +283,8 @@ namespace GardeRo.WinClient.HM30.Measurements
                     lines = File.ReadAllLines(alarmnotesfilename);
                     foreach (var line in lines.Skip(1))
                     {
-                        var column = line.Split(',');
+                        // alarm and comment may hold commas: the acknowledge time between them has none
+                        var column = Regex.Match(line, @"^([^,]*),(.*?),(\d{4}-\d\d-\d\d \d\d:\d\d:\d\d),(.*)$").Groups.Cast<Group>().Skip(1).Where(g => g.Success).Select(g => g.Value).ToArray();
                         if (column.Count() == 4)
                         {
                             var alarmdate = DateTime.ParseExact(column[0], fileDataFormat, CultureInfo.InvariantCulture);
@@ -403,11 +406,17 @@ namespace GardeRo.WinClient.HM30.Measurements
             if (!string.IsNullOrWhiteSpace(this.FileName) && !isSaving)
             {
                 isSaving = true;
-                if ((lastSave == null || (DateTime.Now - lastSave.Value).TotalSeconds > 10) | ignoretimespan)
+                try
                 {
-                    lastSave = Save(lastSave, this.FileName, this, true);
+                    if ((lastSave == null || (DateTime.Now - lastSave.Value).TotalSeconds > 10) | ignoretimespan)
+                    {
+                        lastSave = Save(lastSave, this.FileName, this, true);
+                    }
                 }
-                isSaving = false;
+                finally
+                {
+                    isSaving = false;
+                }
             }
         }
 

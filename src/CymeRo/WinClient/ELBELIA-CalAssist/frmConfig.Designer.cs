@@ -299,7 +299,7 @@ namespace GardeRo.Calibrator
                     ddlSerialNo.DisplayMember = "DeviceSerialNo";
                     ddlSerialNo.ValueMember = "DeviceSerialNo";
                     if (mGlobal.gl_ActiveLicence != null)
-                        ddlSerialNo.SelectedItem = mGlobal.gl_ActiveLicence.DeviceSerialNo;
+                        ddlSerialNo.SelectedValue = mGlobal.gl_ActiveLicence.DeviceSerialNo;
                     else
                         ddlSerialNo.SelectedIndex = 0;
 

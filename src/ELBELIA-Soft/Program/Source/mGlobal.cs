@@ -298,7 +298,7 @@ namespace GardeRo.Calibrator
                 var fileLength = BitConverter.ToInt32(plainText, 0);
                 inStream.Write(plainText, 4, plainText.Length - 4);
 
-                var buffer = new byte[fileLength + 1];
+                var buffer = new byte[fileLength];
                 
                 inStream.Position = 0;
                 using (var gzfileStream = new GZipStream(inStream, CompressionMode.Decompress))

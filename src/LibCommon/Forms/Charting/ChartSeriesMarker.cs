@@ -153,10 +153,12 @@ public class ChartSeriesMarker
 
                         foreach (HM30MeasurementValue value in this.MeasurementSensor.Values)
                         {
-                           // suppress the following points   or add last point 
-                           if (count % pointsShowing == 0 || lenghtValues-1 == count)
+                           var markers = this.Alarms.Concat(new[] { this.Max, this.Min }).Where(m => m != null && m.Value == value).ToList();
+                           // suppress the following points   or add last point, keep the marked points
+                           if (count % pointsShowing == 0 || lenghtValues-1 == count || markers.Any())
                             {
-                                Points.AddXY(value.Time, value.Value);
+                                int index = Points.AddXY(value.Time, value.Value);
+                                markers.ForEach(m => m.Point = Points[index]);
                             }
 							
                             count++;
@@ -180,6 +182,7 @@ public class ChartSeriesMarker
             
             // fit point count
             if ( validate ) this.ApplyMaxPoints(false);
+            point = Points[Points.Count - 1];   // the trend mode may have built the points anew
 
             Points.ResumeUpdates();
 

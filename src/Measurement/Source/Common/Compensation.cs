@@ -54,7 +54,7 @@ namespace GardeRo.Calibrator
         /// </summary>
         public string GetXMLString()
         {
-            return Compensation.GetXml().Replace(" ", "").Replace("\r\n", "");
+            return Compensation.GetXml().Replace("\r\n", "");
         }
 
         /// <summary>

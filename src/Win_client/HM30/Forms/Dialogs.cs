@@ -92,7 +92,7 @@ namespace GardeRo.WinClient.HM30.Forms
             btnOk.Text = mGlobal.GetTxt("OK");
             var btnCancel = new Button() { Text = mGlobal.GetTxt("btnCancel"), DialogResult = DialogResult.Cancel, Location = new Point(273, 180) };
             Controls.AddRange(new Control[] { lstRecords, btnOk, btnCancel });
-            lstRecords.SelectedIndexChanged += (s, e) => btnOk.Enabled = lstRecords.SelectedIndex >= 0;
+            lstRecords.SelectedIndexChanged += (s, e) => btnOk.Enabled = lstRecords.SelectedIndex >= 0 && lstRecords.SelectedIndex < records.Count;
             btnOk.Click += (s, e) => Measurement = HM30Measurement.Load(records[lstRecords.SelectedIndex]);
             Load += FrmDatatransfer_Load;
         }

@@ -198,7 +198,10 @@ namespace GardeRo.WinClient.HM30.Forms
 
 			await Task.Factory.StartNew(() => System.Threading.Thread.Sleep(sleep));
 
-			this.Start();
+			// not when the planned start was cancelled or changed meanwhile
+			if (pnlPlannedMeasurment.Visible && start == StartDateTime) {
+				this.Start();
+			}
 		}
 
 		private void Start()

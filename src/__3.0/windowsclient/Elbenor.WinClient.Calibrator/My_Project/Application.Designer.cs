@@ -34,6 +34,7 @@ namespace GardeRo.Calibrator.My
 
         private static void Application_ThreadException(object sender, ThreadExceptionEventArgs e)
         {
+            mGlobal.ShowErrorMsg(e.Exception);
         }
 
         protected override void OnCreateMainForm()
