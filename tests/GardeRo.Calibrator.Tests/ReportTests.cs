@@ -49,7 +49,11 @@ namespace GardeRo.Calibrator.Tests
             var report = new LocalReport();
             new Printing().PrintDataLoggerReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), new cLoggerData().Measurements, DateTime.Now, TestSetup.Reference(),
                 "mbar", "Temperature [°C]", "00:00:00", "ReportLogo.gif", "", "", "Tester", "", report);
-            var dialogs = DialogAnswer.While(() => Printing.Print(report, false, -1), d => d.DialogResult = DialogResult.Cancel);
+            var dialogs = DialogAnswer.While(() => Printing.Print(report, false, -1), d =>
+            {
+                report.DataSources.Clear();   // a report still rendered for the printer after Cancel fails without its data
+                d.DialogResult = DialogResult.Cancel;
+            });
             Assert.Single(dialogs);
         }
 

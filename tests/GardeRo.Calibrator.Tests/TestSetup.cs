@@ -19,6 +19,15 @@ namespace GardeRo.Calibrator.Tests
     {
         public static string Init()
         {
+            var context = SynchronizationContext.Current;
+            var dataPath = InitGlobals();
+            // Mono's Form constructor (the splash that mGlobal makes) puts in a window context that no test pumps
+            SynchronizationContext.SetSynchronizationContext(context);
+            return dataPath;
+        }
+
+        private static string InitGlobals()
+        {
             Thread.CurrentThread.CurrentCulture = new CultureInfo("en-US");
             Thread.CurrentThread.CurrentUICulture = new CultureInfo("en-US");
             var dataPath = Path.Combine(Path.GetTempPath(), "GardeRoTests", Guid.NewGuid().ToString("N")) + Path.DirectorySeparatorChar;
