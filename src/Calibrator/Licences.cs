@@ -324,7 +324,7 @@ namespace GardeRo.Calibrator
                 }
 
                 xmlLicencesString = xmlLicencesString + "</licences>";
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.Licences, Licences.EncryptString(xmlLicencesString, LicencesAppKey));
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.Licences, Licences.EncryptString(xmlLicencesString, LicencesAppKey));
             }
         }
 

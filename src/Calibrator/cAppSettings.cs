@@ -7,7 +7,7 @@ using GardeRo.WinClient.Classes;
 
 namespace GardeRo.Calibrator
 {
-    public class AppSettigs
+    public class AppSettings
     {
         public enum Settings
         {
@@ -30,7 +30,7 @@ namespace GardeRo.Calibrator
         private XmlDocument XMLDoc;
         private bool _CompressFile;
 
-        public AppSettigs(string strFilePath, bool CompressFile)
+        public AppSettings(string strFilePath, bool CompressFile)
         {
             _CompressFile = CompressFile;
             _FilePath = strFilePath;

@@ -82,7 +82,7 @@ namespace GardeRo.Calibrator
                     {
                         File.Copy(withBlock.FileName, strTargetFn + withBlock.SafeFileName, true);
                         picCompanyLogo.ImageLocation = strTargetFn + withBlock.SafeFileName;
-                        mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ReportLogoFileName, withBlock.SafeFileName);
+                        mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportLogoFileName, withBlock.SafeFileName);
                     }
                 }
             }
@@ -119,12 +119,12 @@ namespace GardeRo.Calibrator
                 if (File.Exists(Dest))
                     File.Delete(Dest);
                 Resources.ReportLogo.Save(Dest);
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ReportLogoFileName, null);
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportLogoFileName, null);
                 picCompanyLogo.ImageLocation = Dest;
                 txtCopmanyName.Text = mGlobal.GetTxt("FirmAdress");
                 txtCompanyTel.Text = mGlobal.GetTxt("RepFirmTel");
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ReportAdressLine1, null);
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ReportAdressLine2, null);
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine1, null);
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine2, null);
             }
             catch (Exception ex)
             {
@@ -137,23 +137,23 @@ namespace GardeRo.Calibrator
             try
             {
                 // Adressdaten
-                if (txtCopmanyName.Text != mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")))
-                    mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ReportAdressLine1, txtCopmanyName.Text);
-                if (txtCompanyTel.Text != mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")))
-                    mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ReportAdressLine2, txtCompanyTel.Text);
+                if (txtCopmanyName.Text != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")))
+                    mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine1, txtCopmanyName.Text);
+                if (txtCompanyTel.Text != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")))
+                    mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine2, txtCompanyTel.Text);
 
                 // Kalibrier-Taste ein-/ausblenden
-                if (chkBackButtonEnabled.Checked != mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CalibrationBackSteppEnabled, false))
+                if (chkBackButtonEnabled.Checked != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CalibrationBackSteppEnabled, false))
                 {
-                    mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.CalibrationBackSteppEnabled, chkBackButtonEnabled.Checked);
+                    mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.CalibrationBackSteppEnabled, chkBackButtonEnabled.Checked);
                     if (CaliBackButtonVisibleChanged != null)
                         CaliBackButtonVisibleChanged(chkBackButtonEnabled.Checked);
                 }
 
                 // Kalibrier-Taste ein-/ausblenden
-                if (chkBackButtonEnabled.Checked != mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CalibrationBackSteppEnabled, false))
+                if (chkBackButtonEnabled.Checked != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CalibrationBackSteppEnabled, false))
                 {
-                    mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.CalibrationBackSteppEnabled, chkBackButtonEnabled.Checked);
+                    mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.CalibrationBackSteppEnabled, chkBackButtonEnabled.Checked);
                     if (CaliBackButtonVisibleChanged != null)
                         CaliBackButtonVisibleChanged(chkBackButtonEnabled.Checked);
                 }
@@ -166,9 +166,9 @@ namespace GardeRo.Calibrator
                 else if (radMDirectionDown.Checked)
                     defaultDirection = Measurement.MeasurementDirections.Down;
 
-                if (defaultDirection != mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown))
+                if (defaultDirection != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown))
                 {
-                    mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.CaliMeasurementDirection, Convert.ToByte(defaultDirection));
+                    mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.CaliMeasurementDirection, Convert.ToByte(defaultDirection));
                     if (CaliMeasurementDirectionChanged != null)
                         CaliMeasurementDirectionChanged(defaultDirection);
                 }
@@ -216,7 +216,7 @@ namespace GardeRo.Calibrator
             try
             {
                 btnEditSaveCaliData.Tag = false;
-                string strCompData = mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CompensationData, "");
+                string strCompData = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CompensationData, "");
                 mGlobal.gl_Compensation.InitCompensationsData(strCompData);
                 initCaliMode(VbConversions.ToBoolean(btnEditSaveCaliData.Tag));
                 LoadCaliData(Conversions.ToString(ddlSerialNo.SelectedValue));
@@ -277,16 +277,16 @@ namespace GardeRo.Calibrator
                 Fill_DDL_Language();
 
                 // Darstellung im Test-Report
-                string strImgFN = mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ReportLogoFileName, "ReportLogo.gif");
+                string strImgFN = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportLogoFileName, "ReportLogo.gif");
                 picCompanyLogo.ImageLocation = mGlobal.gl_App_DataPath + strImgFN;
-                txtCopmanyName.Text = mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress"));
-                txtCompanyTel.Text = mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel"));
+                txtCopmanyName.Text = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress"));
+                txtCompanyTel.Text = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel"));
 
                 // Kalibrier-Taste ein-/ausblenden
-                chkBackButtonEnabled.Checked = mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CalibrationBackSteppEnabled, false);
+                chkBackButtonEnabled.Checked = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CalibrationBackSteppEnabled, false);
 
                 // MeasurementDirection
-                var direction = mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown);
+                var direction = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown);
                 radMDirectionUpDown.Checked = direction == Measurement.MeasurementDirections.UpDown;
                 radMDirectionUp.Checked = direction == Measurement.MeasurementDirections.Up;
                 radMDirectionDown.Checked = direction == Measurement.MeasurementDirections.Down;
@@ -402,7 +402,7 @@ namespace GardeRo.Calibrator
             if (mGlobal.gl_Compensation.ValidateDataComplete(strSerialNo))
             {
                 mGlobal.gl_Compensation.SetProperties(strSerialNo, dteCaliDate.Value, txtCaliNo.Text, txtType.Text);
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.CompensationData, mGlobal.gl_Compensation.GetXMLString());
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.CompensationData, mGlobal.gl_Compensation.GetXMLString());
                 mGlobal.gl_AppSettings.SaveSettings();
                 return true;
             }
@@ -425,7 +425,7 @@ namespace GardeRo.Calibrator
         }
         private bool ValidateCaliEditCode(string strSerialNo)
         {
-            if (!string.IsNullOrEmpty(mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CEC, "")))
+            if (!string.IsNullOrEmpty(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CEC, "")))
             {
                 using (var withBlock = new frmPassword())
                     return withBlock.ShowDialog(this) == DialogResult.OK;

@@ -360,7 +360,7 @@ namespace GardeRo.Calibrator
 				ddlCommPorts.Items.Add(s);
 			}
 			if (ddlCommPorts.Items.Count > 0) {
-				int idx = ddlCommPorts.FindStringExact(Conversions.ToString(mGlobal.gl_AppSettings.GetValue<object>(AppSettigs.Settings.LastComPortName, RuntimeHelpers.GetObjectValue(ddlCommPorts.Items[0]))));
+				int idx = ddlCommPorts.FindStringExact(Conversions.ToString(mGlobal.gl_AppSettings.GetValue<object>(AppSettings.Settings.LastComPortName, RuntimeHelpers.GetObjectValue(ddlCommPorts.Items[0]))));
 				if (idx == -1) {
 					idx = 0;
 				}

@@ -28,7 +28,7 @@ namespace GardeRo.Calibrator
 
         private void btnOK_Click(object sender, EventArgs e)
         {
-            string cec = Licences.DecryptString(mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CEC, ""), "CEC_KEY_PLACEHOLDER");
+            string cec = Licences.DecryptString(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CEC, ""), "CEC_KEY_PLACEHOLDER");
             if (txtPassword.Text == cec)
             {
                 DialogResult = DialogResult.OK;

@@ -19,8 +19,8 @@ namespace GardeRo.Calibrator
             {
                 InitializeComponent();
                 Init_Labels();
-                btnResetCode.Enabled = !string.IsNullOrEmpty(mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CEC, ""));
-                txtOldPassword.Enabled = !string.IsNullOrEmpty(mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CEC, ""));
+                btnResetCode.Enabled = !string.IsNullOrEmpty(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CEC, ""));
+                txtOldPassword.Enabled = !string.IsNullOrEmpty(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CEC, ""));
             }
             catch (Exception ex)
             {
@@ -222,7 +222,7 @@ namespace GardeRo.Calibrator
             if (txtOldPassword.Enabled == true)
             {
                 string cec;
-                cec = Licences.DecryptString(mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CEC, ""), "CEC_KEY_PLACEHOLDER");
+                cec = Licences.DecryptString(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CEC, ""), "CEC_KEY_PLACEHOLDER");
 
                 // check old password
                 if (txtOldPassword.Text != cec)
@@ -252,26 +252,26 @@ namespace GardeRo.Calibrator
                 return false;
             }
 
-            mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.CEC, Licences.EncryptString(txtNewPassword.Text, "CEC_KEY_PLACEHOLDER"));
+            mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.CEC, Licences.EncryptString(txtNewPassword.Text, "CEC_KEY_PLACEHOLDER"));
             mGlobal.gl_AppSettings.SaveSettings();
 
             return true;
         }
         private void ResetCaliCode()
         {
-            var strRC = mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.RCEC, "");
+            var strRC = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.RCEC, "");
             if (string.IsNullOrEmpty(strRC))
             {
                 strRC = DateTime.Now.Year.ToString() + DateTime.Now.Month.ToString() + DateTime.Now.Day.ToString() + DateTime.Now.Hour.ToString() + DateTime.Now.Minute.ToString() + DateTime.Now.Second.ToString();
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.RCEC, strRC);
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.RCEC, strRC);
                 mGlobal.gl_AppSettings.SaveSettings();
             }
             string text = Interaction.InputBox(mGlobal.GetTxt("dlgResetPasswortInfo1") + "\r\n\r\n" + string.Format(mGlobal.GetTxt("dlgResetPasswortInfo2"), strRC) + "\r\n\r\n" + mGlobal.GetTxt("dlgResetPassword"), mGlobal.GetTxt("ProgramTitle"));
 
             if (!string.IsNullOrEmpty(text) && text == Licences.GetResetCode(strRC))
             {
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.RCEC, "");
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.CEC, "");
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.RCEC, "");
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.CEC, "");
                 mGlobal.gl_AppSettings.SaveSettings();
                 btnResetCode.Enabled = false;
                 txtOldPassword.Enabled = false;

@@ -35,7 +35,7 @@ namespace GardeRo.Calibrator
         static public DeviceCommunication gl_DeviceComm;
 
         //Globale Einstellungen
-        static public AppSettigs gl_AppSettings;
+        static public AppSettings gl_AppSettings;
 
         //neue Try Kommunikation
         static public bool gl_TryConnection = false;

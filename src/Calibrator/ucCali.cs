@@ -738,7 +738,7 @@ namespace GardeRo.Calibrator
                 btnStop.Enabled = false;
                 btnBack.Enabled = false;
                 btnClear.Enabled = false;
-                btnBack.Visible = (mGlobal.gl_AppSettings.GetValue<bool>(AppSettigs.Settings.CalibrationBackSteppEnabled, false));
+                btnBack.Visible = (mGlobal.gl_AppSettings.GetValue<bool>(AppSettings.Settings.CalibrationBackSteppEnabled, false));
                 tsbDeletePoofDeviceProfil.Enabled = false;
                 _trmKeepAliveInterval.Interval = 10000;
                 _trmTryConnect.Interval = 60000;
@@ -746,7 +746,7 @@ namespace GardeRo.Calibrator
                 grdMessungPruefling.ReadOnly = true;
                 grdMessungRefernz.AutoGenerateColumns = false;
                 grdMessungPruefling.AutoGenerateColumns = false;
-                InitMeasurementDirection(mGlobal.gl_AppSettings.GetValue<Measurement.MeasurementDirections>(AppSettigs.Settings.CaliMeasurementDirection, GardeRo.Calibrator.Measurement.MeasurementDirections.UpDown));
+                InitMeasurementDirection(mGlobal.gl_AppSettings.GetValue<Measurement.MeasurementDirections>(AppSettings.Settings.CaliMeasurementDirection, GardeRo.Calibrator.Measurement.MeasurementDirections.UpDown));
 
                 ComboBox cboCommPorts = ddlCommPorts;
                 bool bolPortAvailable = frmMain.FillCommPortList(cboCommPorts);
@@ -1512,7 +1512,7 @@ namespace GardeRo.Calibrator
 
             if (mGlobal.gl_ReferenceDevice != null && CS == DeviceCommunication.CommState.OK)
             {
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.LastComPortName, ddlCommPorts.SelectedItem);
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.LastComPortName, ddlCommPorts.SelectedItem);
             }
             if (mGlobal.gl_TryConnection && CS != DeviceCommunication.CommState.OK)
             {
@@ -1606,7 +1606,7 @@ namespace GardeRo.Calibrator
                 }
                 strRemark += Measurement.Remark;
             }
-            objPrint.PrintCalibrationReport(strFileName, mGlobal.GetTxt("ReportNameCali"), dtbMeasurement, mGlobal.gl_ReferenceDevice, CurrentProofDevice, Measurement.MeasurementTime.Value, mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.ReportLogoFileName, "ReportLogo.gif"), mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text, strRemark, RP);
+            objPrint.PrintCalibrationReport(strFileName, mGlobal.GetTxt("ReportNameCali"), dtbMeasurement, mGlobal.gl_ReferenceDevice, CurrentProofDevice, Measurement.MeasurementTime.Value, mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportLogoFileName, "ReportLogo.gif"), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text, strRemark, RP);
             if (bolPreview)
             {
                 frmForm.Show(this);
@@ -1830,7 +1830,7 @@ namespace GardeRo.Calibrator
                 }
             }
             string strAppSetting = mGlobal.SerializeObjectToXMLString(mGlobal.gl_ProofDevices);
-            mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ProofDevices, strAppSetting);
+            mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ProofDevices, strAppSetting);
             cboProofDevices.ComboBox.SelectedIndex = cboProofDevices.ComboBox.FindStringExact(Conversions.ToString(DeviceProperties.Name));
             tsbDeletePoofDeviceProfil.Enabled = (cboProofDevices.ComboBox.SelectedIndex > -1);
         }
@@ -1845,7 +1845,7 @@ namespace GardeRo.Calibrator
                 cboProofDevices.ComboBox.EndUpdate();
                 mGlobal.gl_ProofDevices.Remove(device);
                 string strAppSetting = mGlobal.SerializeObjectToXMLString(mGlobal.gl_ProofDevices);
-                mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.ProofDevices, strAppSetting);
+                mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ProofDevices, strAppSetting);
                 tsbDeletePoofDeviceProfil.Enabled = false;
             }
         }

@@ -1051,7 +1051,7 @@ namespace GardeRo.Calibrator
 			btnClearMem.Enabled = btnStart.Enabled;
 			if (mGlobal.gl_ReferenceDevice != null && CS == DeviceCommunication.CommState.OK)
 			{
-				mGlobal.gl_AppSettings.SetValue(AppSettigs.Settings.LastComPortName, ddlCommPorts.SelectedItem);
+				mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.LastComPortName, ddlCommPorts.SelectedItem);
 				btnConnect.Tag = true;
 			}
 			else
@@ -1271,7 +1271,7 @@ namespace GardeRo.Calibrator
 			{
 				Device = mGlobal.gl_ReferenceDevice;
 			}
-			pPrint.PrintDataLoggerReport(strFile, mGlobal.GetTxt("ReportNameDataLogger"), DataLogger.Measurements, Convert.ToDateTime(txtRefDate.Text + " " + txtRefTime.Text), Device, _CurrentValuesUnit, grdMessungen.Columns["Temperature"].HeaderText, txtMeasurementDuration.Text, mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.ReportLogoFileName, "ReportLogo.gif"), mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text,DataLogger.Remark, lrP);
+			pPrint.PrintDataLoggerReport(strFile, mGlobal.GetTxt("ReportNameDataLogger"), DataLogger.Measurements, Convert.ToDateTime(txtRefDate.Text + " " + txtRefTime.Text), Device, _CurrentValuesUnit, grdMessungen.Columns["Temperature"].HeaderText, txtMeasurementDuration.Text, mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportLogoFileName, "ReportLogo.gif"), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text,DataLogger.Remark, lrP);
 			if (bolPreview)
 			{
 				frmP.Show(this);

@@ -54,13 +54,13 @@ namespace GardeRo.Calibrator.Tests
                 config.radMDirectionDown.Checked = true;
                 config.chkBackButtonEnabled.Checked = true;
                 config.btnOK.PerformClick();
-                Assert.Equal("Test Lab", mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ReportAdressLine1, ""));
-                Assert.Equal(Measurement.MeasurementDirections.Down, mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown));
+                Assert.Equal("Test Lab", mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, ""));
+                Assert.Equal(Measurement.MeasurementDirections.Down, mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown));
                 Assert.Equal(Measurement.MeasurementDirections.Down, direction);
                 Assert.True(backButton);
 
                 config.btnResetReportHeader.PerformClick();
-                Assert.Equal("none", mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.ReportAdressLine1, "none"));
+                Assert.Equal("none", mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, "none"));
 
                 var language = WinClient.Properties.Settings.Default.Language;
                 try
@@ -91,7 +91,7 @@ namespace GardeRo.Calibrator.Tests
                 Assert.Single(answered);
                 Assert.NotEqual(DialogResult.OK, dialog.DialogResult);
                 Assert.Empty(mGlobal.gl_Licenses);
-                Assert.Equal("", mGlobal.gl_AppSettings.GetValue(AppSettigs.Settings.Licences, ""));
+                Assert.Equal("", mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.Licences, ""));
             }
         }
 

@@ -14,19 +14,19 @@ namespace GardeRo.Calibrator.Tests
         public void SavedSettingsLoadAgainTyped(bool compressed)
         {
             var path = TestSetup.Init();
-            var settings = new AppSettigs(path, compressed);
-            settings.SetValue(AppSettigs.Settings.CalibrationBackSteppEnabled, true);
-            settings.SetValue(AppSettigs.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.Up);
-            settings.SetValue(AppSettigs.Settings.ReportAdressLine1, "Ünïcode Street 5");
-            settings.SetValue(AppSettigs.Settings.ReportAdressLine2, null);
+            var settings = new AppSettings(path, compressed);
+            settings.SetValue(AppSettings.Settings.CalibrationBackSteppEnabled, true);
+            settings.SetValue(AppSettings.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.Up);
+            settings.SetValue(AppSettings.Settings.ReportAdressLine1, "Ünïcode Street 5");
+            settings.SetValue(AppSettings.Settings.ReportAdressLine2, null);
             settings.SaveSettings();
 
-            var loaded = new AppSettigs(path, compressed);
-            Assert.True(loaded.GetValue(AppSettigs.Settings.CalibrationBackSteppEnabled, false));
-            Assert.Equal(Measurement.MeasurementDirections.Up, loaded.GetValue(AppSettigs.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown));
-            Assert.Equal("Ünïcode Street 5", loaded.GetValue(AppSettigs.Settings.ReportAdressLine1, ""));
-            Assert.Equal("default", loaded.GetValue(AppSettigs.Settings.ReportAdressLine2, "default"));
-            Assert.Equal("COM9", loaded.GetValue(AppSettigs.Settings.LastComPortName, "COM9"));
+            var loaded = new AppSettings(path, compressed);
+            Assert.True(loaded.GetValue(AppSettings.Settings.CalibrationBackSteppEnabled, false));
+            Assert.Equal(Measurement.MeasurementDirections.Up, loaded.GetValue(AppSettings.Settings.CaliMeasurementDirection, Measurement.MeasurementDirections.UpDown));
+            Assert.Equal("Ünïcode Street 5", loaded.GetValue(AppSettings.Settings.ReportAdressLine1, ""));
+            Assert.Equal("default", loaded.GetValue(AppSettings.Settings.ReportAdressLine2, "default"));
+            Assert.Equal("COM9", loaded.GetValue(AppSettings.Settings.LastComPortName, "COM9"));
             Assert.Equal("Ünïcode Street 5", mGlobal.DecompressString(mGlobal.CompressString("Ünïcode Street 5")));
         }
     }

@@ -34,7 +34,7 @@ namespace GardeRo.Calibrator.Tests
             mGlobal.gl_Res = new ResourceManager("GardeRo.WinClient.Resources.MyResources", typeof(mGlobal).Assembly);
             mGlobal.gl_App_DataPath = dataPath;
             mGlobal.gl_App_Path = AppDomain.CurrentDomain.BaseDirectory.TrimEnd(Path.DirectorySeparatorChar) + Path.DirectorySeparatorChar;
-            mGlobal.gl_AppSettings = new AppSettigs(dataPath, true);
+            mGlobal.gl_AppSettings = new AppSettings(dataPath, true);
             mGlobal.gl_TemUnits = new List<TempUnitItem>
             {
                 new TempUnitItem(TempUnitItem.TempUnit.Celsius, "°C"),

@@ -71,7 +71,7 @@ namespace GardeRo.Calibrator.My
                 string commonDataPath = Environment.GetFolderPath(Environment.SpecialFolder.CommonApplicationData);
                 string dataPath = Path.Combine(commonDataPath, "GardeRo" + Path.DirectorySeparatorChar.ToString() + "Calibrator");
                 mGlobal.gl_App_DataPath = dataPath + Path.DirectorySeparatorChar.ToString();
-                mGlobal.gl_AppSettings = new AppSettigs(mGlobal.gl_App_DataPath, true);
+                mGlobal.gl_AppSettings = new AppSettings(mGlobal.gl_App_DataPath, true);
 
                 string logoFile = mGlobal.gl_App_DataPath + "ReportLogo.gif";
                 if (!File.Exists(logoFile))
@@ -83,10 +83,10 @@ namespace GardeRo.Calibrator.My
                 mGlobal.gl_TemUnits.Add(new TempUnitItem(TempUnitItem.TempUnit.Celsius, "°C"));
                 mGlobal.gl_TemUnits.Add(new TempUnitItem(TempUnitItem.TempUnit.Fahrenheit, "°F"));
 
-                mGlobal.gl_Licenses.AddRange(mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.Licences, ""), mGlobal.gl_ProgramVersion);
-                mGlobal.gl_Compensation = new cCompensation(mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.CompensationData, ""));
+                mGlobal.gl_Licenses.AddRange(mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.Licences, ""), mGlobal.gl_ProgramVersion);
+                mGlobal.gl_Compensation = new cCompensation(mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.CompensationData, ""));
 
-                string proofDevicesXml = mGlobal.gl_AppSettings.GetValue<string>(AppSettigs.Settings.ProofDevices, "");
+                string proofDevicesXml = mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ProofDevices, "");
                 if (!string.IsNullOrEmpty(proofDevicesXml))
                 {
                     mGlobal.gl_ProofDevices = mGlobal.DeserializeXMLStringToObject<ProofDevices>(proofDevicesXml);

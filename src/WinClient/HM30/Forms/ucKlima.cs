@@ -15,7 +15,7 @@ using GardeRo.WinClient.HM30.Commands;
 using Microsoft.Reporting.WinForms;
 using Microsoft.VisualBasic;
 using System.Configuration;
-using static GardeRo.Calibrator.AppSettigs;
+using static GardeRo.Calibrator.AppSettings;
 using System.IO;
 using System.Drawing.Imaging;
 
