@@ -19,12 +19,12 @@ namespace GardeRo.Calibrator
 
         public static string ToTimeDateString(this DateTime date)
         {
-            return date.ToString("HH:mm:ss dd.MM.yyyy");
+            return date.ToString(GetDateTimeFormat());
         }
 
         public static string GetDateTimeFormat()
         {
-            return "HH:mm:ss dd.MM.yyyy";
+            return TimeFormat + " " + DateFormat;
         }
 
         public static string GetDateTimeFormatString()

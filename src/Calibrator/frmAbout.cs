@@ -9,7 +9,7 @@ namespace GardeRo.Calibrator
     public sealed partial class frmAbout : Form
     {
 
-        private void AboutBox1_Load(object sender, EventArgs e)
+        private void frmAbout_Load(object sender, EventArgs e)
         {
             try
             {
@@ -54,7 +54,7 @@ namespace GardeRo.Calibrator
         }
         public frmAbout()
         {
-            Load += AboutBox1_Load;
+            Load += frmAbout_Load;
             InitializeComponent();
         }
         private void lblInternet_LinkClicked(System.Object sender, LinkLabelLinkClickedEventArgs e)

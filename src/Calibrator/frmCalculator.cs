@@ -132,9 +132,9 @@ namespace GardeRo.Calibrator
 
 		#region Conversion
 
-		public static decimal CalcPressure(decimal decInputValue, string strInpuUnit, string strOutputUnit, int intDecimalPlaces = 2)
+		public static decimal CalcPressure(decimal decInputValue, string strInputUnit, string strOutputUnit, int intDecimalPlaces = 2)
 		{
-			decimal decReturnValue = decInputValue / GetCalcFactorBar(strInpuUnit) * GetCalcFactorBar(strOutputUnit);
+			decimal decReturnValue = decInputValue / GetCalcFactorBar(strInputUnit) * GetCalcFactorBar(strOutputUnit);
 
 			if (intDecimalPlaces == -1) {
 				//without round

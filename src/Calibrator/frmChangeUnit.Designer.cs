@@ -27,7 +27,7 @@ namespace GardeRo.Calibrator
 		internal System.Windows.Forms.GroupBox GroupBox1;
 		internal System.Windows.Forms.Label lblDecimalPlaces;
 		internal System.Windows.Forms.ComboBox ddlDecimalPlaces;
-		internal System.Windows.Forms.Button bntOK;
+		internal System.Windows.Forms.Button btnOK;
 		//NOTE: The following procedure is required by the Windows Form Designer
 		//It can be modified using the Windows Form Designer.  
 		//Do not modify it using the code editor.
@@ -41,7 +41,7 @@ namespace GardeRo.Calibrator
             this.GroupBox1 = new System.Windows.Forms.GroupBox();
             this.ddlDecimalPlaces = new System.Windows.Forms.ComboBox();
             this.lblDecimalPlaces = new System.Windows.Forms.Label();
-            this.bntOK = new System.Windows.Forms.Button();
+            this.btnOK = new System.Windows.Forms.Button();
             this.GroupBox1.SuspendLayout();
             this.SuspendLayout();
             //
@@ -106,25 +106,25 @@ namespace GardeRo.Calibrator
             this.lblDecimalPlaces.TabIndex = 13;
             this.lblDecimalPlaces.Text = "lblDecimalPlaces";
             //
-            //bntOK
+            //btnOK
             //
-            this.bntOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
-            this.bntOK.DialogResult = System.Windows.Forms.DialogResult.OK;
-            this.bntOK.Location = new System.Drawing.Point(40, 88);
-            this.bntOK.Name = "bntOK";
-            this.bntOK.Size = new System.Drawing.Size(100, 24);
-            this.bntOK.TabIndex = 101;
-            this.bntOK.Text = "bntOK";
-            this.bntOK.UseVisualStyleBackColor = true;
+            this.btnOK.Anchor = ((System.Windows.Forms.AnchorStyles)((System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Right)));
+            this.btnOK.DialogResult = System.Windows.Forms.DialogResult.OK;
+            this.btnOK.Location = new System.Drawing.Point(40, 88);
+            this.btnOK.Name = "btnOK";
+            this.btnOK.Size = new System.Drawing.Size(100, 24);
+            this.btnOK.TabIndex = 101;
+            this.btnOK.Text = "btnOK";
+            this.btnOK.UseVisualStyleBackColor = true;
             //
             //frmChangeUnit
             //
-            this.AcceptButton = this.bntOK;
+            this.AcceptButton = this.btnOK;
             this.AutoScaleDimensions = new System.Drawing.SizeF(6.0f, 13.0f);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
             this.CancelButton = this.btnClose;
             this.ClientSize = new System.Drawing.Size(254, 124);
-            this.Controls.Add(this.bntOK);
+            this.Controls.Add(this.btnOK);
             this.Controls.Add(this.GroupBox1);
             this.Controls.Add(this.btnClose);
             this.FormBorderStyle = System.Windows.Forms.FormBorderStyle.FixedSingle;

@@ -49,7 +49,7 @@ namespace GardeRo.Calibrator
 			Text = mGlobal.GetTxt("mnuCalculator").Replace("&", "").Replace("...", "");
 			lblUnitInput.Text = mGlobal.GetTxt("lblPressureUnit") + ":";
 			lblDecimalPlaces.Text = mGlobal.GetTxt("lblDecimalPlaces") + ":";
-			bntOK.Text = mGlobal.GetTxt("OK");
+			btnOK.Text = mGlobal.GetTxt("OK");
 			btnClose.Text = mGlobal.GetTxt("Cancel");
 		}
 

@@ -26,8 +26,8 @@ namespace GardeRo.Calibrator
         internal GroupBox gbxReportHeader;
         internal PictureBox picCompanyLogo;
         internal Button btnChangeImage;
-        internal TextBox txtCopmanyName;
-        internal Label lblCopmanyName;
+        internal TextBox txtCompanyName;
+        internal Label lblCompanyName;
         internal Label lblCompanyTel;
         internal TextBox txtCompanyTel;
         internal ToolTip ttForm;
@@ -73,16 +73,16 @@ namespace GardeRo.Calibrator
             {
                 string strTargetFn = mGlobal.gl_App_DataPath;
                 Cursor = Cursors.WaitCursor;
-                using (OpenFileDialog withBlock = new OpenFileDialog())
+                using (OpenFileDialog dlg = new OpenFileDialog())
                 {
-                    withBlock.AddExtension = true;
-                    withBlock.DefaultExt = ".JPG";
-                    withBlock.Filter = mGlobal.GetTxt("lblImageFiles") + "(*.PNG;*.JPG;*.GIF)|*.PNG;*.JPG;*.GIF";
-                    if (withBlock.ShowDialog(this) == DialogResult.OK)
+                    dlg.AddExtension = true;
+                    dlg.DefaultExt = ".JPG";
+                    dlg.Filter = mGlobal.GetTxt("lblImageFiles") + "(*.PNG;*.JPG;*.GIF)|*.PNG;*.JPG;*.GIF";
+                    if (dlg.ShowDialog(this) == DialogResult.OK)
                     {
-                        File.Copy(withBlock.FileName, strTargetFn + withBlock.SafeFileName, true);
-                        picCompanyLogo.ImageLocation = strTargetFn + withBlock.SafeFileName;
-                        mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportLogoFileName, withBlock.SafeFileName);
+                        File.Copy(dlg.FileName, strTargetFn + dlg.SafeFileName, true);
+                        picCompanyLogo.ImageLocation = strTargetFn + dlg.SafeFileName;
+                        mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportLogoFileName, dlg.SafeFileName);
                     }
                 }
             }
@@ -115,13 +115,13 @@ namespace GardeRo.Calibrator
         {
             try
             {
-                string Dest = mGlobal.gl_App_DataPath + "ReportLogo.gif";
+                string Dest = mGlobal.gl_App_DataPath + mGlobal.gl_DefaultReportLogoFileName;
                 if (File.Exists(Dest))
                     File.Delete(Dest);
                 Resources.ReportLogo.Save(Dest);
                 mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportLogoFileName, null);
                 picCompanyLogo.ImageLocation = Dest;
-                txtCopmanyName.Text = mGlobal.GetTxt("FirmAdress");
+                txtCompanyName.Text = mGlobal.GetTxt("FirmAdress");
                 txtCompanyTel.Text = mGlobal.GetTxt("RepFirmTel");
                 mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine1, null);
                 mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine2, null);
@@ -137,8 +137,8 @@ namespace GardeRo.Calibrator
             try
             {
                 // Adressdaten
-                if (txtCopmanyName.Text != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")))
-                    mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine1, txtCopmanyName.Text);
+                if (txtCompanyName.Text != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")))
+                    mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine1, txtCompanyName.Text);
                 if (txtCompanyTel.Text != mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")))
                     mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ReportAdressLine2, txtCompanyTel.Text);
 
@@ -233,9 +233,9 @@ namespace GardeRo.Calibrator
             Cursor = Cursors.WaitCursor;
             try
             {
-                using (var withBlock = new frmSetPassword())
+                using (var frmForm = new frmSetPassword())
                 {
-                    withBlock.ShowDialog(this);
+                    frmForm.ShowDialog(this);
                 }
             }
             catch (Exception ex)
@@ -245,7 +245,7 @@ namespace GardeRo.Calibrator
             Cursor = Cursors.Default;
         }
 
-        private void cboSerialNo_SelectionChangeCommitted(object sender, EventArgs e)
+        private void ddlSerialNo_SelectionChangeCommitted(object sender, EventArgs e)
         {
             try
             {
@@ -277,9 +277,9 @@ namespace GardeRo.Calibrator
                 Fill_DDL_Language();
 
                 // Darstellung im Test-Report
-                string strImgFN = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportLogoFileName, "ReportLogo.gif");
+                string strImgFN = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportLogoFileName, mGlobal.gl_DefaultReportLogoFileName);
                 picCompanyLogo.ImageLocation = mGlobal.gl_App_DataPath + strImgFN;
-                txtCopmanyName.Text = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress"));
+                txtCompanyName.Text = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress"));
                 txtCompanyTel.Text = mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel"));
 
                 // Kalibrier-Taste ein-/ausblenden
@@ -323,7 +323,7 @@ namespace GardeRo.Calibrator
             tabGenerell.Text = mGlobal.GetTxt("lblGenerell");
             tabReferenzData.Text = mGlobal.GetTxt("lblCalibartion");
             lblLanguage.Text = mGlobal.GetTxt("Language") + ":";
-            lblCopmanyName.Text = mGlobal.GetTxt("lblReportHeader1");
+            lblCompanyName.Text = mGlobal.GetTxt("lblReportHeader1");
             lblCompanyTel.Text = mGlobal.GetTxt("lblReportHeader2");
             gbxReportHeader.Text = mGlobal.GetTxt("lblReportHeader");
             btnOK.Text = mGlobal.GetTxt("OK");
@@ -348,7 +348,7 @@ namespace GardeRo.Calibrator
             grdCaliData.Columns[0].HeaderText = mGlobal.GetTxt("colMesswertSoll") + string.Format(" [{0}]", UnitText);
             grdCaliData.Columns[1].HeaderText = mGlobal.GetTxt("colAbweichung") + " " + mGlobal.GetTxt("colUp") + string.Format(" [{0}]", UnitText);
             grdCaliData.Columns[2].HeaderText = mGlobal.GetTxt("colAbweichung") + " " + mGlobal.GetTxt("colDown") + string.Format(" [{0}]", UnitText);
-            initCaliMode(VbConversions.ToBoolean(Convert.ToInt32(btnEditSaveCaliData.Tag)));
+            initCaliMode(VbConversions.ToBoolean(btnEditSaveCaliData.Tag));
         }
 
         private void initCaliMode(bool bolEditMode)
@@ -367,8 +367,8 @@ namespace GardeRo.Calibrator
         private void Fill_DDL_Language()
         {
             DataTable dtbLanguages = new DataTable();
-            dtbLanguages.Columns.Add("key", Type.GetType("System.String"));
-            dtbLanguages.Columns.Add("value", Type.GetType("System.String"));
+            dtbLanguages.Columns.Add("key", typeof(string));
+            dtbLanguages.Columns.Add("value", typeof(string));
             DataRow dr1 = dtbLanguages.NewRow();
             dr1["key"] = "de";
             dr1["value"] = "Deutsch";
@@ -427,8 +427,8 @@ namespace GardeRo.Calibrator
         {
             if (!string.IsNullOrEmpty(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.CEC, "")))
             {
-                using (var withBlock = new frmPassword())
-                    return withBlock.ShowDialog(this) == DialogResult.OK;
+                using (var frmForm = new frmPassword())
+                    return frmForm.ShowDialog(this) == DialogResult.OK;
             }
             return true;
         }
@@ -458,8 +458,8 @@ namespace GardeRo.Calibrator
             btnResetReportHeader = new Button();
             lblCompanyTel = new Label();
             txtCompanyTel = new TextBox();
-            txtCopmanyName = new TextBox();
-            lblCopmanyName = new Label();
+            txtCompanyName = new TextBox();
+            lblCompanyName = new Label();
             btnChangeImage = new Button();
             picCompanyLogo = new PictureBox();
             ttForm = new ToolTip(components);
@@ -533,8 +533,8 @@ namespace GardeRo.Calibrator
             gbxReportHeader.Controls.Add(btnResetReportHeader);
             gbxReportHeader.Controls.Add(lblCompanyTel);
             gbxReportHeader.Controls.Add(txtCompanyTel);
-            gbxReportHeader.Controls.Add(txtCopmanyName);
-            gbxReportHeader.Controls.Add(lblCopmanyName);
+            gbxReportHeader.Controls.Add(txtCompanyName);
+            gbxReportHeader.Controls.Add(lblCompanyName);
             gbxReportHeader.Controls.Add(btnChangeImage);
             gbxReportHeader.Controls.Add(picCompanyLogo);
             gbxReportHeader.Location = new Point(8, 37);
@@ -573,21 +573,21 @@ namespace GardeRo.Calibrator
             txtCompanyTel.Size = new Size(292, 20);
             txtCompanyTel.TabIndex = 4;
             // 
-            // txtCopmanyName
+            // txtCompanyName
             // 
-            txtCopmanyName.Location = new Point(8, 105);
-            txtCopmanyName.Name = "txtCopmanyName";
-            txtCopmanyName.Size = new Size(292, 20);
-            txtCopmanyName.TabIndex = 3;
+            txtCompanyName.Location = new Point(8, 105);
+            txtCompanyName.Name = "txtCompanyName";
+            txtCompanyName.Size = new Size(292, 20);
+            txtCompanyName.TabIndex = 3;
             // 
-            // lblCopmanyName
+            // lblCompanyName
             // 
-            lblCopmanyName.AutoSize = true;
-            lblCopmanyName.Location = new Point(6, 89);
-            lblCopmanyName.Name = "lblCopmanyName";
-            lblCopmanyName.Size = new Size(89, 13);
-            lblCopmanyName.TabIndex = 2;
-            lblCopmanyName.Text = "lblCopmanyName";
+            lblCompanyName.AutoSize = true;
+            lblCompanyName.Location = new Point(6, 89);
+            lblCompanyName.Name = "lblCompanyName";
+            lblCompanyName.Size = new Size(89, 13);
+            lblCompanyName.TabIndex = 2;
+            lblCompanyName.Text = "lblCompanyName";
             // 
             // btnChangeImage
             // 
@@ -864,7 +864,7 @@ namespace GardeRo.Calibrator
             ddlSerialNo.Name = "ddlSerialNo";
             ddlSerialNo.Size = new Size(148, 21);
             ddlSerialNo.TabIndex = 1;
-            ddlSerialNo.SelectionChangeCommitted += cboSerialNo_SelectionChangeCommitted;
+            ddlSerialNo.SelectionChangeCommitted += ddlSerialNo_SelectionChangeCommitted;
             // 
             // dteCaliDate
             // 

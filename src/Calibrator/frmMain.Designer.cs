@@ -5,7 +5,6 @@ using System.Diagnostics;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.IO.Ports;
-using System.Runtime.CompilerServices;
 using System.Windows.Forms;
 namespace GardeRo.Calibrator
 {
@@ -360,7 +359,7 @@ namespace GardeRo.Calibrator
 				ddlCommPorts.Items.Add(s);
 			}
 			if (ddlCommPorts.Items.Count > 0) {
-				int idx = ddlCommPorts.FindStringExact(Conversions.ToString(mGlobal.gl_AppSettings.GetValue<object>(AppSettings.Settings.LastComPortName, RuntimeHelpers.GetObjectValue(ddlCommPorts.Items[0]))));
+				int idx = ddlCommPorts.FindStringExact(Conversions.ToString(mGlobal.gl_AppSettings.GetValue<object>(AppSettings.Settings.LastComPortName, ddlCommPorts.Items[0])));
 				if (idx == -1) {
 					idx = 0;
 				}

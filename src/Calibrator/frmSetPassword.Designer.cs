@@ -42,7 +42,7 @@ namespace GardeRo.Calibrator
             }
         }
 
-        internal Button bntOK;
+        internal Button btnOK;
         internal Button btnCancel;
         internal Label lblOldPassword;
         internal TextBox txtOldPassword;
@@ -57,8 +57,8 @@ namespace GardeRo.Calibrator
         private void InitializeComponent()
         {
             components = new System.ComponentModel.Container();
-            bntOK = new Button();
-            bntOK.Click += new EventHandler(bntOK_Click);
+            btnOK = new Button();
+            btnOK.Click += new EventHandler(btnOK_Click);
             btnCancel = new Button();
             lblOldPassword = new Label();
             txtOldPassword = new TextBox();
@@ -71,15 +71,15 @@ namespace GardeRo.Calibrator
             ttForm = new ToolTip(components);
             SuspendLayout();
             // 
-            // bntOK
+            // btnOK
             // 
-            bntOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            bntOK.Location = new Point(105, 94);
-            bntOK.Name = "bntOK";
-            bntOK.Size = new Size(100, 24);
-            bntOK.TabIndex = 4;
-            bntOK.Text = "bntOK";
-            bntOK.UseVisualStyleBackColor = true;
+            btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnOK.Location = new Point(105, 94);
+            btnOK.Name = "btnOK";
+            btnOK.Size = new Size(100, 24);
+            btnOK.TabIndex = 4;
+            btnOK.Text = "btnOK";
+            btnOK.UseVisualStyleBackColor = true;
             // 
             // btnCancel
             // 
@@ -159,10 +159,10 @@ namespace GardeRo.Calibrator
             // 
             // frmSetPassword
             // 
-            AcceptButton = (IButtonControl)bntOK;
+            AcceptButton = btnOK;
             AutoScaleDimensions = new SizeF(6, 13);
             AutoScaleMode = AutoScaleMode.Font;
-            CancelButton = (IButtonControl)btnCancel;
+            CancelButton = btnCancel;
             ClientSize = new Size(323, 130);
             Controls.Add(btnResetCode);
             Controls.Add(lblNewPassword);
@@ -171,8 +171,8 @@ namespace GardeRo.Calibrator
             Controls.Add(txtNewPassword);
             Controls.Add(txtOldPassword);
             Controls.Add(lblOldPassword);
-            Controls.Add((Control)bntOK);
-            Controls.Add((Control)btnCancel);
+            Controls.Add(btnOK);
+            Controls.Add(btnCancel);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             MaximizeBox = false;
             MinimizeBox = false;
@@ -200,7 +200,7 @@ namespace GardeRo.Calibrator
             this.Cursor = Cursors.Default;
         }
 
-        private void bntOK_Click(object sender, EventArgs e)
+        private void btnOK_Click(object sender, EventArgs e)
         {
             if (ChangePasswort())
                 DialogResult = DialogResult.OK;
@@ -212,7 +212,7 @@ namespace GardeRo.Calibrator
             lblOldPassword.Text = mGlobal.GetTxt("lblOldPassword") + ":";
             lblNewPassword.Text = mGlobal.GetTxt("lblNewPassword") + ":";
             lblConfirmPassword.Text = mGlobal.GetTxt("lblConfirmPassword") + ":";
-            bntOK.Text = mGlobal.GetTxt("OK");
+            btnOK.Text = mGlobal.GetTxt("OK");
             btnCancel.Text = mGlobal.GetTxt("Cancel");
             ttForm.SetToolTip(btnResetCode, mGlobal.GetTxt("btnResetCode"));
         }

@@ -180,7 +180,7 @@ namespace GardeRo.Calibrator
             return strNewFilename;
         }
 
-        public static object GetReportPath()
+        public static string GetReportPath()
         {
             return gl_App_Path + "Reports" + Path.DirectorySeparatorChar;
         }

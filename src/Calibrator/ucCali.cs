@@ -1581,7 +1581,7 @@ namespace GardeRo.Calibrator
 
         public void PrintReport(bool bolPreview)
         {
-            string strFileName = Conversions.ToString(mGlobal.GetReportPath());
+            string strFileName = mGlobal.GetReportPath();
             Printing objPrint = new Printing();
             frmPreview frmForm = null;
             string strRemark = "";
@@ -1755,7 +1755,7 @@ namespace GardeRo.Calibrator
 
         bool ShowRemark(string strTitle)
         {
-            using (frmRemak frmForm = new frmRemak(strTitle, Measurement.Remark))
+            using (frmRemark frmForm = new frmRemark(strTitle, Measurement.Remark))
             {
                 if (frmForm.ShowDialog(this) == DialogResult.OK)
                 {

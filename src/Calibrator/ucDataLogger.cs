@@ -1246,7 +1246,7 @@ namespace GardeRo.Calibrator
 		public void PrintReport(bool bolPreview)
 		{
 
-			string strFile = Conversions.ToString(mGlobal.GetReportPath());
+			string strFile = mGlobal.GetReportPath();
 			Printing pPrint = new Printing();
 
 			frmPreview frmP = null;
@@ -1447,7 +1447,7 @@ namespace GardeRo.Calibrator
 
 		private bool ShowRemark(string strTitle)
 		{
-			using (frmRemak frm = new frmRemak(strTitle, DataLogger.Remark))
+			using (frmRemark frm = new frmRemark(strTitle, DataLogger.Remark))
 			{
 				if (frm.ShowDialog(this) == DialogResult.OK)
 				{

@@ -50,7 +50,7 @@ namespace GardeRo.Calibrator.Tests
                 config.CaliMeasurementDirectionChanged += d => direction = d;
                 config.CaliBackButtonVisibleChanged += v => backButton = v;
 
-                config.txtCopmanyName.Text = "Test Lab";
+                config.txtCompanyName.Text = "Test Lab";
                 config.radMDirectionDown.Checked = true;
                 config.chkBackButtonEnabled.Checked = true;
                 config.btnOK.PerformClick();

@@ -33,7 +33,7 @@ namespace GardeRo.Calibrator.Tests
             var run = TestSetup.SaveCalibration();
             var proof = new Device_Proof() { SerialNo = "P-1", DeviceType = "Gauge", DeviceUnit = "mbar", Tolerance = 1m, Fabricator = "Acme" };
             var report = new LocalReport();
-            new Printing().PrintCalibrationReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameCali"), run.GetMeasurementDataTable(1m, "mbar"),
+            new Printing().PrintCalibrationReport(mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameCali"), run.GetMeasurementDataTable(1m, "mbar"),
                 mGlobal.gl_ReferenceDevice, proof, DateTime.Now, "ReportLogo.gif", "Line one", "Line two", "Tester", "ok", report);
             var text = PageText(report);
             Assert.Contains(title, text);
@@ -47,7 +47,7 @@ namespace GardeRo.Calibrator.Tests
         {
             TestSetup.Init();
             var report = new LocalReport();
-            new Printing().PrintDataLoggerReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), new cLoggerData().Measurements, DateTime.Now, TestSetup.Reference(),
+            new Printing().PrintDataLoggerReport(mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), new cLoggerData().Measurements, DateTime.Now, TestSetup.Reference(),
                 "mbar", "Temperature [°C]", "00:00:00", "ReportLogo.gif", "", "", "Tester", "", report);
             var dialogs = DialogAnswer.While(() => Printing.Print(report, false, -1), d =>
             {
@@ -65,7 +65,7 @@ namespace GardeRo.Calibrator.Tests
             var logger = new cLoggerData();
             logger.Measurements.Rows.Add(1, 1, DateTime.Now, "1s", 1013.5m, 1013.5m, 21m);
             var report = new LocalReport();
-            new Printing().PrintDataLoggerReport((string)mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), logger.Measurements, DateTime.Now, TestSetup.Reference(),
+            new Printing().PrintDataLoggerReport(mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), logger.Measurements, DateTime.Now, TestSetup.Reference(),
                 "mbar", "Temperatur [°C]", "00:00:01", "ReportLogo.gif", "Line one", "Line two", "Tester", "", report);
             var text = PageText(report);
             Assert.Contains("Datenlogger-Protokoll", text);

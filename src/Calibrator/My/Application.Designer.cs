@@ -73,7 +73,7 @@ namespace GardeRo.Calibrator.My
                 mGlobal.gl_App_DataPath = dataPath + Path.DirectorySeparatorChar.ToString();
                 mGlobal.gl_AppSettings = new AppSettings(mGlobal.gl_App_DataPath, true);
 
-                string logoFile = mGlobal.gl_App_DataPath + "ReportLogo.gif";
+                string logoFile = mGlobal.gl_App_DataPath + mGlobal.gl_DefaultReportLogoFileName;
                 if (!File.Exists(logoFile))
                 {
                     Props.Resources.ReportLogo.Save(logoFile);

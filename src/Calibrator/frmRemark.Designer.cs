@@ -8,11 +8,11 @@ using System.Windows.Forms;
 namespace GardeRo.Calibrator
 {
     [DesignerGenerated]
-    public class frmRemak : Form
+    public class frmRemark : Form
     {
         private IContainer components;
 
-        public frmRemak(string strTitle, string strValue)
+        public frmRemark(string strTitle, string strValue)
         {
             try
             {
@@ -40,29 +40,29 @@ namespace GardeRo.Calibrator
             }
         }
 
-        internal Button bntOK;
+        internal Button btnOK;
         internal Button btnCancel;
         internal TextBox txtValue;
 
         [DebuggerStepThrough()]
         private void InitializeComponent()
         {
-            var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmRemak));
-            bntOK = new Button();
+            var resources = new System.ComponentModel.ComponentResourceManager(typeof(frmRemark));
+            btnOK = new Button();
             btnCancel = new Button();
             txtValue = new TextBox();
             SuspendLayout();
             // 
-            // bntOK
+            // btnOK
             // 
-            bntOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
-            bntOK.DialogResult = DialogResult.OK;
-            bntOK.Location = new Point(198, 111);
-            bntOK.Name = "bntOK";
-            bntOK.Size = new Size(100, 24);
-            bntOK.TabIndex = 110;
-            bntOK.Text = "bntOK";
-            bntOK.UseVisualStyleBackColor = true;
+            btnOK.Anchor = AnchorStyles.Bottom | AnchorStyles.Right;
+            btnOK.DialogResult = DialogResult.OK;
+            btnOK.Location = new Point(198, 111);
+            btnOK.Name = "btnOK";
+            btnOK.Size = new Size(100, 24);
+            btnOK.TabIndex = 110;
+            btnOK.Text = "btnOK";
+            btnOK.UseVisualStyleBackColor = true;
             // 
             // btnCancel
             // 
@@ -85,20 +85,20 @@ namespace GardeRo.Calibrator
             txtValue.Size = new Size(406, 90);
             txtValue.TabIndex = 0;
             // 
-            // frmRemak
+            // frmRemark
             // 
             AutoScaleDimensions = new SizeF(6, 13);
             AutoScaleMode = AutoScaleMode.Font;
-            CancelButton = (IButtonControl)btnCancel;
+            CancelButton = btnCancel;
             ClientSize = new Size(416, 144);
-            Controls.Add((Control)bntOK);
-            Controls.Add((Control)btnCancel);
-            Controls.Add((Control)txtValue);
+            Controls.Add(btnOK);
+            Controls.Add(btnCancel);
+            Controls.Add(txtValue);
             FormBorderStyle = FormBorderStyle.FixedDialog;
             Icon = ((Icon)(resources.GetObject("$this.Icon")));
             MaximizeBox = false;
             MinimizeBox = false;
-            Name = "frmRemak";
+            Name = "frmRemark";
             ShowInTaskbar = false;
             StartPosition = FormStartPosition.CenterParent;
             Text = "frmInputBox";
@@ -116,7 +116,7 @@ namespace GardeRo.Calibrator
         private void Init_Labels()
         {
             Text = mGlobal.GetTxt("lblBemerkung");
-            bntOK.Text = mGlobal.GetTxt("OK");
+            btnOK.Text = mGlobal.GetTxt("OK");
             btnCancel.Text = mGlobal.GetTxt("Cancel");
         }
     }
