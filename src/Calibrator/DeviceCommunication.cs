@@ -47,7 +47,7 @@ namespace GardeRo.Calibrator
             get { return _CommSP.ComPort; }
         }
 
-        public event DateReceivedEventHandler DateReceived;
+        public event DataReceivedEventHandler DataReceived;
 
         public event ExceptionEventHandler Exception;
 
@@ -158,9 +158,9 @@ namespace GardeRo.Calibrator
                 _Commands.Remove(Command);
             }
 
-            if (DateReceived != null)
+            if (DataReceived != null)
             {
-                DateReceived(Command, CState, arguments[2]);
+                DataReceived(Command, CState, arguments[2]);
             }
 
             if (_bolCloseConnection)
@@ -245,7 +245,7 @@ namespace GardeRo.Calibrator
                             strResult.IndexOf("er-") == -1)
                         {
                             var dat = new IntervalData();
-                            dat.Data = DecodeMeasurementSeriaData(strResult);
+                            dat.Data = DecodeMeasurementSeriesData(strResult);
                             dat.Temperature = decTemperature;
                             if (dat.Data.Length > 0)
                             {
@@ -435,22 +435,22 @@ namespace GardeRo.Calibrator
 
         private static DateTime? DecodeDeviceDate(string strData)
         {
-            var Dever = strData.Split(',');
-            if (Dever.Length == 3)
+            var arrValues = strData.Split(',');
+            if (arrValues.Length == 3)
             {
-                return new DateTime(Conversions.ToInteger(Dever[0]), Conversions.ToInteger(Dever[1]),
-                    Conversions.ToInteger(Dever[2]));
+                return new DateTime(Conversions.ToInteger(arrValues[0]), Conversions.ToInteger(arrValues[1]),
+                    Conversions.ToInteger(arrValues[2]));
             }
             return null;
         }
 
         private static DateTime? DecodeDeviceTime(string strData)
         {
-            var Dever = strData.Split(',');
-            if (Dever.Length == 3)
+            var arrValues = strData.Split(',');
+            if (arrValues.Length == 3)
             {
-                return new DateTime(1, 1, 1, Conversions.ToInteger(Dever[0]), Conversions.ToInteger(Dever[1]),
-                    Conversions.ToInteger(Dever[2]));
+                return new DateTime(1, 1, 1, Conversions.ToInteger(arrValues[0]), Conversions.ToInteger(arrValues[1]),
+                    Conversions.ToInteger(arrValues[2]));
             }
             return null;
         }
@@ -480,15 +480,15 @@ namespace GardeRo.Calibrator
             return null;
         }
 
-        private static decimal[] DecodeMeasurementSeriaData(string strData)
+        private static decimal[] DecodeMeasurementSeriesData(string strData)
         {
             var AData = new decimal[0];
-            foreach (var TSstring in strData.Split('\r'))
+            foreach (var strLine in strData.Split('\r'))
             {
-                if (TSstring.IndexOf("*") > -1)
+                if (strLine.IndexOf("*") > -1)
                 {
                     var buffer = "";
-                    if (ValidateChecksum(TSstring, ref buffer))
+                    if (ValidateChecksum(strLine, ref buffer))
                     {
                         var dblRet = default(decimal);
                         if (decimal.TryParse(buffer, NumberStyles.Any, new CultureInfo("en-US").NumberFormat, out dblRet))
@@ -735,7 +735,7 @@ namespace GardeRo.Calibrator
         #endregion
         #region Delegates
 
-        public delegate void DateReceivedEventHandler(DeviceCommand.Commands Command, CommState CState, object Data);
+        public delegate void DataReceivedEventHandler(DeviceCommand.Commands Command, CommState CState, object Data);
 
         public delegate void ExceptionEventHandler(Exception ex);
 

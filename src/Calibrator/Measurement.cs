@@ -4,7 +4,6 @@ using Microsoft.VisualBasic.CompilerServices;
 using System;
 using System.Data;
 using System.Windows.Forms;
-using GardeRo.WinClient.Classes;
 
 namespace GardeRo.Calibrator
 {
@@ -80,12 +79,12 @@ namespace GardeRo.Calibrator
 			InitMessdaten(intMinValue, intMaxValue, MessdatenPruefling);
 		}
 		
-		public object DoMeasurementUp(MeasurementDirections bytMeasurementDirectionToDo)
+		public bool DoMeasurementUp(MeasurementDirections bytMeasurementDirectionToDo)
 		{
 			return bytMeasurementDirectionToDo == MeasurementDirections.Up | bytMeasurementDirectionToDo == MeasurementDirections.UpDown;
 		}
 
-		public object DoMeasurementDown(MeasurementDirections bytMeasurementDirectionToDo)
+		public bool DoMeasurementDown(MeasurementDirections bytMeasurementDirectionToDo)
 		{
 			return bytMeasurementDirectionToDo == MeasurementDirections.Down | bytMeasurementDirectionToDo == MeasurementDirections.UpDown;
 		}
@@ -119,7 +118,7 @@ namespace GardeRo.Calibrator
 			if (CurrentMeasurementStep == NumMeasurementSteps & CurrentMeasurementDirection == MeasurementDirections.Up)
 			{
 				// Falls Up & Down gemessen werden muss dann auf Down wechseln ansonsten Ende erreicht
-				if (VbConversions.ToBoolean(DoMeasurementDown(MeasurementDirectionToDo)))
+				if (DoMeasurementDown(MeasurementDirectionToDo))
 				{
 					CurrentMeasurementDirection = MeasurementDirections.Down;
 				}
@@ -211,8 +210,8 @@ namespace GardeRo.Calibrator
 		public DataTable GetMeasurementDataTable(decimal decDeviceTolerance, string strProofUnit)
 		{
 			MeasurementDirections MeasurementDirectionToEvaluate = GetMeasurementDataDirections();
-			bool blnDoDownEvaluation = VbConversions.ToBoolean(DoMeasurementDown(MeasurementDirectionToEvaluate));
-			bool blnDoUpEvaluation = VbConversions.ToBoolean(DoMeasurementUp(MeasurementDirectionToEvaluate));
+			bool blnDoDownEvaluation = DoMeasurementDown(MeasurementDirectionToEvaluate);
+			bool blnDoUpEvaluation = DoMeasurementUp(MeasurementDirectionToEvaluate);
 
 			//erstellen der zusätzlichen Spalten für die Messergebnisse
 			DataTable tblMessdaten = new DataTable();
@@ -338,8 +337,8 @@ namespace GardeRo.Calibrator
 
 		private void InitMessdaten(int intMinValue, int intMaxValue, DataTable tblMeasurement)
 		{
-			bool blnDoDownEvaluation = VbConversions.ToBoolean(DoMeasurementDown(MeasurementDirectionToDo));
-			bool blnDoUpEvaluation = VbConversions.ToBoolean(DoMeasurementUp(MeasurementDirectionToDo));
+			bool blnDoDownEvaluation = DoMeasurementDown(MeasurementDirectionToDo);
+			bool blnDoUpEvaluation = DoMeasurementUp(MeasurementDirectionToDo);
 			tblMeasurement.Clear();
 			MeasurementsSavedId = null;
 			
@@ -371,8 +370,8 @@ namespace GardeRo.Calibrator
 		{
 			// Erkennen, wenn nur in eine Richtung gemessen wird.
 			MeasurementDirections MeasurementDirectionToEvaluate = GetMeasurementDataDirections();
-			bool blnDoDownEvaluation = VbConversions.ToBoolean(DoMeasurementDown(MeasurementDirectionToEvaluate));
-			bool blnDoUpEvaluation = VbConversions.ToBoolean(DoMeasurementUp(MeasurementDirectionToEvaluate));
+			bool blnDoDownEvaluation = DoMeasurementDown(MeasurementDirectionToEvaluate);
+			bool blnDoUpEvaluation = DoMeasurementUp(MeasurementDirectionToEvaluate);
 
 			// Up- und Down-Werte auf IsNull prüfen
 			if (MessdatenPruefling.Rows.Count > 0)
@@ -504,8 +503,8 @@ namespace GardeRo.Calibrator
 		public void SaveDataToCSV(string strFileName)
 		{
 			MeasurementDirections MeasurementDirectionToEvaluate = GetMeasurementDataDirections();
-			bool blnDoDownEvaluation = VbConversions.ToBoolean(DoMeasurementDown(MeasurementDirectionToEvaluate));
-			bool blnDoUpEvaluation = VbConversions.ToBoolean(DoMeasurementUp(MeasurementDirectionToEvaluate));
+			bool blnDoDownEvaluation = DoMeasurementDown(MeasurementDirectionToEvaluate);
+			bool blnDoUpEvaluation = DoMeasurementUp(MeasurementDirectionToEvaluate);
 
 			string strEvaluationHeaderUp = String.Format("Pressure [{0}] up;Aberration [{0}] up; Aberration [%] up;", mGlobal.gl_ReferenceDevice.DeviceUnit);
 			string strEvaluationHeaderDown = String.Format("Pressure [{0}] down;Aberration [{0}] down; Aberration [%] down;", mGlobal.gl_ReferenceDevice.DeviceUnit);
@@ -525,16 +524,16 @@ namespace GardeRo.Calibrator
 
 					if ((blnDoUpEvaluation))
 					{
-						strEvaluations = (string)(strEvaluations + Row["IstUp"] + ";");
-						strEvaluations = (string)(strEvaluations + Row["DiffUp"] + ";");
-						strEvaluations = (string)(strEvaluations + Row["DiffPrcUp"] + ";");
+						strEvaluations = strEvaluations + Row["IstUp"] + ";";
+						strEvaluations = strEvaluations + Row["DiffUp"] + ";";
+						strEvaluations = strEvaluations + Row["DiffPrcUp"] + ";";
 					}
 					
 					if ((blnDoDownEvaluation))
 					{
-						strEvaluations = (string)(strEvaluations + Row["IstDown"] + ";");
-						strEvaluations = (string)(strEvaluations + Row["DiffDown"] + ";");
-						strEvaluations = (string)(strEvaluations + Row["DiffPrcDown"] + ";");
+						strEvaluations = strEvaluations + Row["IstDown"] + ";";
+						strEvaluations = strEvaluations + Row["DiffDown"] + ";";
+						strEvaluations = strEvaluations + Row["DiffPrcDown"] + ";";
 					}
 					objStreamWriter.WriteLine(strEvaluations);
 				}

@@ -24,13 +24,13 @@ namespace GardeRo.Calibrator
 
         public ProofDevicesProperties Find(string Name)
         {
-            return base.Find(a => !(a.Name.Equals(Name) == false));
+            return base.Find(a => a.Name.Equals(Name));
         }
 
         public ProofDevicesProperties Find(string Fabricator, string DeviceType, string SerialNo)
         {
             var Name = ProofDevicesProperties.GetName(Fabricator, DeviceType, SerialNo);
-            return base.Find(a => !(a.Name.Equals(Name) == false));
+            return base.Find(a => a.Name.Equals(Name));
         }
 
         public void Sort(string AttributName, bool AscendSort = true)

@@ -18,7 +18,7 @@ namespace GardeRo.Calibrator
         public int MeasuringRangeFrom { get; set; }
         public int MeasuringRangeTo { get; set; }
 
-        public object Name
+        public string Name
         {
             get
             {
@@ -46,11 +46,11 @@ namespace GardeRo.Calibrator
             {
                 if (_AscendSort)
                 {
-                    return ((string)x.Name).CompareTo(y.Name);
+                    return x.Name.CompareTo(y.Name);
                 }
                 else
                 {
-                    return ((string)y.Name).CompareTo(x.Name);
+                    return y.Name.CompareTo(x.Name);
                 }
             }
         }

@@ -64,8 +64,8 @@ namespace GardeRo.Calibrator
         internal System.Windows.Forms.PictureBox picPrueflingWerte;
         internal System.Windows.Forms.Label lblPrueflingWerte;
         internal System.Windows.Forms.Panel pnlReferenzWerte;
-        internal System.Windows.Forms.Label lblMessungRefernz;
-        internal System.Windows.Forms.DataGridView grdMessungRefernz;
+        internal System.Windows.Forms.Label lblMessungReferenz;
+        internal System.Windows.Forms.DataGridView grdMessungReferenz;
         internal System.Windows.Forms.DataGridViewTextBoxColumn Messwert;
         internal System.Windows.Forms.DataGridViewTextBoxColumn IstUp;
         internal System.Windows.Forms.DataGridViewTextBoxColumn IstDown;
@@ -128,8 +128,8 @@ namespace GardeRo.Calibrator
         internal ToolStripButton btnRemark;
         internal ToolStrip tbrProofDevice;
         internal ToolStripComboBox cboProofDevices;
-        internal ToolStripButton tsbSavePoofDeviceProfil;
-        internal ToolStripButton tsbDeletePoofDeviceProfil;
+        internal ToolStripButton tsbSaveProofDeviceProfil;
+        internal ToolStripButton tsbDeleteProofDeviceProfil;
 
         public event EnabledEventHandler MenuLoadEnabled;
         public event EnabledEventHandler MenuSaveEnabled;
@@ -385,7 +385,7 @@ namespace GardeRo.Calibrator
             Cursor = Cursors.Default;
         }
 
-        private void ddlEinheitPruef_SelectionChangeCommitted(object sender, System.EventArgs e)
+        private void ddlProofPressureUnit_SelectionChangeCommitted(object sender, System.EventArgs e)
         {
             Cursor = Cursors.WaitCursor;
             try
@@ -429,7 +429,7 @@ namespace GardeRo.Calibrator
                 }
 
                 Measurement.NumMeasurementSteps = Convert.ToInt32(ddlSteps.SelectedItem) + 1;
-                if (Conversions.ToBoolean(ValidateMessbereich()) && Conversions.ToBoolean(ValidatePruefDruck()))
+                if (ValidateMessbereich() && ValidatePruefDruck())
                 {
                     InitMessdaten();
                     FillMessdata();
@@ -442,7 +442,7 @@ namespace GardeRo.Calibrator
             }
         }
 
-        private void DeviceComm_DateReceived(DeviceCommand.Commands Command, DeviceCommunication.CommState CState, object Data)
+        private void DeviceComm_DataReceived(DeviceCommand.Commands Command, DeviceCommunication.CommState CState, object Data)
         {
             try
             {
@@ -462,18 +462,18 @@ namespace GardeRo.Calibrator
             MessageBox.Show(ex.Message, mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Error);
         }
 
-        private void txtProofSerialNoValidated(object sender, System.EventArgs e)
+        private void txtProofSerialNo_Validated(object sender, System.EventArgs e)
         {
             CurrentProofDevice.SerialNo = txtProofSerialNo.Text;
             cboProofDevices.ComboBox.SelectedIndex = -1;
-            tsbDeletePoofDeviceProfil.Enabled = false;
+            tsbDeleteProofDeviceProfil.Enabled = false;
         }
 
         private void txtProofType_Validated(object sender, System.EventArgs e)
         {
             CurrentProofDevice.DeviceType = txtProofType.Text;
             cboProofDevices.ComboBox.SelectedIndex = -1;
-            tsbDeletePoofDeviceProfil.Enabled = false;
+            tsbDeleteProofDeviceProfil.Enabled = false;
         }
 
         private void txtProofMeasuringRangeFrom_Validating(object sender, System.ComponentModel.CancelEventArgs e)
@@ -499,7 +499,7 @@ namespace GardeRo.Calibrator
             }
             if (int.TryParse(txtProofMeasuringRangeTo.Text, out intTemp) == true)
             {
-                if (!Conversions.ToBoolean(ValidateMessbereich()))
+                if (!ValidateMessbereich())
                 {
                     MessageBox.Show(strInvalidValue, mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     e.Cancel = true;
@@ -530,7 +530,7 @@ namespace GardeRo.Calibrator
             }
             if (int.TryParse(txtProofMeasuringRangeFrom.Text, out intTemp) == true)
             {
-                if (!Conversions.ToBoolean(ValidateMessbereich()))
+                if (!ValidateMessbereich())
                 {
                     MessageBox.Show(strInvalidValue, mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     e.Cancel = true;
@@ -558,7 +558,7 @@ namespace GardeRo.Calibrator
             }
         }
 
-        private void txtProofToDruck_Validating(object sender, System.ComponentModel.CancelEventArgs e)
+        private void txtProofToPressure_Validating(object sender, System.ComponentModel.CancelEventArgs e)
         {
             string strInvalidValue = mGlobal.GetTxt("dlgInvalidValue") + " ('" + mGlobal.GetTxt("lblDruckbereichTo") + "')";
             int intTemp;
@@ -577,7 +577,7 @@ namespace GardeRo.Calibrator
                 return;
             }
 
-            if (ValidatMaxPressure(intTemp) == false)
+            if (ValidateMaxPressure(intTemp) == false)
             {
                 MessageBox.Show(string.Format(mGlobal.GetTxt("dlgMaxRange"), mGlobal.gl_ReferenceDevice.Range.Value, lblMaxPressureUnit.Text), mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                 e.Cancel = true;
@@ -586,7 +586,7 @@ namespace GardeRo.Calibrator
 
             if (int.TryParse(txtProofFromPressure.Text, out intTemp2) == true)
             {
-                if (!Conversions.ToBoolean(ValidatePruefDruck()))
+                if (!ValidatePruefDruck())
                 {
                     MessageBox.Show(strInvalidValue, mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Exclamation);
                     e.Cancel = true;
@@ -602,7 +602,7 @@ namespace GardeRo.Calibrator
         {
             CurrentProofDevice.Fabricator = txtProofFabricator.Text;
             cboProofDevices.ComboBox.SelectedIndex = -1;
-            tsbDeletePoofDeviceProfil.Enabled = false;
+            tsbDeleteProofDeviceProfil.Enabled = false;
         }
 
         private void ddlTemUnit_SelectionChangeCommitted(object sender, EventArgs e)
@@ -645,7 +645,7 @@ namespace GardeRo.Calibrator
                 }
                 else
                 {
-                    AbortConnnection();
+                    AbortConnection();
                 }
                 SetCommState(DeviceCommunication.CommState.NotConnected);
             }
@@ -679,7 +679,7 @@ namespace GardeRo.Calibrator
             }
         }
 
-        private void tsbSavePoofDeviceProfil_Click(object sender, EventArgs e)
+        private void tsbSaveProofDeviceProfil_Click(object sender, EventArgs e)
         {
             try
             {
@@ -691,7 +691,7 @@ namespace GardeRo.Calibrator
             }
         }
 
-        private void tsbDeletePoofDeviceProfil_Click(object sender, EventArgs e)
+        private void tsbDeleteProofDeviceProfil_Click(object sender, EventArgs e)
         {
             try
             {
@@ -718,7 +718,7 @@ namespace GardeRo.Calibrator
                     {
                         ShowProofDeviceProperties(DeviceProperties);
                     }
-                    tsbDeletePoofDeviceProfil.Enabled = true;
+                    tsbDeleteProofDeviceProfil.Enabled = true;
                 }
             }
             catch (Exception ex)
@@ -739,17 +739,16 @@ namespace GardeRo.Calibrator
                 btnBack.Enabled = false;
                 btnClear.Enabled = false;
                 btnBack.Visible = (mGlobal.gl_AppSettings.GetValue<bool>(AppSettings.Settings.CalibrationBackSteppEnabled, false));
-                tsbDeletePoofDeviceProfil.Enabled = false;
+                tsbDeleteProofDeviceProfil.Enabled = false;
                 _trmKeepAliveInterval.Interval = 10000;
                 _trmTryConnect.Interval = 60000;
                 _trmTryConnect.Tag = true;
                 grdMessungPruefling.ReadOnly = true;
-                grdMessungRefernz.AutoGenerateColumns = false;
+                grdMessungReferenz.AutoGenerateColumns = false;
                 grdMessungPruefling.AutoGenerateColumns = false;
                 InitMeasurementDirection(mGlobal.gl_AppSettings.GetValue<Measurement.MeasurementDirections>(AppSettings.Settings.CaliMeasurementDirection, GardeRo.Calibrator.Measurement.MeasurementDirections.UpDown));
 
-                ComboBox cboCommPorts = ddlCommPorts;
-                bool bolPortAvailable = frmMain.FillCommPortList(cboCommPorts);
+                bool bolPortAvailable = frmMain.FillCommPortList(ddlCommPorts);
 
                 FillDDLUnits();
                 FillDefaultValues();
@@ -786,7 +785,7 @@ namespace GardeRo.Calibrator
         {
             if (mGlobal.gl_DeviceComm == null)
                 return;
-            mGlobal.gl_DeviceComm.DateReceived += DeviceComm_DateReceived;
+            mGlobal.gl_DeviceComm.DataReceived += DeviceComm_DataReceived;
             mGlobal.gl_DeviceComm.Exception += DeviceComm_Exception;
         }
 
@@ -794,7 +793,7 @@ namespace GardeRo.Calibrator
         {
             if (mGlobal.gl_DeviceComm == null)
                 return;
-            mGlobal.gl_DeviceComm.DateReceived -= DeviceComm_DateReceived;
+            mGlobal.gl_DeviceComm.DataReceived -= DeviceComm_DataReceived;
             mGlobal.gl_DeviceComm.Exception -= DeviceComm_Exception;
         }
 
@@ -808,8 +807,8 @@ namespace GardeRo.Calibrator
         {
             grdMessungPruefling.Columns["IstUpPruef"].Visible = (bytMeasurementDirection == Measurement.MeasurementDirections.Up || bytMeasurementDirection == Measurement.MeasurementDirections.UpDown);
             grdMessungPruefling.Columns["IstDownPruef"].Visible = (bytMeasurementDirection == Measurement.MeasurementDirections.Down || bytMeasurementDirection == Measurement.MeasurementDirections.UpDown);
-            grdMessungRefernz.Columns["IstUp"].Visible = (bytMeasurementDirection == Measurement.MeasurementDirections.Up || bytMeasurementDirection == Measurement.MeasurementDirections.UpDown);
-            grdMessungRefernz.Columns["IstDown"].Visible = (bytMeasurementDirection == Measurement.MeasurementDirections.Down || bytMeasurementDirection == Measurement.MeasurementDirections.UpDown);
+            grdMessungReferenz.Columns["IstUp"].Visible = (bytMeasurementDirection == Measurement.MeasurementDirections.Up || bytMeasurementDirection == Measurement.MeasurementDirections.UpDown);
+            grdMessungReferenz.Columns["IstDown"].Visible = (bytMeasurementDirection == Measurement.MeasurementDirections.Down || bytMeasurementDirection == Measurement.MeasurementDirections.UpDown);
         }
 
         public void ShowDeviceState()
@@ -877,7 +876,7 @@ namespace GardeRo.Calibrator
                 {
                     if (!string.IsNullOrEmpty(txtProofToPressure.Text))
                     {
-                        picExceedMaxPressure.Visible = !ValidatMaxPressure(Convert.ToInt32(txtProofToPressure.Text));
+                        picExceedMaxPressure.Visible = !ValidateMaxPressure(Convert.ToInt32(txtProofToPressure.Text));
                         ToolTip1.SetToolTip(picExceedMaxPressure, string.Format(mGlobal.GetTxt("dlgMaxRange"), lblMaxPressureUnit.Text, mGlobal.gl_ReferenceDevice.DeviceUnit));
                     }
                 }
@@ -894,8 +893,8 @@ namespace GardeRo.Calibrator
             tsbExportCSV.Text = mGlobal.GetTxt("ExportToCSV");
             tsbExportCSV.ToolTipText = mGlobal.GetTxt("mnuExportToCSV").Replace("&", "").Replace("...", "");
             btnRemark.Text = mGlobal.GetTxt("lblBemerkung");
-            tsbSavePoofDeviceProfil.ToolTipText = mGlobal.GetTxt("SaveProofDevice");
-            tsbDeletePoofDeviceProfil.ToolTipText = mGlobal.GetTxt("DeleteProofDevice");
+            tsbSaveProofDeviceProfil.ToolTipText = mGlobal.GetTxt("SaveProofDevice");
+            tsbDeleteProofDeviceProfil.ToolTipText = mGlobal.GetTxt("DeleteProofDevice");
             btnStart.Text = mGlobal.GetTxt("lblStart");
             btnStop.Text = mGlobal.GetTxt("lblStop");
             btnClear.Text = mGlobal.GetTxt("btnClear");
@@ -926,7 +925,7 @@ namespace GardeRo.Calibrator
             lblTypePruef.Text = mGlobal.GetTxt("lblType") + ":";
             lblTypeReferenz.Text = mGlobal.GetTxt("lblType") + ":";
             lblMessungPruefling.Text = mGlobal.GetTxt("lblMesswerte");
-            lblMessungRefernz.Text = mGlobal.GetTxt("lblMesswerte");
+            lblMessungReferenz.Text = mGlobal.GetTxt("lblMesswerte");
             lblProofMeasuringRangeFrom.Text = mGlobal.GetTxt("lblMessbereichMin") + ":";
             lblProofMeasuringRangeTo.Text = mGlobal.GetTxt("lblMessbereichMax") + ":";
             lblComPorts.Text = mGlobal.GetTxt("lblComPorts") + ":";
@@ -975,9 +974,9 @@ namespace GardeRo.Calibrator
 
         private void InitReferenceUnit(string strUnit)
         {
-            grdMessungRefernz.Columns[0].HeaderText = mGlobal.GetTxt("colMesswertSoll") + string.Format(" [{0}]", strUnit);
-            grdMessungRefernz.Columns[1].HeaderText = mGlobal.GetTxt("colMesswertIst") + " " + mGlobal.GetTxt("colUp") + string.Format(" [{0}]", strUnit);
-            grdMessungRefernz.Columns[2].HeaderText = mGlobal.GetTxt("colMesswertIst") + " " + mGlobal.GetTxt("colDown") + string.Format(" [{0}]", strUnit);
+            grdMessungReferenz.Columns[0].HeaderText = mGlobal.GetTxt("colMesswertSoll") + string.Format(" [{0}]", strUnit);
+            grdMessungReferenz.Columns[1].HeaderText = mGlobal.GetTxt("colMesswertIst") + " " + mGlobal.GetTxt("colUp") + string.Format(" [{0}]", strUnit);
+            grdMessungReferenz.Columns[2].HeaderText = mGlobal.GetTxt("colMesswertIst") + " " + mGlobal.GetTxt("colDown") + string.Format(" [{0}]", strUnit);
             CurrentProofDevice.DeviceUnit = strUnit;
             lblPruefDruckUnitFrom.Text = strUnit;
             lblPruefDruckUnitTo.Text = strUnit;
@@ -1140,7 +1139,7 @@ namespace GardeRo.Calibrator
                 txtProofToPressure.Focus();
                 return false;
             }
-            if (!ValidatMaxPressure(Convert.ToInt32(txtProofToPressure.Text)))
+            if (!ValidateMaxPressure(Convert.ToInt32(txtProofToPressure.Text)))
             {
                 txtProofToPressure.Focus();
                 MessageBox.Show(mGlobal.GetTxt("dlgReferenzMessbereichWrong") + "\r\n\r\n" + string.Format(mGlobal.GetTxt("dlgMaxRange"), mGlobal.gl_ReferenceDevice.Range.Value.ToString(), lblMaxPressureUnit.Text), mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1150,7 +1149,7 @@ namespace GardeRo.Calibrator
             return true;
         }
 
-        private bool ValidatMaxPressure(int intMaxPressure)
+        private bool ValidateMaxPressure(int intMaxPressure)
         {
             if (mGlobal.gl_ReferenceDevice != null)
             {
@@ -1181,7 +1180,7 @@ namespace GardeRo.Calibrator
                 return false;
             }
             CurrentProofDevice.Tolerance = Conversions.ToDecimal(txtProofClass.Text);
-            if (Conversions.ToBoolean(this.ValidatePruefDruck()) == false)
+            if (this.ValidatePruefDruck() == false)
             {
                 txtProofFromPressure.Focus();
                 MessageBox.Show(mGlobal.GetTxt("dlgReferenzMessbereichWrong"), mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1200,7 +1199,7 @@ namespace GardeRo.Calibrator
                     txtProofMeasuringRangeTo.Focus();
                     return false;
                 }
-                if (Conversions.ToBoolean(ValidateMessbereich()) == false)
+                if (ValidateMessbereich() == false)
                 {
                     txtProofMeasuringRangeFrom.Focus();
                     MessageBox.Show(mGlobal.GetTxt("dlgPruefMessbereichWrong"), mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
@@ -1211,7 +1210,7 @@ namespace GardeRo.Calibrator
             return true;
         }
 
-        private object ValidateMessbereich()
+        private bool ValidateMessbereich()
         {
             if (!Information.IsNumeric(txtProofMeasuringRangeFrom.Text) | !Information.IsNumeric(txtProofMeasuringRangeTo.Text))
             {
@@ -1227,7 +1226,7 @@ namespace GardeRo.Calibrator
             }
         }
 
-        private object ValidatePruefDruck()
+        private bool ValidatePruefDruck()
         {
             if (!Information.IsNumeric(txtProofFromPressure.Text) | !Information.IsNumeric(txtProofToPressure.Text))
             {
@@ -1259,8 +1258,8 @@ namespace GardeRo.Calibrator
 
         private void FillMessdata()
         {
-            grdMessungRefernz.DataSource = Measurement.MessdatenReferenz;
-            grdMessungRefernz.AutoResizeColumns();
+            grdMessungReferenz.DataSource = Measurement.MessdatenReferenz;
+            grdMessungReferenz.AutoResizeColumns();
 
             grdMessungPruefling.DataSource = Measurement.MessdatenPruefling;
             grdMessungPruefling.AutoResizeColumns();
@@ -1326,7 +1325,7 @@ namespace GardeRo.Calibrator
                             {
                                 InitMeasurement(false);
                                 mGlobal.gl_TryConnection = false;
-                                AbortConnnection();
+                                AbortConnection();
                                 SetCommState(DeviceCommunication.CommState.NotConnected);
                             }
                             else
@@ -1404,7 +1403,7 @@ namespace GardeRo.Calibrator
                 case Measurement.ValidateCode.MissingReferenzUpData:
                 case Measurement.ValidateCode.MissingReferenzDownData:
                     strInfo = mGlobal.GetTxt("ReferenceValueMissing");
-                    grdMessungRefernz.Rows[Measurement.CurrentMeasurementStep - 1].Selected = true;
+                    grdMessungReferenz.Rows[Measurement.CurrentMeasurementStep - 1].Selected = true;
                     break;
 
                 case Measurement.ValidateCode.MissingPrueflingUpData:
@@ -1429,7 +1428,7 @@ namespace GardeRo.Calibrator
             LockAllRows();
             if (validateCode != Measurement.ValidateCode.EndReached)
             {
-                grdMessungRefernz.Rows[Measurement.CurrentMeasurementStep - 1].Selected = true;
+                grdMessungReferenz.Rows[Measurement.CurrentMeasurementStep - 1].Selected = true;
                 if (Measurement.CurrentMeasurementDirection == Measurement.MeasurementDirections.Up)
                 {
                     grdMessungPruefling.Rows[Measurement.CurrentMeasurementStep - 1].Cells["IstUpPruef"].Selected = true;
@@ -1459,7 +1458,7 @@ namespace GardeRo.Calibrator
             LockAllRows();
             Measurement.SetCurrentReferenzValue(null);
             Measurement.SetCurrentPrueflingValue(null);
-            grdMessungRefernz.Rows[Measurement.CurrentMeasurementStep - 1].Selected = true;
+            grdMessungReferenz.Rows[Measurement.CurrentMeasurementStep - 1].Selected = true;
             if (Measurement.CurrentMeasurementDirection == Measurement.MeasurementDirections.Up)
             {
                 grdMessungPruefling.Rows[Measurement.CurrentMeasurementStep - 1].Cells["IstUpPruef"].Selected = true;
@@ -1562,7 +1561,7 @@ namespace GardeRo.Calibrator
             picBattery.Image = frmMain.GetBatteryPic(intBattery);
         }
 
-        private void AbortConnnection()
+        private void AbortConnection()
         {
             ClosePort();
             mGlobal.gl_ReferenceDevice = null;
@@ -1606,7 +1605,7 @@ namespace GardeRo.Calibrator
                 }
                 strRemark += Measurement.Remark;
             }
-            objPrint.PrintCalibrationReport(strFileName, mGlobal.GetTxt("ReportNameCali"), dtbMeasurement, mGlobal.gl_ReferenceDevice, CurrentProofDevice, Measurement.MeasurementTime.Value, mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportLogoFileName, "ReportLogo.gif"), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text, strRemark, RP);
+            objPrint.PrintCalibrationReport(strFileName, mGlobal.GetTxt("ReportNameCali"), dtbMeasurement, mGlobal.gl_ReferenceDevice, CurrentProofDevice, Measurement.MeasurementTime.Value, mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportLogoFileName, mGlobal.gl_DefaultReportLogoFileName), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text, strRemark, RP);
             if (bolPreview)
             {
                 frmForm.Show(this);
@@ -1647,7 +1646,7 @@ namespace GardeRo.Calibrator
             btnBack.Visible = Visible;
         }
 
-        public void ClalitMeasurementDirectionChanged(Measurement.MeasurementDirections bytMeasurementDirection)
+        public void CaliMeasurementDirectionChanged(Measurement.MeasurementDirections bytMeasurementDirection)
         {
 
         }
@@ -1831,8 +1830,8 @@ namespace GardeRo.Calibrator
             }
             string strAppSetting = mGlobal.SerializeObjectToXMLString(mGlobal.gl_ProofDevices);
             mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ProofDevices, strAppSetting);
-            cboProofDevices.ComboBox.SelectedIndex = cboProofDevices.ComboBox.FindStringExact(Conversions.ToString(DeviceProperties.Name));
-            tsbDeletePoofDeviceProfil.Enabled = (cboProofDevices.ComboBox.SelectedIndex > -1);
+            cboProofDevices.ComboBox.SelectedIndex = cboProofDevices.ComboBox.FindStringExact(DeviceProperties.Name);
+            tsbDeleteProofDeviceProfil.Enabled = (cboProofDevices.ComboBox.SelectedIndex > -1);
         }
 
         private void DeleteProofDeviceProperties(ProofDevicesProperties device)
@@ -1846,7 +1845,7 @@ namespace GardeRo.Calibrator
                 mGlobal.gl_ProofDevices.Remove(device);
                 string strAppSetting = mGlobal.SerializeObjectToXMLString(mGlobal.gl_ProofDevices);
                 mGlobal.gl_AppSettings.SetValue(AppSettings.Settings.ProofDevices, strAppSetting);
-                tsbDeletePoofDeviceProfil.Enabled = false;
+                tsbDeleteProofDeviceProfil.Enabled = false;
             }
         }
 
@@ -1887,7 +1886,7 @@ namespace GardeRo.Calibrator
         private void ProofUnitChanged()
         {
             InitProofUnit();
-            if (Conversions.ToBoolean(ValidateMessbereich()) && Conversions.ToBoolean(ValidatePruefDruck()))
+            if (ValidateMessbereich() && ValidatePruefDruck())
             {
                 InitMessdaten();
                 FillMessdata();
@@ -1923,8 +1922,8 @@ namespace GardeRo.Calibrator
             pnlPrueflingWerte = new System.Windows.Forms.Panel();
             tbrProofDevice = new System.Windows.Forms.ToolStrip();
             cboProofDevices = new System.Windows.Forms.ToolStripComboBox();
-            tsbSavePoofDeviceProfil = new System.Windows.Forms.ToolStripButton();
-            tsbDeletePoofDeviceProfil = new System.Windows.Forms.ToolStripButton();
+            tsbSaveProofDeviceProfil = new System.Windows.Forms.ToolStripButton();
+            tsbDeleteProofDeviceProfil = new System.Windows.Forms.ToolStripButton();
             boxPrueflingWerte = new System.Windows.Forms.GroupBox();
             txtProofTime = new System.Windows.Forms.TextBox();
             txtProofDate = new System.Windows.Forms.TextBox();
@@ -1965,8 +1964,8 @@ namespace GardeRo.Calibrator
             picPrueflingWerte = new System.Windows.Forms.PictureBox();
             lblPrueflingWerte = new System.Windows.Forms.Label();
             pnlReferenzWerte = new System.Windows.Forms.Panel();
-            lblMessungRefernz = new System.Windows.Forms.Label();
-            grdMessungRefernz = new System.Windows.Forms.DataGridView();
+            lblMessungReferenz = new System.Windows.Forms.Label();
+            grdMessungReferenz = new System.Windows.Forms.DataGridView();
             Messwert = new System.Windows.Forms.DataGridViewTextBoxColumn();
             IstUp = new System.Windows.Forms.DataGridViewTextBoxColumn();
             IstDown = new System.Windows.Forms.DataGridViewTextBoxColumn();
@@ -2014,7 +2013,7 @@ namespace GardeRo.Calibrator
             ((System.ComponentModel.ISupportInitialize)grdMessungPruefling).BeginInit();
             ((System.ComponentModel.ISupportInitialize)picPrueflingWerte).BeginInit();
             pnlReferenzWerte.SuspendLayout();
-            ((System.ComponentModel.ISupportInitialize)grdMessungRefernz).BeginInit();
+            ((System.ComponentModel.ISupportInitialize)grdMessungReferenz).BeginInit();
             ((System.ComponentModel.ISupportInitialize)picReferenzWerte).BeginInit();
             boxReferenzWerte.SuspendLayout();
             ((System.ComponentModel.ISupportInitialize)picDiffTime).BeginInit();
@@ -2143,7 +2142,7 @@ namespace GardeRo.Calibrator
             tbrProofDevice.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Right;
             tbrProofDevice.Dock = System.Windows.Forms.DockStyle.None;
             tbrProofDevice.GripStyle = System.Windows.Forms.ToolStripGripStyle.Hidden;
-            tbrProofDevice.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { cboProofDevices, tsbSavePoofDeviceProfil, tsbDeletePoofDeviceProfil });
+            tbrProofDevice.Items.AddRange(new System.Windows.Forms.ToolStripItem[] { cboProofDevices, tsbSaveProofDeviceProfil, tsbDeleteProofDeviceProfil });
             tbrProofDevice.Location = new System.Drawing.Point(299, 13);
             tbrProofDevice.Name = "tbrProofDevice";
             tbrProofDevice.Size = new System.Drawing.Size(203, 25);
@@ -2160,25 +2159,25 @@ namespace GardeRo.Calibrator
             cboProofDevices.Size = new System.Drawing.Size(121, 25);
             cboProofDevices.SelectedIndexChanged += cboProofDevices_SelectedIndexChanged;
             //
-            // tsbSavePoofDeviceProfil
+            // tsbSaveProofDeviceProfil
             //
-            tsbSavePoofDeviceProfil.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            tsbSavePoofDeviceProfil.Image = GardeRo.WinClient.Properties.Resources.Save_16x16;
-            tsbSavePoofDeviceProfil.ImageTransparentColor = System.Drawing.Color.Magenta;
-            tsbSavePoofDeviceProfil.Name = "tsbSavePoofDeviceProfil";
-            tsbSavePoofDeviceProfil.Size = new System.Drawing.Size(23, 22);
-            tsbSavePoofDeviceProfil.Text = "ToolStripButton1";
-            tsbSavePoofDeviceProfil.Click += tsbSavePoofDeviceProfil_Click;
+            tsbSaveProofDeviceProfil.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            tsbSaveProofDeviceProfil.Image = GardeRo.WinClient.Properties.Resources.Save_16x16;
+            tsbSaveProofDeviceProfil.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbSaveProofDeviceProfil.Name = "tsbSaveProofDeviceProfil";
+            tsbSaveProofDeviceProfil.Size = new System.Drawing.Size(23, 22);
+            tsbSaveProofDeviceProfil.Text = "ToolStripButton1";
+            tsbSaveProofDeviceProfil.Click += tsbSaveProofDeviceProfil_Click;
             //
-            // tsbDeletePoofDeviceProfil
+            // tsbDeleteProofDeviceProfil
             //
-            tsbDeletePoofDeviceProfil.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
-            tsbDeletePoofDeviceProfil.Image = GardeRo.WinClient.Properties.Resources.Delete_16;
-            tsbDeletePoofDeviceProfil.ImageTransparentColor = System.Drawing.Color.Magenta;
-            tsbDeletePoofDeviceProfil.Name = "tsbDeletePoofDeviceProfil";
-            tsbDeletePoofDeviceProfil.Size = new System.Drawing.Size(23, 22);
-            tsbDeletePoofDeviceProfil.Text = "ToolStripButton1";
-            tsbDeletePoofDeviceProfil.Click += tsbDeletePoofDeviceProfil_Click;
+            tsbDeleteProofDeviceProfil.DisplayStyle = System.Windows.Forms.ToolStripItemDisplayStyle.Image;
+            tsbDeleteProofDeviceProfil.Image = GardeRo.WinClient.Properties.Resources.Delete_16;
+            tsbDeleteProofDeviceProfil.ImageTransparentColor = System.Drawing.Color.Magenta;
+            tsbDeleteProofDeviceProfil.Name = "tsbDeleteProofDeviceProfil";
+            tsbDeleteProofDeviceProfil.Size = new System.Drawing.Size(23, 22);
+            tsbDeleteProofDeviceProfil.Text = "ToolStripButton1";
+            tsbDeleteProofDeviceProfil.Click += tsbDeleteProofDeviceProfil_Click;
             //
             // boxPrueflingWerte
             //
@@ -2347,7 +2346,7 @@ namespace GardeRo.Calibrator
             txtProofToPressure.Size = new System.Drawing.Size(43, 20);
             txtProofToPressure.TabIndex = 9;
             txtProofToPressure.TextAlign = System.Windows.Forms.HorizontalAlignment.Right;
-            txtProofToPressure.Validating += txtProofToDruck_Validating;
+            txtProofToPressure.Validating += txtProofToPressure_Validating;
             //
             // txtProofFromPressure
             //
@@ -2414,7 +2413,7 @@ namespace GardeRo.Calibrator
             ddlProofPressureUnit.Name = "ddlProofPressureUnit";
             ddlProofPressureUnit.Size = new System.Drawing.Size(126, 21);
             ddlProofPressureUnit.TabIndex = 7;
-            ddlProofPressureUnit.SelectionChangeCommitted += ddlEinheitPruef_SelectionChangeCommitted;
+            ddlProofPressureUnit.SelectionChangeCommitted += ddlProofPressureUnit_SelectionChangeCommitted;
             //
             // lblProofMeasuringRangeFrom
             //
@@ -2441,7 +2440,7 @@ namespace GardeRo.Calibrator
             txtProofSerialNo.Name = "txtProofSerialNo";
             txtProofSerialNo.Size = new System.Drawing.Size(114, 20);
             txtProofSerialNo.TabIndex = 0;
-            txtProofSerialNo.Validated += txtProofSerialNoValidated;
+            txtProofSerialNo.Validated += txtProofSerialNo_Validated;
             //
             // lblTimePruef
             //
@@ -2625,8 +2624,8 @@ namespace GardeRo.Calibrator
             //
             pnlReferenzWerte.AutoScroll = true;
             pnlReferenzWerte.BackColor = System.Drawing.Color.White;
-            pnlReferenzWerte.Controls.Add(lblMessungRefernz);
-            pnlReferenzWerte.Controls.Add(grdMessungRefernz);
+            pnlReferenzWerte.Controls.Add(lblMessungReferenz);
+            pnlReferenzWerte.Controls.Add(grdMessungReferenz);
             pnlReferenzWerte.Controls.Add(picReferenzWerte);
             pnlReferenzWerte.Controls.Add(lblReferenzWerte);
             pnlReferenzWerte.Controls.Add(boxReferenzWerte);
@@ -2637,25 +2636,25 @@ namespace GardeRo.Calibrator
             pnlReferenzWerte.Size = new System.Drawing.Size(509, 504);
             pnlReferenzWerte.TabIndex = 2;
             //
-            // lblMessungRefernz
+            // lblMessungReferenz
             //
-            lblMessungRefernz.AutoSize = true;
-            lblMessungRefernz.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
-            lblMessungRefernz.Location = new System.Drawing.Point(4, 219);
-            lblMessungRefernz.Name = "lblMessungRefernz";
-            lblMessungRefernz.Size = new System.Drawing.Size(152, 18);
-            lblMessungRefernz.TabIndex = 7;
-            lblMessungRefernz.Text = "lblMessungRefernz";
+            lblMessungReferenz.AutoSize = true;
+            lblMessungReferenz.Font = new System.Drawing.Font("Microsoft Sans Serif", 11F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
+            lblMessungReferenz.Location = new System.Drawing.Point(4, 219);
+            lblMessungReferenz.Name = "lblMessungReferenz";
+            lblMessungReferenz.Size = new System.Drawing.Size(152, 18);
+            lblMessungReferenz.TabIndex = 7;
+            lblMessungReferenz.Text = "lblMessungReferenz";
             //
-            // grdMessungRefernz
+            // grdMessungReferenz
             //
-            grdMessungRefernz.AllowUserToAddRows = false;
-            grdMessungRefernz.AllowUserToDeleteRows = false;
-            grdMessungRefernz.AllowUserToResizeColumns = false;
-            grdMessungRefernz.AllowUserToResizeRows = false;
-            grdMessungRefernz.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
-            grdMessungRefernz.BackgroundColor = System.Drawing.Color.White;
-            grdMessungRefernz.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
+            grdMessungReferenz.AllowUserToAddRows = false;
+            grdMessungReferenz.AllowUserToDeleteRows = false;
+            grdMessungReferenz.AllowUserToResizeColumns = false;
+            grdMessungReferenz.AllowUserToResizeRows = false;
+            grdMessungReferenz.Anchor = System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Bottom | System.Windows.Forms.AnchorStyles.Left | System.Windows.Forms.AnchorStyles.Right;
+            grdMessungReferenz.BackgroundColor = System.Drawing.Color.White;
+            grdMessungReferenz.BorderStyle = System.Windows.Forms.BorderStyle.Fixed3D;
             dataGridViewCellStyle7.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle7.BackColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle7.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -2663,9 +2662,9 @@ namespace GardeRo.Calibrator
             dataGridViewCellStyle7.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle7.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle7.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grdMessungRefernz.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle7;
-            grdMessungRefernz.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
-            grdMessungRefernz.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { Messwert, IstUp, IstDown });
+            grdMessungReferenz.ColumnHeadersDefaultCellStyle = dataGridViewCellStyle7;
+            grdMessungReferenz.ColumnHeadersHeightSizeMode = System.Windows.Forms.DataGridViewColumnHeadersHeightSizeMode.AutoSize;
+            grdMessungReferenz.Columns.AddRange(new System.Windows.Forms.DataGridViewColumn[] { Messwert, IstUp, IstDown });
             dataGridViewCellStyle8.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle8.BackColor = System.Drawing.SystemColors.Window;
             dataGridViewCellStyle8.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -2673,11 +2672,11 @@ namespace GardeRo.Calibrator
             dataGridViewCellStyle8.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle8.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle8.WrapMode = System.Windows.Forms.DataGridViewTriState.False;
-            grdMessungRefernz.DefaultCellStyle = dataGridViewCellStyle8;
-            grdMessungRefernz.Location = new System.Drawing.Point(7, 240);
-            grdMessungRefernz.MultiSelect = false;
-            grdMessungRefernz.Name = "grdMessungRefernz";
-            grdMessungRefernz.ReadOnly = true;
+            grdMessungReferenz.DefaultCellStyle = dataGridViewCellStyle8;
+            grdMessungReferenz.Location = new System.Drawing.Point(7, 240);
+            grdMessungReferenz.MultiSelect = false;
+            grdMessungReferenz.Name = "grdMessungReferenz";
+            grdMessungReferenz.ReadOnly = true;
             dataGridViewCellStyle9.Alignment = System.Windows.Forms.DataGridViewContentAlignment.MiddleLeft;
             dataGridViewCellStyle9.BackColor = System.Drawing.SystemColors.Control;
             dataGridViewCellStyle9.Font = new System.Drawing.Font("Microsoft Sans Serif", 8.25F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
@@ -2685,15 +2684,15 @@ namespace GardeRo.Calibrator
             dataGridViewCellStyle9.SelectionBackColor = System.Drawing.SystemColors.Highlight;
             dataGridViewCellStyle9.SelectionForeColor = System.Drawing.SystemColors.HighlightText;
             dataGridViewCellStyle9.WrapMode = System.Windows.Forms.DataGridViewTriState.True;
-            grdMessungRefernz.RowHeadersDefaultCellStyle = dataGridViewCellStyle9;
-            grdMessungRefernz.RowHeadersVisible = false;
-            grdMessungRefernz.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
-            grdMessungRefernz.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Moccasin;
-            grdMessungRefernz.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
-            grdMessungRefernz.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
-            grdMessungRefernz.Size = new System.Drawing.Size(496, 254);
-            grdMessungRefernz.TabIndex = 3;
-            grdMessungRefernz.TabStop = false;
+            grdMessungReferenz.RowHeadersDefaultCellStyle = dataGridViewCellStyle9;
+            grdMessungReferenz.RowHeadersVisible = false;
+            grdMessungReferenz.RowTemplate.DefaultCellStyle.ForeColor = System.Drawing.Color.Black;
+            grdMessungReferenz.RowTemplate.DefaultCellStyle.SelectionBackColor = System.Drawing.Color.Moccasin;
+            grdMessungReferenz.RowTemplate.DefaultCellStyle.SelectionForeColor = System.Drawing.Color.Black;
+            grdMessungReferenz.SelectionMode = System.Windows.Forms.DataGridViewSelectionMode.FullRowSelect;
+            grdMessungReferenz.Size = new System.Drawing.Size(496, 254);
+            grdMessungReferenz.TabIndex = 3;
+            grdMessungReferenz.TabStop = false;
             //
             // Messwert
             //
@@ -3132,7 +3131,7 @@ namespace GardeRo.Calibrator
             ((System.ComponentModel.ISupportInitialize)picPrueflingWerte).EndInit();
             pnlReferenzWerte.ResumeLayout(false);
             pnlReferenzWerte.PerformLayout();
-            ((System.ComponentModel.ISupportInitialize)grdMessungRefernz).EndInit();
+            ((System.ComponentModel.ISupportInitialize)grdMessungReferenz).EndInit();
             ((System.ComponentModel.ISupportInitialize)picReferenzWerte).EndInit();
             boxReferenzWerte.ResumeLayout(false);
             boxReferenzWerte.PerformLayout();

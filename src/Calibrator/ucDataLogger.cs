@@ -264,7 +264,7 @@ namespace GardeRo.Calibrator
 
 		}
 
-		private void DeviceComm_DateReceived(DeviceCommand.Commands Command, DeviceCommunication.CommState CState, object Data)
+		private void DeviceComm_DataReceived(DeviceCommand.Commands Command, DeviceCommunication.CommState CState, object Data)
 		{
 			try
 			{
@@ -625,7 +625,7 @@ namespace GardeRo.Calibrator
 			{
 				return;
 			}
-			mGlobal.gl_DeviceComm.DateReceived += new DeviceCommunication.DateReceivedEventHandler(DeviceComm_DateReceived);
+			mGlobal.gl_DeviceComm.DataReceived += new DeviceCommunication.DataReceivedEventHandler(DeviceComm_DataReceived);
 			mGlobal.gl_DeviceComm.Exception += new DeviceCommunication.ExceptionEventHandler(DeviceComm_Exception);
 		}
 
@@ -635,7 +635,7 @@ namespace GardeRo.Calibrator
 			{
 				return;
 			}
-			mGlobal.gl_DeviceComm.DateReceived -= new DeviceCommunication.DateReceivedEventHandler(DeviceComm_DateReceived);
+			mGlobal.gl_DeviceComm.DataReceived -= new DeviceCommunication.DataReceivedEventHandler(DeviceComm_DataReceived);
 			mGlobal.gl_DeviceComm.Exception -= new DeviceCommunication.ExceptionEventHandler(DeviceComm_Exception);
 		}
 

@@ -45,7 +45,7 @@ namespace GardeRo.Calibrator.Tests
             // the worker reports through the current context; the runner's context would wait for this blocked thread
             SynchronizationContext.SetSynchronizationContext(null);
             var communication = new DeviceCommunication(DeviceCommunication.CommPortType.Serial, port);
-            communication.DateReceived += (command, state, data) =>
+            communication.DataReceived += (command, state, data) =>
             {
                 states.Enqueue(state);
                 if (state == DeviceCommunication.CommState.OK)

@@ -73,12 +73,12 @@ namespace GardeRo.Calibrator.Tests
             module.txtProofFabricator.Text = "Acme";
             module.txtProofType.Text = "Bourdon 100";
             module.txtProofSerialNo.Text = "G-778";
-            DialogAnswer.While(module.tsbSavePoofDeviceProfil.PerformClick, d => d.DialogResult = DialogResult.OK);
+            DialogAnswer.While(module.tsbSaveProofDeviceProfil.PerformClick, d => d.DialogResult = DialogResult.OK);
             var stored = mGlobal.DeserializeXMLStringToObject<ProofDevices>(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ProofDevices, ""));
             Assert.NotNull(stored.Find("Acme", "Bourdon 100", "G-778"));
             Assert.Equal(0, module.cboProofDevices.ComboBox.SelectedIndex);
 
-            DialogAnswer.While(module.tsbDeletePoofDeviceProfil.PerformClick, d => d.DialogResult = DialogResult.Yes);
+            DialogAnswer.While(module.tsbDeleteProofDeviceProfil.PerformClick, d => d.DialogResult = DialogResult.Yes);
             stored = mGlobal.DeserializeXMLStringToObject<ProofDevices>(mGlobal.gl_AppSettings.GetValue(AppSettings.Settings.ProofDevices, ""));
             Assert.Empty(stored);
             module.FindForm().Dispose();
