@@ -320,7 +320,7 @@ namespace GardeRo.Calibrator
 					txtInterval.Enabled = true;
 					if (string.IsNullOrEmpty(txtInterval.Text))
 					{
-						txtInterval.Text = Conversions.ToString(10);
+						txtInterval.Text = "10";
 					}
 				}
 			}
@@ -334,15 +334,15 @@ namespace GardeRo.Calibrator
 		{
 			try
 			{
-				int tmpVal1 = 0;
-				if (!int.TryParse(txtInterval.Text, out tmpVal1))
+				int intInterval = 0;
+				if (!int.TryParse(txtInterval.Text, out intInterval))
 				{
 					MessageBox.Show(mGlobal.GetTxt("dlgInvalidValue"), mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.OK, MessageBoxIcon.Warning);
 					e.Cancel = true;
 				}
 				else
 				{
-					txtInterval.Text = Conversions.ToString(tmpVal1);
+					txtInterval.Text = Conversions.ToString(intInterval);
 				}
 			}
 			catch (Exception ex)
@@ -474,7 +474,7 @@ namespace GardeRo.Calibrator
 			Cursor = Cursors.Default;
 		}
 
-		private void btnDisconnect_Click(object sender, System.EventArgs e)
+		private void btnConnect_Click(object sender, System.EventArgs e)
 		{
 			try
 			{
@@ -485,7 +485,7 @@ namespace GardeRo.Calibrator
 				}
 				else
 				{
-					AbotConnnection();
+					AbortConnection();
 				}
 				SetCommState(DeviceCommunication.CommState.NotConnected);
 			}
@@ -542,7 +542,7 @@ namespace GardeRo.Calibrator
 			try
 			{
 				SetMeasurementDuration(Convert.ToDateTime(txtMeasurementDuration.Tag), DateTime.Now);
-				txtAverage.Text = Conversions.ToString(GetMeasurementsAvarage());
+				txtAverage.Text = Conversions.ToString(GetMeasurementsAverage());
 			}
 			catch (Exception)
 			{
@@ -592,9 +592,9 @@ namespace GardeRo.Calibrator
 				_trmTryConnect.Interval = 60000;
 				_trmTryConnect.Tag = true;
 				grdMessungen.AutoGenerateColumns = false;
-				bool bolPortsAvaible = frmMain.FillCommPortList(ddlCommPorts);
+				bool bolPortAvailable = frmMain.FillCommPortList(ddlCommPorts);
 				FillDefaultValues();
-				if (bolPortsAvaible)
+				if (bolPortAvailable)
 				{
 					if (mGlobal.gl_DeviceComm == null)
 					{
@@ -747,26 +747,26 @@ namespace GardeRo.Calibrator
 
 		private void EnableDataMenu(bool bolEnabled)
 		{
-			bool bolMeasurementsAvaible = DataLogger.Measurements.Rows.Count > 0 & mGlobal.gl_ReferenceDevice != null;
+			bool bolMeasurementsAvailable = DataLogger.Measurements.Rows.Count > 0 & mGlobal.gl_ReferenceDevice != null;
 			tsbOpen.Enabled = bolEnabled;
-			tsbSave.Enabled = (bolEnabled & bolMeasurementsAvaible);
-			tsbExportToCSV.Enabled = (bolEnabled & bolMeasurementsAvaible);
-			tsbPrint.Enabled = (bolEnabled & bolMeasurementsAvaible);
+			tsbSave.Enabled = (bolEnabled & bolMeasurementsAvailable);
+			tsbExportToCSV.Enabled = (bolEnabled & bolMeasurementsAvailable);
+			tsbPrint.Enabled = (bolEnabled & bolMeasurementsAvailable);
 			if (MenuLoadEnabled != null)
 			{
 				MenuLoadEnabled(bolEnabled);
 			}
 			if (MenuSaveEnabled != null)
 			{
-				MenuSaveEnabled(bolEnabled & bolMeasurementsAvaible);
+				MenuSaveEnabled(bolEnabled & bolMeasurementsAvailable);
 			}
 			if (MenuPrintEnabled != null)
 			{
-				MenuPrintEnabled(bolEnabled & bolMeasurementsAvaible);
+				MenuPrintEnabled(bolEnabled & bolMeasurementsAvailable);
 			}
 			if (MenuPreviewEnabled != null)
 			{
-				MenuPreviewEnabled(bolEnabled & bolMeasurementsAvaible);
+				MenuPreviewEnabled(bolEnabled & bolMeasurementsAvailable);
 			}
 		}
 
@@ -793,7 +793,7 @@ namespace GardeRo.Calibrator
 			ddlInterval.Items.Add("m");
 			ddlInterval.Items.Add("h");
 			ddlInterval.SelectedItem = "s";
-			txtInterval.Text = Conversions.ToString(10);
+			txtInterval.Text = "10";
 			grdMessungen.DataSource = DataLogger.Measurements;
 		}
 
@@ -857,7 +857,7 @@ namespace GardeRo.Calibrator
 						{
 							Stop_Measurement();
 							mGlobal.gl_TryConnection = false;
-							AbotConnnection();
+							AbortConnection();
 							SetCommState(DeviceCommunication.CommState.NotConnected);
 							break;
 						}
@@ -880,7 +880,7 @@ namespace GardeRo.Calibrator
 						}
 						else
 						{
-							mGlobal.gl_ReferenceDevice.Temperature = Convert.ToDecimal(TempUnitItem.CalcTemp(Conversions.ToDecimal(Data.ToString().Split('#')[0]), mGlobal.gl_ReferenceDevice.TemperatureUnit.Unit));
+							mGlobal.gl_ReferenceDevice.Temperature = TempUnitItem.CalcTemp(Conversions.ToDecimal(Data.ToString().Split('#')[0]), mGlobal.gl_ReferenceDevice.TemperatureUnit.Unit);
 						}
 						txtTempReferenz.Text = Conversions.ToString(mGlobal.gl_ReferenceDevice.Temperature.Value);
 						break;
@@ -937,7 +937,7 @@ namespace GardeRo.Calibrator
 			decAverage = Math.Round(decAverage / IntervalData.Data.Length, 2);
 			if (IntervalData.Temperature.HasValue)
 			{
-				mGlobal.gl_ReferenceDevice.Temperature = Convert.ToDecimal(IntervalData.Temperature.Value);
+				mGlobal.gl_ReferenceDevice.Temperature = IntervalData.Temperature.Value;
 				txtTempReferenz.Text = Conversions.ToString(mGlobal.gl_ReferenceDevice.Temperature.Value);
 			}
 			ShowMeasurementsData(decAverage);
@@ -979,14 +979,14 @@ namespace GardeRo.Calibrator
 				decAverage = Math.Round(decAverage / lData.Data.Length, 2);
 				ShowMeasurementsData(decAverage);
 			}
-			txtAverage.Text = Conversions.ToString(Microsoft.VisualBasic.CompilerServices.NewLateBinding.LateGet(null, typeof(Math), "Round", new object[] { DataLogger.Measurements.Compute("AVG(Pressure)", ""), 2 }, null, null, null));
+			txtAverage.Text = Conversions.ToString(Math.Round(Convert.ToDecimal(DataLogger.Measurements.Compute("AVG(Pressure)", "")), 2));
 			SetMeasurementDuration(DataList[0].Time, DataList[DataList.Count - 1].Time);
 			EnableDataMenu(true);
 		}
 
-		private void AddMeasurement(decimal decData, DateTime dteTime, decimal? decTemperature, string stUnit, string strInterval)
+		private void AddMeasurement(decimal decData, DateTime dteTime, decimal? decTemperature, string strUnit, string strInterval)
 		{
-			decimal decDataComp = mGlobal.gl_Compensation.CompensateValue(mGlobal.gl_ReferenceDevice.SerialNo,decData, Measurement.MeasurementDirections.Undefined, stUnit);
+			decimal decDataComp = mGlobal.gl_Compensation.CompensateValue(mGlobal.gl_ReferenceDevice.SerialNo,decData, Measurement.MeasurementDirections.Undefined, strUnit);
 			DataRow newRow = DataLogger.Measurements.NewRow();
 			newRow["Number"] = DataLogger.Measurements.Rows.Count + 1;
 			newRow["Time"] = dteTime;
@@ -1008,7 +1008,7 @@ namespace GardeRo.Calibrator
 
 		private void SetMeasurementDuration(DateTime dteBegin, DateTime dteEnd)
 		{
-			TimeSpan tSpan = Convert.ToDateTime(dteEnd).Subtract(dteBegin);
+			TimeSpan tSpan = dteEnd.Subtract(dteBegin);
 			txtMeasurementDuration.Text = tSpan.Days + "d " + tSpan.Hours.ToString().PadLeft(2, '0') + ":" + tSpan.Minutes.ToString().PadLeft(2, '0') + ":" + tSpan.Seconds.ToString().PadLeft(2, '0');
 		}
 
@@ -1024,7 +1024,7 @@ namespace GardeRo.Calibrator
 
 		}
 
-		private decimal GetMeasurementsAvarage()
+		private decimal GetMeasurementsAverage()
 		{
 			decimal decAverage = default(decimal);
 			foreach (DataRow item in DataLogger.Measurements.Rows)
@@ -1061,7 +1061,7 @@ namespace GardeRo.Calibrator
 			// Reconnect-Timer------------------------------------------
 			if (mGlobal.gl_TryConnection & CS != DeviceCommunication.CommState.OK)
 			{
-				if (Conversions.ToBoolean(!(_trmTryConnect.Enabled) && Equals(_trmTryConnect.Tag, true)))
+				if (!(_trmTryConnect.Enabled) && Equals(_trmTryConnect.Tag, true))
 				{
 					_trmTryConnect.Start();
 				}
@@ -1271,7 +1271,7 @@ namespace GardeRo.Calibrator
 			{
 				Device = mGlobal.gl_ReferenceDevice;
 			}
-			pPrint.PrintDataLoggerReport(strFile, mGlobal.GetTxt("ReportNameDataLogger"), DataLogger.Measurements, Convert.ToDateTime(txtRefDate.Text + " " + txtRefTime.Text), Device, _CurrentValuesUnit, grdMessungen.Columns["Temperature"].HeaderText, txtMeasurementDuration.Text, mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportLogoFileName, "ReportLogo.gif"), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text,DataLogger.Remark, lrP);
+			pPrint.PrintDataLoggerReport(strFile, mGlobal.GetTxt("ReportNameDataLogger"), DataLogger.Measurements, Convert.ToDateTime(txtRefDate.Text + " " + txtRefTime.Text), Device, _CurrentValuesUnit, grdMessungen.Columns["Temperature"].HeaderText, txtMeasurementDuration.Text, mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportLogoFileName, mGlobal.gl_DefaultReportLogoFileName), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine1, mGlobal.GetTxt("FirmAdress")), mGlobal.gl_AppSettings.GetValue<string>(AppSettings.Settings.ReportAdressLine2, mGlobal.GetTxt("RepFirmTel")), txtProofUserName.Text,DataLogger.Remark, lrP);
 			if (bolPreview)
 			{
 				frmP.Show(this);
@@ -1308,7 +1308,7 @@ namespace GardeRo.Calibrator
 			InitUnit(NewUnit);
 		}
 
-		private void AbotConnnection()
+		private void AbortConnection()
 		{
 			ClosePort();
 			mGlobal.gl_ReferenceDevice = null;
@@ -1391,7 +1391,7 @@ namespace GardeRo.Calibrator
 						txtRefTime.Text = Convert.ToDateTime(DataLogger.Measurements.Rows[0]["Time"]).ToShortTimeString();
 						picDiffDate.Visible = false;
 						picDiffTime.Visible = false;
-						txtAverage.Text = Conversions.ToString(GetMeasurementsAvarage());
+						txtAverage.Text = Conversions.ToString(GetMeasurementsAverage());
 						SetMeasurementDuration(Convert.ToDateTime(DataLogger.Measurements.Rows[0]["Time"]), Convert.ToDateTime(DataLogger.Measurements.Rows[DataLogger.Measurements.Rows.Count - 1]["Time"]));
 						InitUnit(mGlobal.gl_ReferenceDevice.DeviceUnit);
 						EnableDataMenu(true);
@@ -2376,7 +2376,7 @@ namespace GardeRo.Calibrator
 			this.btnConnect.Text = "btnConnect";
 			this.btnConnect.TextAlign = ContentAlignment.MiddleRight;
 			this.btnConnect.UseVisualStyleBackColor = true;
-			this.btnConnect.Click += new EventHandler(this.btnDisconnect_Click);
+			this.btnConnect.Click += new EventHandler(this.btnConnect_Click);
 			//
 			// lblComPorts
 			//
