@@ -195,7 +195,7 @@ namespace GardeRo.Calibrator.Tests
                     ((DateTimePicker)typeof(FrmMeasurement).GetField("dtpDateStart", flags).GetValue(dialog)).Value = start;
                     ((DateTimePicker)typeof(FrmMeasurement).GetField("dtpTimeStart", flags).GetValue(dialog)).Value = start;
                     typeof(FrmMeasurement).GetMethod("btnStart_Click", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
-                    Assert.True(((Panel)typeof(FrmMeasurement).GetField("pnlPlannedMeasurment", flags).GetValue(dialog)).Visible);
+                    Assert.True(((Panel)typeof(FrmMeasurement).GetField("pnlPlannedMeasurement", flags).GetValue(dialog)).Visible);
                     typeof(FrmMeasurement).GetMethod("btnCancel_Click", flags).Invoke(dialog, new object[] { null, EventArgs.Empty });
                     var until = DateTime.Now.AddSeconds(2);
                     while (DateTime.Now < until)

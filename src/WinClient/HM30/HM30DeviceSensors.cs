@@ -83,12 +83,12 @@ namespace GardeRo.WinClient.HM30
             {
                 return new List<HM30DeviceSensor>()
                 {
-                    new HM30DeviceSensor(){ Color = Color.Green, Key = "ALTI", LabelKey = "lblAltiSensor", Unit="m", Decimals = 0 },
-                    new HM30DeviceSensor(){ Color = Color.Purple, Key = "BARO", LabelKey="lblBaroSensor", Unit="mbar", Decimals = 1 },
-                    new HM30DeviceSensor(){ Color = Color.Blue, Key = "HUMI", LabelKey="lblHumiSensor", Unit="%rF", Decimals = 1 },
-                    new HM30DeviceSensor(){ Color = Color.SandyBrown, Key = "TEMP1", LabelKey="lblTemp1Sensor", Unit="°C", Decimals = 1 },
-                    new HM30DeviceSensor(){ Color = Color.Red, Key = "TEMP2", LabelKey="lblTemp2Sensor", Unit="°C", Decimals = 1 },
-                    new HM30DeviceSensor(){ Color = Color.LightBlue, Key = "QNH", LabelKey="lblQNHSensor", Unit="mbar", Decimals = 1 }
+                    new HM30DeviceSensor(){ Color = Color.Green, Key = HM30DeviceSensorTypes.ALTI, LabelKey = "lblAltiSensor", Unit="m", Decimals = 0 },
+                    new HM30DeviceSensor(){ Color = Color.Purple, Key = HM30DeviceSensorTypes.BARO, LabelKey="lblBaroSensor", Unit="mbar", Decimals = 1 },
+                    new HM30DeviceSensor(){ Color = Color.Blue, Key = HM30DeviceSensorTypes.HUMI, LabelKey="lblHumiSensor", Unit="%rF", Decimals = 1 },
+                    new HM30DeviceSensor(){ Color = Color.SandyBrown, Key = HM30DeviceSensorTypes.TEMP1, LabelKey="lblTemp1Sensor", Unit="°C", Decimals = 1 },
+                    new HM30DeviceSensor(){ Color = Color.Red, Key = HM30DeviceSensorTypes.TEMP2, LabelKey="lblTemp2Sensor", Unit="°C", Decimals = 1 },
+                    new HM30DeviceSensor(){ Color = Color.LightBlue, Key = HM30DeviceSensorTypes.QNH, LabelKey="lblQNHSensor", Unit="mbar", Decimals = 1 }
                 };
             }
         }

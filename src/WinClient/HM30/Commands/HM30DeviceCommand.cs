@@ -7,10 +7,10 @@ namespace GardeRo.WinClient.HM30.Commands
     {
         protected bool IsValidResponse(string response)
         {
-            int lastIndexControl1 = response.LastIndexOf("\t");
-            int lastIndexControl2 = response.LastIndexOf("*");
+            int lastTabIndex = response.LastIndexOf("\t");
+            int lastStarIndex = response.LastIndexOf("*");
 
-            if (lastIndexControl2 > lastIndexControl1 && lastIndexControl2 != -1 && lastIndexControl1 != -1)
+            if (lastStarIndex > lastTabIndex && lastStarIndex != -1 && lastTabIndex != -1)
             {
                 return true;
             }
@@ -24,10 +24,10 @@ namespace GardeRo.WinClient.HM30.Commands
         {
             if (IsValidResponse(response))
             {
-                int firstIndexControl1 = response.IndexOf("\t");
-                int firstIndexControl2 = response.IndexOf("*");
+                int firstTabIndex = response.IndexOf("\t");
+                int firstStarIndex = response.IndexOf("*");
 
-                return response.Substring(firstIndexControl1 + 1, firstIndexControl2 - 1);
+                return response.Substring(firstTabIndex + 1, firstStarIndex - 1);
             }
             else
             {
@@ -52,13 +52,13 @@ namespace GardeRo.WinClient.HM30.Commands
             }
         }
 
-        protected async Task<string> Execute(string command, int timeout = 150, bool valid = false, string first = "\r")
+        protected async Task<string> Execute(string command, int timeout = 150, bool noparse = false, string terminator = "\r")
         {
             string answer = String.Empty;
          
             try
             {
-                answer = await base.InternalExecute(ApplyRequestControlChars(command), timeout, first);
+                answer = await base.InternalExecute(ApplyRequestControlChars(command), timeout, terminator);
 
             }
             catch (InvalidOperationException inner)
@@ -83,7 +83,7 @@ namespace GardeRo.WinClient.HM30.Commands
 
             string result = answer;
 
-            if (!valid)
+            if (!noparse)
             {
                 result = RemoveResponseControlChars(answer);
             }

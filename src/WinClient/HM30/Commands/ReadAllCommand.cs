@@ -24,22 +24,22 @@ namespace GardeRo.WinClient.HM30.Commands
             {
                 if (measurement[1] == "---")
                 {
-                    HM30DeviceMeasurementValue value1 = new HM30DeviceMeasurementValue();
-                    value1.Time = time;
-                    value1.SensorKey = measurement[0];
+                    HM30DeviceMeasurementValue value = new HM30DeviceMeasurementValue();
+                    value.Time = time;
+                    value.SensorKey = measurement[0];
 
-                    values.Add(value1);
+                    values.Add(value);
 
                     measurement = measurement.Skip(2).ToList();
                 }
                 else
                 {
-                    HM30DeviceMeasurementValue value2 = new HM30DeviceMeasurementValue();
-                    value2.Time = time;
-                    value2.SensorKey = measurement[0];
-                    value2.Value = Convert.ToDecimal(measurement[1], CultureInfo.InvariantCulture);
+                    HM30DeviceMeasurementValue value = new HM30DeviceMeasurementValue();
+                    value.Time = time;
+                    value.SensorKey = measurement[0];
+                    value.Value = Convert.ToDecimal(measurement[1], CultureInfo.InvariantCulture);
 
-                    values.Add(value2);
+                    values.Add(value);
 
                     measurement = measurement.Skip(3).ToList();
                 }

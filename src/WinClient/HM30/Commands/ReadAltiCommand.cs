@@ -10,7 +10,7 @@ namespace GardeRo.WinClient.HM30.Commands
     {
         public async Task<decimal?> Execute()
         {
-            var value =  await Execute("readalti", timeout: 300, first: "\r");
+            var value =  await Execute("readalti", timeout: 300, terminator: "\r");
             var valstring = value.Split(' ').First();
             if (valstring == "---")
                 return null;

@@ -11,7 +11,7 @@ namespace GardeRo.WinClient.HM30.Commands
     {
         public async Task<List<List<HM30DeviceMeasurementValue>>> Execute()
         {
-            var buffer = await Execute("readrecord", valid: true, first: "\tok*13\r");
+            var buffer = await Execute("readrecord", noparse: true, terminator: "\tok*13\r");
 
             List<List<HM30DeviceMeasurementValue>> values = new List<List<HM30DeviceMeasurementValue>>();
 
@@ -58,7 +58,7 @@ namespace GardeRo.WinClient.HM30.Commands
                     int count = 0;
                     while (buf != "record stopped" && buf != "record end")
                     {
-                        int sross = 0;
+                        int sensorIndex = 0;
                         while (!string.IsNullOrWhiteSpace(buf))
                         {
                             string end = "out of range";
@@ -74,8 +74,8 @@ namespace GardeRo.WinClient.HM30.Commands
                             }
 
                             var mval = new HM30DeviceMeasurementValue();
-                            mval.SensorKey = sensors[sross];
-                            mval.Unit = units[sross];
+                            mval.SensorKey = sensors[sensorIndex];
+                            mval.Unit = units[sensorIndex];
                             mval.Time = start.AddSeconds(ticks * count);
                             mval.Value = null;
 
@@ -89,7 +89,7 @@ namespace GardeRo.WinClient.HM30.Commands
                                                            
                             buf = buf.Substring(val.Length,buf.Length-val.Length).Trim();
 
-                            sross++;
+                            sensorIndex++;
                         }
 
                         lines = lines.Skip(1).ToArray();

@@ -10,7 +10,7 @@ namespace GardeRo.WinClient.HM30.Commands
     {
         public async Task<decimal?> Execute()
         {
-            var value =  await Execute("readqnh", timeout:150, first: "\r");
+            var value =  await Execute("readqnh", timeout:150, terminator: "\r");
             var valstring = value.Split(' ').First();
 
             if (valstring == "---")

@@ -8,7 +8,7 @@ namespace GardeRo.WinClient.HM30.Commands
     {
         public async Task<string> Execute()
         {
-            return await Execute("readversion", timeout: 150, first: "\r");
+            return await Execute("readversion", timeout: 150, terminator: "\r");
         }
 
       

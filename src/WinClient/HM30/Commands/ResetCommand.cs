@@ -8,7 +8,7 @@ namespace GardeRo.WinClient.HM30.Commands
     {
         public async Task Execute()
         {
-            await Execute("setdefault", first: "\r");
+            await Execute("setdefault", terminator: "\r");
         }
     }
 }

@@ -111,11 +111,9 @@ namespace GardeRo.WinClient.HM30.Forms
         {
             try
             {
-                var qnh = txtQNH;
-                qnh.Text = (await this.Device.GetQNH()).ToString();
+                txtQNH.Text = (await this.Device.GetQNH()).ToString();
 
-                var alti = txtHoehe;
-                alti.Text = (await this.Device.GetAlti()).ToString();
+                txtHoehe.Text = (await this.Device.GetAlti()).ToString();
             }
             catch (CommandException)
             {

@@ -45,7 +45,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			this.lblAlarmMax = new System.Windows.Forms.Label();
 			this.lblAlarmMin = new System.Windows.Forms.Label();
 			this.grbSensor = new System.Windows.Forms.GroupBox();
-			this.pnlPlannedMeasurment = new System.Windows.Forms.Panel();
+			this.pnlPlannedMeasurement = new System.Windows.Forms.Panel();
 			this.picIcon = new System.Windows.Forms.PictureBox();
 			this.tableLayoutPanel1 = new System.Windows.Forms.TableLayoutPanel();
 			this.ddlChartMode = new System.Windows.Forms.ComboBox();
@@ -62,7 +62,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			this.grbTimer.SuspendLayout();
 			this.panel1.SuspendLayout();
 			this.grbSensor.SuspendLayout();
-			this.pnlPlannedMeasurment.SuspendLayout();
+			this.pnlPlannedMeasurement.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.picIcon)).BeginInit();
 			this.tableLayoutPanel1.SuspendLayout();
 			((System.ComponentModel.ISupportInitialize)(this.picInfoChartMode)).BeginInit();
@@ -370,16 +370,16 @@ namespace GardeRo.WinClient.HM30.Forms
 			this.grbSensor.TabStop = false;
 			this.grbSensor.Text = "grbSensor";
 			// 
-			// pnlPlannedMeasurment
+			// pnlPlannedMeasurement
 			// 
-			this.pnlPlannedMeasurment.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
-			this.pnlPlannedMeasurment.BackColor = System.Drawing.Color.White;
-			this.pnlPlannedMeasurment.Controls.Add(this.picIcon);
-			this.pnlPlannedMeasurment.Controls.Add(this.lblPlannedMeasurement);
-			this.pnlPlannedMeasurment.Location = new System.Drawing.Point(3, 3);
-			this.pnlPlannedMeasurment.Name = "pnlPlannedMeasurment";
-			this.pnlPlannedMeasurment.Size = new System.Drawing.Size(401, 48);
-			this.pnlPlannedMeasurment.TabIndex = 19;
+			this.pnlPlannedMeasurement.Anchor = ((System.Windows.Forms.AnchorStyles)(((System.Windows.Forms.AnchorStyles.Top | System.Windows.Forms.AnchorStyles.Left) | System.Windows.Forms.AnchorStyles.Right)));
+			this.pnlPlannedMeasurement.BackColor = System.Drawing.Color.White;
+			this.pnlPlannedMeasurement.Controls.Add(this.picIcon);
+			this.pnlPlannedMeasurement.Controls.Add(this.lblPlannedMeasurement);
+			this.pnlPlannedMeasurement.Location = new System.Drawing.Point(3, 3);
+			this.pnlPlannedMeasurement.Name = "pnlPlannedMeasurement";
+			this.pnlPlannedMeasurement.Size = new System.Drawing.Size(401, 48);
+			this.pnlPlannedMeasurement.TabIndex = 19;
 			// 
 			// picIcon
 			// 
@@ -395,7 +395,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			this.tableLayoutPanel1.ColumnCount = 1;
 			this.tableLayoutPanel1.ColumnStyles.Add(new System.Windows.Forms.ColumnStyle(System.Windows.Forms.SizeType.Percent, 100F));
 			this.tableLayoutPanel1.Controls.Add(this.panel1, 0, 1);
-			this.tableLayoutPanel1.Controls.Add(this.pnlPlannedMeasurment, 0, 0);
+			this.tableLayoutPanel1.Controls.Add(this.pnlPlannedMeasurement, 0, 0);
 			this.tableLayoutPanel1.Dock = System.Windows.Forms.DockStyle.Fill;
 			this.tableLayoutPanel1.Location = new System.Drawing.Point(0, 0);
 			this.tableLayoutPanel1.Name = "tableLayoutPanel1";
@@ -499,8 +499,8 @@ namespace GardeRo.WinClient.HM30.Forms
 			this.grbTimer.PerformLayout();
 			this.panel1.ResumeLayout(false);
 			this.grbSensor.ResumeLayout(false);
-			this.pnlPlannedMeasurment.ResumeLayout(false);
-			this.pnlPlannedMeasurment.PerformLayout();
+			this.pnlPlannedMeasurement.ResumeLayout(false);
+			this.pnlPlannedMeasurement.PerformLayout();
 			((System.ComponentModel.ISupportInitialize)(this.picIcon)).EndInit();
 			this.tableLayoutPanel1.ResumeLayout(false);
 			((System.ComponentModel.ISupportInitialize)(this.picInfoChartMode)).EndInit();
@@ -524,7 +524,7 @@ namespace GardeRo.WinClient.HM30.Forms
 		private System.Windows.Forms.CheckBox cbTimerStart;
 		private System.Windows.Forms.Label lblPlannedMeasurement;
 		private System.Windows.Forms.Panel panel1;
-		private System.Windows.Forms.Panel pnlPlannedMeasurment;
+		private System.Windows.Forms.Panel pnlPlannedMeasurement;
 		private System.Windows.Forms.TableLayoutPanel tableLayoutPanel1;
 		internal System.Windows.Forms.PictureBox picIcon;
 		private System.Windows.Forms.DateTimePicker dtpTimeStop;

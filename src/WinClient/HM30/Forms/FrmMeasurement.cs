@@ -20,14 +20,14 @@ namespace GardeRo.WinClient.HM30.Forms
 
 		public HM30Measurement Measurement { get; set; }
 
-		private void InitalizeSensors()
+		private void InitializeSensors()
 		{
-			ucBaro.Initialize(Device.GetSensor("BARO"), 900, 1100);
-			ucQNH.Initialize(Device.GetSensor("QNH"), 900, 1100);
-			ucAlti.Initialize(Device.GetSensor("ALTI"), 0, 4000);
-			ucHumi.Initialize(Device.GetSensor("HUMI"), 10, 90);
-			ucTemp1.Initialize(Device.GetSensor("TEMP1"), 15, 30);
-			ucTemp2.Initialize(Device.GetSensor("TEMP2"), 15, 30);
+			ucBaro.Initialize(Device.GetSensor(HM30DeviceSensorTypes.BARO), 900, 1100);
+			ucQNH.Initialize(Device.GetSensor(HM30DeviceSensorTypes.QNH), 900, 1100);
+			ucAlti.Initialize(Device.GetSensor(HM30DeviceSensorTypes.ALTI), 0, 4000);
+			ucHumi.Initialize(Device.GetSensor(HM30DeviceSensorTypes.HUMI), 10, 90);
+			ucTemp1.Initialize(Device.GetSensor(HM30DeviceSensorTypes.TEMP1), 15, 30);
+			ucTemp2.Initialize(Device.GetSensor(HM30DeviceSensorTypes.TEMP2), 15, 30);
 
 			this.SensorControls = new List<ucMeasurementSensor>();
 			this.SensorControls.Add(this.ucBaro);
@@ -60,7 +60,7 @@ namespace GardeRo.WinClient.HM30.Forms
 
 			this.Device = device;
 
-			this.InitalizeSensors();
+			this.InitializeSensors();
 
 			this.SetPlannedMode(false);
 
@@ -98,12 +98,12 @@ namespace GardeRo.WinClient.HM30.Forms
 		private void SetPlannedMode(bool planned)
 		{
 			if (planned) {
-				pnlPlannedMeasurment.Visible = true;
+				pnlPlannedMeasurement.Visible = true;
 				this.Height += 50;
 				btnStart.Text = mGlobal.GetTxt("btnStartImidiate");
 			}
 			else {
-				pnlPlannedMeasurment.Visible = false;
+				pnlPlannedMeasurement.Visible = false;
 				this.Height -= 50;
 				btnStart.Text = mGlobal.GetTxt("btnStart");
 			}
@@ -174,7 +174,7 @@ namespace GardeRo.WinClient.HM30.Forms
 
 		private void btnStart_Click(object sender, EventArgs e)
 		{
-			if (pnlPlannedMeasurment.Visible) {
+			if (pnlPlannedMeasurement.Visible) {
 				Start();
 				return;
 			}
@@ -199,7 +199,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			await Task.Factory.StartNew(() => System.Threading.Thread.Sleep(sleep));
 
 			// not when the planned start was cancelled or changed meanwhile
-			if (pnlPlannedMeasurment.Visible && start == StartDateTime) {
+			if (pnlPlannedMeasurement.Visible && start == StartDateTime) {
 				this.Start();
 			}
 		}
@@ -245,7 +245,7 @@ namespace GardeRo.WinClient.HM30.Forms
 
 		private void btnCancel_Click(object sender, EventArgs e)
 		{
-			if (pnlPlannedMeasurment.Visible) {
+			if (pnlPlannedMeasurement.Visible) {
 				SetPlannedMode(false);
 			}
 			else {

@@ -53,7 +53,7 @@ namespace GardeRo.WinClient.HM30.Forms
             this.lblMeasurementCountValue = new System.Windows.Forms.Label();
             this.lblCount = new System.Windows.Forms.Label();
             this.lblMeasurementFirstValue = new System.Windows.Forms.Label();
-            this.lblMeasurmentLast = new System.Windows.Forms.Label();
+            this.lblMeasurementLast = new System.Windows.Forms.Label();
             this.lblMeasurementLastValue = new System.Windows.Forms.Label();
             this.lblCursor = new System.Windows.Forms.Label();
             this.lblCursorTimeValue = new System.Windows.Forms.Label();
@@ -277,7 +277,7 @@ namespace GardeRo.WinClient.HM30.Forms
             this.panel4.Controls.Add(this.lblMeasurementCountValue);
             this.panel4.Controls.Add(this.lblCount);
             this.panel4.Controls.Add(this.lblMeasurementFirstValue);
-            this.panel4.Controls.Add(this.lblMeasurmentLast);
+            this.panel4.Controls.Add(this.lblMeasurementLast);
             this.panel4.Controls.Add(this.lblMeasurementLastValue);
             this.panel4.Controls.Add(this.lblCursor);
             this.panel4.Controls.Add(this.lblCursorTimeValue);
@@ -332,14 +332,14 @@ namespace GardeRo.WinClient.HM30.Forms
             this.lblMeasurementFirstValue.TabIndex = 7;
             this.lblMeasurementFirstValue.Text = "-";
             // 
-            // lblMeasurmentLast
+            // lblMeasurementLast
             // 
-            this.lblMeasurmentLast.AutoSize = true;
-            this.lblMeasurmentLast.Location = new System.Drawing.Point(3, 39);
-            this.lblMeasurmentLast.Name = "lblMeasurmentLast";
-            this.lblMeasurmentLast.Size = new System.Drawing.Size(36, 13);
-            this.lblMeasurmentLast.TabIndex = 6;
-            this.lblMeasurmentLast.Text = "Letzte";
+            this.lblMeasurementLast.AutoSize = true;
+            this.lblMeasurementLast.Location = new System.Drawing.Point(3, 39);
+            this.lblMeasurementLast.Name = "lblMeasurementLast";
+            this.lblMeasurementLast.Size = new System.Drawing.Size(36, 13);
+            this.lblMeasurementLast.TabIndex = 6;
+            this.lblMeasurementLast.Text = "Letzte";
             // 
             // lblMeasurementLastValue
             // 
@@ -567,7 +567,7 @@ namespace GardeRo.WinClient.HM30.Forms
             this.lblTimeStart.Size = new System.Drawing.Size(26, 13);
             this.lblTimeStart.TabIndex = 9;
             this.lblTimeStart.Text = "Von";
-            this.lblTimeStart.Click += new System.EventHandler(this.label3_Click);
+            this.lblTimeStart.Click += new System.EventHandler(this.lblTimeStart_Click);
             // 
             // txtTimeStart
             // 
@@ -625,7 +625,7 @@ namespace GardeRo.WinClient.HM30.Forms
             this.ddlDisplayMode.Name = "ddlDisplayMode";
             this.ddlDisplayMode.Size = new System.Drawing.Size(80, 21);
             this.ddlDisplayMode.TabIndex = 1;
-            this.ddlDisplayMode.SelectedIndexChanged += new System.EventHandler(this.comboBox1_SelectedIndexChanged);
+            this.ddlDisplayMode.SelectedIndexChanged += new System.EventHandler(this.ddlDisplayMode_SelectedIndexChanged);
             // 
             // btnStop
             // 
@@ -933,7 +933,7 @@ namespace GardeRo.WinClient.HM30.Forms
         private System.Windows.Forms.CheckBox cbShowAlarms;
         private System.Windows.Forms.CheckBox cbShowPeaks;
         private System.Windows.Forms.Panel panel4;
-        private System.Windows.Forms.Label lblMeasurmentLast;
+        private System.Windows.Forms.Label lblMeasurementLast;
         private System.Windows.Forms.Label lblMeasurementLastValue;
         private System.Windows.Forms.Label lblCursor;
         private System.Windows.Forms.Label lblCursorTimeValue;

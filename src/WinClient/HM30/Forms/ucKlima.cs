@@ -56,8 +56,8 @@ namespace GardeRo.WinClient.HM30.Forms
             {
                 this.SetConnectControlState();
                 {
-                    FrmMessageBox withBlock = new FrmMessageBox(GardeRo.Calibrator.mGlobal.GetTxt("StartConn"), GardeRo.Calibrator.mGlobal.GetTxt("ProgramTitle"), "Ok", "Offline");
-                    if (withBlock.ShowDialog() == DialogResult.OK)
+                    FrmMessageBox frmMessage = new FrmMessageBox(GardeRo.Calibrator.mGlobal.GetTxt("StartConn"), GardeRo.Calibrator.mGlobal.GetTxt("ProgramTitle"), "Ok", "Offline");
+                    if (frmMessage.ShowDialog() == DialogResult.OK)
                     {
                         btnConnect.PerformClick();
                     }
@@ -95,14 +95,14 @@ namespace GardeRo.WinClient.HM30.Forms
                 if (StartTime > EndTime)
                 {
                     {
-                        var withBlock = StartTime;
+                        var swapTime = StartTime;
                         StartTime = EndTime;
-                        EndTime = withBlock;
+                        EndTime = swapTime;
                     }
                 }
                 chart1.ChartAreas[0].CursorX.SetSelectionPosition(double.NaN, double.NaN);
                 if ((Measurement != null) & StartTime < EndTime)
-                    LoadMeasurment(Measurement, StartTime, EndTime, false);
+                    LoadMeasurement(Measurement, StartTime, EndTime, false);
             }
         }
 
@@ -116,12 +116,12 @@ namespace GardeRo.WinClient.HM30.Forms
             legendControls.Add(ucQNHSensor);
 
             List<HM30DeviceSensor> Sensors = HM30DeviceSensorFactory.GetDefaults;
-            this.ucAltiSensor.Initialize(GetSensor(Sensors, "ALTI"));
-            this.ucBaroSensor.Initialize(GetSensor(Sensors, "BARO"));
-            this.ucHumiSensor.Initialize(GetSensor(Sensors, "HUMI"));
-            this.ucTemp1Sensor.Initialize(GetSensor(Sensors, "TEMP1"));
-            this.ucTemp2Sensor.Initialize(GetSensor(Sensors, "TEMP2"));
-            this.ucQNHSensor.Initialize(GetSensor(Sensors, "QNH"));
+            this.ucAltiSensor.Initialize(GetSensor(Sensors, HM30DeviceSensorTypes.ALTI));
+            this.ucBaroSensor.Initialize(GetSensor(Sensors, HM30DeviceSensorTypes.BARO));
+            this.ucHumiSensor.Initialize(GetSensor(Sensors, HM30DeviceSensorTypes.HUMI));
+            this.ucTemp1Sensor.Initialize(GetSensor(Sensors, HM30DeviceSensorTypes.TEMP1));
+            this.ucTemp2Sensor.Initialize(GetSensor(Sensors, HM30DeviceSensorTypes.TEMP2));
+            this.ucQNHSensor.Initialize(GetSensor(Sensors, HM30DeviceSensorTypes.QNH));
 
             foreach (ucSensorLegendEntry legendControl in legendControls)
             {
@@ -129,7 +129,7 @@ namespace GardeRo.WinClient.HM30.Forms
                 {
                     chart1.Series.FirstOrDefault((s => s.Name == legendControl.Sensor.Key)).Enabled = enabled;
                     ucSensorDigitalDisplay digitalControl = digitalControls.FirstOrDefault((a => a.Sensor.Key == legendControl.Sensor.Key));
-                    int digitalControlRow = this.tlpDigitalSensorList.GetRow((Control)digitalControls.FirstOrDefault((a => a.Sensor.Key == legendControl.Sensor.Key)));
+                    int digitalControlRow = this.tlpDigitalSensorList.GetRow(digitalControls.FirstOrDefault((a => a.Sensor.Key == legendControl.Sensor.Key)));
                     this.tlpDigitalSensorList.RowStyles[digitalControlRow].Height = enabled ? 100 : 0;
                     digitalControl.Visible = enabled;
                 };
@@ -150,12 +150,12 @@ namespace GardeRo.WinClient.HM30.Forms
             }
 
 			List<HM30DeviceSensor> sensors = HM30DeviceSensorFactory.GetDefaults;
-			ucAltiDigital.Initialize(GetSensor(sensors, "ALTI"));
-			ucBaroDigital.Initialize(GetSensor(sensors, "BARO"));
-			ucHumiDigital.Initialize(GetSensor(sensors, "HUMI"));
-			ucTemp1Digital.Initialize(GetSensor(sensors, "TEMP1"));
-			ucTemp2Digital.Initialize(GetSensor(sensors, "TEMP2"));
-			ucQNHDigital.Initialize(GetSensor(sensors, "QNH"));
+			ucAltiDigital.Initialize(GetSensor(sensors, HM30DeviceSensorTypes.ALTI));
+			ucBaroDigital.Initialize(GetSensor(sensors, HM30DeviceSensorTypes.BARO));
+			ucHumiDigital.Initialize(GetSensor(sensors, HM30DeviceSensorTypes.HUMI));
+			ucTemp1Digital.Initialize(GetSensor(sensors, HM30DeviceSensorTypes.TEMP1));
+			ucTemp2Digital.Initialize(GetSensor(sensors, HM30DeviceSensorTypes.TEMP2));
+			ucQNHDigital.Initialize(GetSensor(sensors, HM30DeviceSensorTypes.QNH));
 		}
 
 		private HM30DeviceSensor GetSensor(List<HM30DeviceSensor> sensors, string key)
@@ -228,9 +228,9 @@ namespace GardeRo.WinClient.HM30.Forms
             chart1.ChartAreas[0].AxisX.ScaleView.ZoomReset(0);
             chart1.ChartAreas[0].AxisY.ScaleView.ZoomReset(0);
 			//Y2-Achse
-            chart1.ChartAreas[0].AxisY2.Title = GetSensor(Measurement.Sensors, "TEMP1").Unit + " / " + GetSensor(Measurement.Sensors, "HUMI").Unit;
+            chart1.ChartAreas[0].AxisY2.Title = GetSensor(Measurement.Sensors, HM30DeviceSensorTypes.TEMP1).Unit + " / " + GetSensor(Measurement.Sensors, HM30DeviceSensorTypes.HUMI).Unit;
 			//Y-Achse
-            chart1.ChartAreas[0].AxisY.Title = GetSensor(Measurement.Sensors, "ALTI").Unit + " / " + GetSensor(Measurement.Sensors, "BARO").Unit;
+            chart1.ChartAreas[0].AxisY.Title = GetSensor(Measurement.Sensors, HM30DeviceSensorTypes.ALTI).Unit + " / " + GetSensor(Measurement.Sensors, HM30DeviceSensorTypes.BARO).Unit;
             chart1.ChartAreas[0].CursorX.IntervalType = DateTimeIntervalType.Seconds;
             chart1.ChartAreas[0].CursorX.Interval = Measurement.Intervall == null ? 1 : Measurement.Intervall.Seconds;
             chart1.ChartAreas[0].RecalculateAxesScale();
@@ -525,7 +525,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			}
 		}
 
-		private void comboBox1_SelectedIndexChanged(object sender, EventArgs e)
+		private void ddlDisplayMode_SelectedIndexChanged(object sender, EventArgs e)
 		{
 			if (ddlDisplayMode.SelectedIndex == 0)
 			{
@@ -561,7 +561,7 @@ namespace GardeRo.WinClient.HM30.Forms
             this.lblDisplayMode.Text = GardeRo.Calibrator.mGlobal.GetTxt("lblDisplayMode");
 
             this.lblMeasurement.Text = GardeRo.Calibrator.mGlobal.GetTxt("lblMeasurement");
-            this.lblMeasurmentLast.Text = GardeRo.Calibrator.mGlobal.GetTxt("lblMeasurmentLast");
+            this.lblMeasurementLast.Text = GardeRo.Calibrator.mGlobal.GetTxt("lblMeasurmentLast");
             this.lblMeasurementStart.Text = GardeRo.Calibrator.mGlobal.GetTxt("lblMeasurementStart");
             this.lblCursor.Text = GardeRo.Calibrator.mGlobal.GetTxt("lblCursor");
             this.lblCount.Text = GardeRo.Calibrator.mGlobal.GetTxt("lblCount");
@@ -753,12 +753,12 @@ namespace GardeRo.WinClient.HM30.Forms
 				}
 				else
 				{
-					LoadMeasurment(loadedMeasurement);
+					LoadMeasurement(loadedMeasurement);
 				}
 			}
 		}
 
-		private void LoadMeasurment(HM30Measurement measurement, DateTime? start = null, DateTime? end = null, bool limit = false, bool ask = true)
+		private void LoadMeasurement(HM30Measurement measurement, DateTime? start = null, DateTime? end = null, bool limit = false, bool ask = true)
 		{
 			this.Cursor = Cursors.WaitCursor;
 			Measurement = measurement;
@@ -862,7 +862,7 @@ namespace GardeRo.WinClient.HM30.Forms
 		private void PrintReport()
 		{
 			this.Cursor = Cursors.WaitCursor;
-			string Logo1 = GardeRo.Calibrator.mGlobal.gl_AppSettings.GetValue<string>(Settings.ReportLogoFileName, "ReportLogo.gif");
+			string Logo = GardeRo.Calibrator.mGlobal.gl_AppSettings.GetValue<string>(Settings.ReportLogoFileName, GardeRo.Calibrator.mGlobal.gl_DefaultReportLogoFileName);
 			string Adresse1 = GardeRo.Calibrator.mGlobal.gl_AppSettings.GetValue<string>(Settings.ReportAdressLine1, GardeRo.Calibrator.mGlobal.GetTxt("FirmAdress"));
 			string Adresse2 = GardeRo.Calibrator.mGlobal.gl_AppSettings.GetValue<string>(Settings.ReportAdressLine2, GardeRo.Calibrator.mGlobal.GetTxt("RepFirmTel"));
 			GardeRo.Calibrator.frmPreview locForm = new GardeRo.Calibrator.frmPreview();
@@ -875,7 +875,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			//Hier wird der Report entsprechend der aktuellen Sprachwahl lokalisiert.
 			GardeRo.Calibrator.Printing.RenderReport.LocalizeReport(report, GardeRo.Calibrator.mGlobal.gl_Res);
 			string prefix = "file:///" + GardeRo.Calibrator.mGlobal.gl_App_DataPath.Replace(Path.DirectorySeparatorChar.ToString(), "/").Replace(" ", "%20");
-			report.SetParameters(new ReportParameter[] { new ReportParameter("Language", System.Threading.Thread.CurrentThread.CurrentCulture.Name), new ReportParameter("CompanyLogo", prefix + Logo1), new ReportParameter("Copyright", GardeRo.Calibrator.My.MyProject.Application.Info.Copyright), new ReportParameter("CompanyAdress1", Adresse1), new ReportParameter("CompanyAdress2", Adresse2), new ReportParameter("HasAlarms", this.Measurement.AlarmNotes.Any().ToString()), new ReportParameter("HasAlarmNotes", this.Measurement.AlarmNotesEnabled.ToString()), new ReportParameter("ReportImage", this.ConvertImageToBase64(), true), new ReportParameter("ReportImageMimeType", "image/bmp", true) });
+			report.SetParameters(new ReportParameter[] { new ReportParameter("Language", System.Threading.Thread.CurrentThread.CurrentCulture.Name), new ReportParameter("CompanyLogo", prefix + Logo), new ReportParameter("Copyright", GardeRo.Calibrator.My.MyProject.Application.Info.Copyright), new ReportParameter("CompanyAdress1", Adresse1), new ReportParameter("CompanyAdress2", Adresse2), new ReportParameter("HasAlarms", this.Measurement.AlarmNotes.Any().ToString()), new ReportParameter("HasAlarmNotes", this.Measurement.AlarmNotesEnabled.ToString()), new ReportParameter("ReportImage", this.ConvertImageToBase64(), true), new ReportParameter("ReportImageMimeType", "image/bmp", true) });
 			report.DataSources.Add(new ReportDataSource("AlarmNotes", Measurement.AlarmNotes));
 			this.Cursor = Cursors.Default;
 			locForm.Show();
@@ -978,7 +978,7 @@ namespace GardeRo.WinClient.HM30.Forms
             dlg.ShowDialog();
 			if (dlg.Measurement != null)
 			{
-				LoadMeasurment(dlg.Measurement);
+				LoadMeasurement(dlg.Measurement);
 			}
 		}
 
@@ -998,7 +998,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			}
 		}
 
-		private void label3_Click(object sender, EventArgs e)
+		private void lblTimeStart_Click(object sender, EventArgs e)
 		{
 
 		}
@@ -1009,7 +1009,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			{
 				DateTime start = ExtractDateTime(txtTimeDateStart, txtTimeStart);
 				DateTime end = ExtractDateTime(txtTimeDateEnd, txtTimeEnd);
-				LoadMeasurment(Measurement, start, end);
+				LoadMeasurement(Measurement, start, end);
 			}
 		}
 
@@ -1018,7 +1018,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			if (Measurement != null)
 			{
 				DateTime start = ExtractDateTime(txtTimeDateStart, txtTimeStart);
-				LoadMeasurment(Measurement, end: start, limit: true);
+				LoadMeasurement(Measurement, end: start, limit: true);
 			}
 		}
 
@@ -1027,7 +1027,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			if (Measurement != null)
 			{
 				DateTime end = ExtractDateTime(txtTimeDateEnd, txtTimeEnd);
-				LoadMeasurment(Measurement, start: end, limit: true);
+				LoadMeasurement(Measurement, start: end, limit: true);
 			}
 		}
 
@@ -1044,7 +1044,7 @@ namespace GardeRo.WinClient.HM30.Forms
 		{
 			if (Measurement != null)
 			{
-				LoadMeasurment(Measurement, ask: false);
+				LoadMeasurement(Measurement, ask: false);
 			}
 		}
     }

@@ -347,14 +347,14 @@ namespace GardeRo.WinClient.HM30.Measurements
             }
 
             DateTime? calcSince = null;
-            foreach (var measurenents in measurement.Sensors.SelectMany(s => s.Values).Where(v => ((!since.HasValue) || v.Time > since)).GroupBy(v => v.Time))
+            foreach (var measurements in measurement.Sensors.SelectMany(s => s.Values).Where(v => ((!since.HasValue) || v.Time > since)).GroupBy(v => v.Time))
             {
 
-                var line = measurenents.Key.ToString(fileDataFormat) + ",";
+                var line = measurements.Key.ToString(fileDataFormat) + ",";
 
                 foreach (var sensor in measurement.Sensors)
                 {
-                    var value = measurenents.FirstOrDefault(a => a.MeasurementSensor.Sensor.Key == sensor.Sensor.Key);
+                    var value = measurements.FirstOrDefault(a => a.MeasurementSensor.Sensor.Key == sensor.Sensor.Key);
                     line += (value != null && value.Value.HasValue && value.MeasurementSensor.Record ? value.Value.Value.ToString(CultureInfo.InvariantCulture) : "---");
                     line += ",";
                 }
@@ -362,7 +362,7 @@ namespace GardeRo.WinClient.HM30.Measurements
                 var alarms = new List<string>();
                 foreach (var sensor in measurement.Sensors)
                 {
-                    var value = measurenents.FirstOrDefault(a => a.MeasurementSensor.Sensor.Key == sensor.Sensor.Key);
+                    var value = measurements.FirstOrDefault(a => a.MeasurementSensor.Sensor.Key == sensor.Sensor.Key);
                     if (value != null)
                     {
                         alarms.AddRange(value.ValidationResults.Where(v => v.Type == HM30MeasurementValidationType.Alarm).Select(a => value.MeasurementSensor.Sensor.Key + " " + a.ShortText));
@@ -379,7 +379,7 @@ namespace GardeRo.WinClient.HM30.Measurements
 
                 lines.Add(line);
 
-                calcSince = measurenents.Key;
+                calcSince = measurements.Key;
 
             }
 
@@ -425,8 +425,8 @@ namespace GardeRo.WinClient.HM30.Measurements
             if (!string.IsNullOrWhiteSpace(fileName) && AlarmNotesEnabled)
             {
                 var lines = new List<string>();
-                var dat = new FileInfo(fileName);
-                var filepath = Path.Combine(dat.DirectoryName, dat.Name.Replace(dat.Extension, string.Empty) + "-alarmnotes.csv");
+                var file = new FileInfo(fileName);
+                var filepath = Path.Combine(file.DirectoryName, file.Name.Replace(file.Extension, string.Empty) + "-alarmnotes.csv");
 
                 var calcSince = DateTime.Now;
 

@@ -56,7 +56,7 @@ public class ChartSeriesMarker
             enableMinMaxMarker = true;
             enableAlarmMarkers = true;
 
-            if (Sensor.Key== "TEMP1" || Sensor.Key == "TEMP2" ||Sensor.Key == "HUMI")
+            if (Sensor.Key== HM30DeviceSensorTypes.TEMP1 || Sensor.Key == HM30DeviceSensorTypes.TEMP2 ||Sensor.Key == HM30DeviceSensorTypes.HUMI)
             {
                 YAxisType = AxisType.Secondary;
             }
@@ -148,14 +148,14 @@ public class ChartSeriesMarker
 
                         // get new maximum points
                         int count = 0;
-                        int lenghtValues = this.MeasurementSensor.Values.Count();
-                        int pointsShowing = (int)Math.Round((float)lenghtValues / (float)this.MaxPoints);
+                        int lengthValues = this.MeasurementSensor.Values.Count();
+                        int pointsShowing = (int)Math.Round((float)lengthValues / (float)this.MaxPoints);
 
                         foreach (HM30MeasurementValue value in this.MeasurementSensor.Values)
                         {
                            var markers = this.Alarms.Concat(new[] { this.Max, this.Min }).Where(m => m != null && m.Value == value).ToList();
                            // suppress the following points   or add last point, keep the marked points
-                           if (count % pointsShowing == 0 || lenghtValues-1 == count || markers.Any())
+                           if (count % pointsShowing == 0 || lengthValues-1 == count || markers.Any())
                             {
                                 int index = Points.AddXY(value.Time, value.Value);
                                 markers.ForEach(m => m.Point = Points[index]);
