@@ -195,7 +195,7 @@ namespace GardeRo.WinClient.HM30.Forms
             try
             {
                 await this.Device.Reset();
-                await TaskEx.Delay(10 * 1000);
+                await Task.Delay(10 * 1000);
                 await this.Device.Initialize();
             }
             catch (CommandException)
