@@ -1,5 +1,5 @@
 // Stand-in for Microsoft.VisualBasic.ApplicationServices (part of the Microsoft.VisualBasic stand-in):
-// the application model the program's start (My_Project/Application.Designer.cs) uses.
+// the application model the program's start (Calibrator/My/Application.Designer.cs) uses.
 using System;
 using System.ComponentModel;
 using System.Collections.ObjectModel;
