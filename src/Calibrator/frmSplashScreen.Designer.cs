@@ -54,7 +54,7 @@ namespace GardeRo.Calibrator
             // lblVersion
             // 
             this.lblVersion.BackColor = System.Drawing.Color.Transparent;
-            this.lblVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            this.lblVersion.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             this.lblVersion.Location = new System.Drawing.Point(262, 77);
             this.lblVersion.Name = "lblVersion";
             this.lblVersion.Size = new System.Drawing.Size(220, 32);
@@ -65,7 +65,7 @@ namespace GardeRo.Calibrator
             // lblCopyright
             // 
             lblCopyright.BackColor = System.Drawing.Color.Transparent;
-            lblCopyright.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblCopyright.Font = new System.Drawing.Font("Microsoft Sans Serif", 10F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblCopyright.Location = new System.Drawing.Point(262, 175);
             lblCopyright.Name = "lblCopyright";
             lblCopyright.Size = new System.Drawing.Size(220, 26);
@@ -76,7 +76,7 @@ namespace GardeRo.Calibrator
             // lblApplicationTitle
             // 
             lblApplicationTitle.BackColor = System.Drawing.Color.Transparent;
-            lblApplicationTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 18F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblApplicationTitle.Font = new System.Drawing.Font("Microsoft Sans Serif", 18F, System.Drawing.FontStyle.Bold, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblApplicationTitle.Location = new System.Drawing.Point(260, 36);
             lblApplicationTitle.Name = "lblApplicationTitle";
             lblApplicationTitle.Size = new System.Drawing.Size(223, 39);
@@ -88,7 +88,7 @@ namespace GardeRo.Calibrator
             // 
             lblAdress.AutoSize = true;
             lblAdress.BackColor = System.Drawing.Color.Transparent;
-            lblAdress.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblAdress.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblAdress.ForeColor = System.Drawing.Color.White;
             lblAdress.Location = new System.Drawing.Point(11, 103);
             lblAdress.Name = "lblAdress";
@@ -100,7 +100,7 @@ namespace GardeRo.Calibrator
             // 
             lblTel.AutoSize = true;
             lblTel.BackColor = System.Drawing.Color.Transparent;
-            lblTel.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblTel.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblTel.ForeColor = System.Drawing.Color.White;
             lblTel.Location = new System.Drawing.Point(11, 118);
             lblTel.Name = "lblTel";
@@ -112,7 +112,7 @@ namespace GardeRo.Calibrator
             // 
             lblFax.AutoSize = true;
             lblFax.BackColor = System.Drawing.Color.Transparent;
-            lblFax.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblFax.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblFax.ForeColor = System.Drawing.Color.White;
             lblFax.Location = new System.Drawing.Point(11, 133);
             lblFax.Name = "lblFax";
@@ -124,7 +124,7 @@ namespace GardeRo.Calibrator
             // 
             lblInternet.AutoSize = true;
             lblInternet.BackColor = System.Drawing.Color.Transparent;
-            lblInternet.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblInternet.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblInternet.ForeColor = System.Drawing.Color.White;
             lblInternet.Location = new System.Drawing.Point(11, 148);
             lblInternet.Name = "lblInternet";
@@ -136,7 +136,7 @@ namespace GardeRo.Calibrator
             // 
             lblEMail.AutoSize = true;
             lblEMail.BackColor = System.Drawing.Color.Transparent;
-            lblEMail.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, Convert.ToByte(0));
+            lblEMail.Font = new System.Drawing.Font("Arial", 9F, System.Drawing.FontStyle.Regular, System.Drawing.GraphicsUnit.Point, ((byte)(0)));
             lblEMail.ForeColor = System.Drawing.Color.White;
             lblEMail.Location = new System.Drawing.Point(11, 163);
             lblEMail.Name = "lblEMail";
@@ -148,7 +148,7 @@ namespace GardeRo.Calibrator
             // 
             this.AutoScaleDimensions = new System.Drawing.SizeF(6F, 13F);
             this.AutoScaleMode = System.Windows.Forms.AutoScaleMode.Font;
-            this.BackColor = System.Drawing.Color.FromArgb(Convert.ToInt32(Convert.ToByte(250)), Convert.ToInt32(Convert.ToByte(250)), Convert.ToInt32(Convert.ToByte(250)));
+            this.BackColor = System.Drawing.Color.FromArgb(250, 250, 250);
             this.BackgroundImage = ((System.Drawing.Image)(resources.GetObject("$this.BackgroundImage")));
             this.BackgroundImageLayout = System.Windows.Forms.ImageLayout.None;
             this.ClientSize = new System.Drawing.Size(500, 220);
@@ -167,7 +167,7 @@ namespace GardeRo.Calibrator
             this.Name = "frmSplashScreen";
             this.ShowInTaskbar = false;
             this.StartPosition = System.Windows.Forms.FormStartPosition.CenterScreen;
-            this.TransparencyKey = System.Drawing.Color.FromArgb(Convert.ToInt32(Convert.ToByte(250)), Convert.ToInt32(Convert.ToByte(250)), Convert.ToInt32(Convert.ToByte(250)));
+            this.TransparencyKey = System.Drawing.Color.FromArgb(250, 250, 250);
             this.ResumeLayout(false);
             this.PerformLayout();
         }
