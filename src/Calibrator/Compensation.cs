@@ -162,6 +162,8 @@ namespace GardeRo.Calibrator
                 for (var i = 0; i <= dtaRows.Length - 1; i++)
                 {
                     var rowValue = dtaRows[i]["Messwert"];
+                    // nach der letzten Zeile gibt es keine weitere: sie bildet den Bereich mit sich selbst
+                    var intNext = Math.Min(i + 1, dtaRows.Length - 1);
                     if (rowValue != DBNull.Value && decMessvalue < Conversions.ToDecimal(rowValue))
                     {
                         // ist kleiner als der erste Wert
@@ -181,15 +183,15 @@ namespace GardeRo.Calibrator
                             decCompValue2 = decCompValue1;
                             break;
                         }
-                            if (DBNull.Value != dtaRows[i]["Messwert"] && DBNull.Value != dtaRows[i + 1]["Messwert"]
+                            if (DBNull.Value != dtaRows[i]["Messwert"] && DBNull.Value != dtaRows[intNext]["Messwert"]
                                 && (decMessvalue >= Conversions.ToDecimal(dtaRows[i]["Messwert"]) &&
-                                    decMessvalue <= Conversions.ToDecimal(dtaRows[i + 1]["Messwert"])))
+                                    decMessvalue <= Conversions.ToDecimal(dtaRows[intNext]["Messwert"])))
                             {
                                 //Den richtigen Bereich gefunden
                                 decRow1 = Conversions.ToDecimal(dtaRows[i]["Messwert"]);
-                                decRow2 = Conversions.ToDecimal(dtaRows[i + 1]["Messwert"]);
+                                decRow2 = Conversions.ToDecimal(dtaRows[intNext]["Messwert"]);
                                 decCompValue1 = Conversions.ToDecimal(dtaRows[i][strField]);
-                                decCompValue2 = Conversions.ToDecimal(dtaRows[i + 1][strField]);
+                                decCompValue2 = Conversions.ToDecimal(dtaRows[intNext][strField]);
                                 break;
                             }
                 }

@@ -27,6 +27,7 @@ namespace GardeRo.Calibrator
         {
             _DataComm.DoWork += _DataComm_DoWork;
             _DataComm.ProgressChanged += _DataComm_ProgressChanged;
+            _DataComm.RunWorkerCompleted += _DataComm_RunWorkerCompleted;
 
 
             if (CommPortType == CommPortType.Serial)
@@ -72,7 +73,11 @@ namespace GardeRo.Calibrator
             if (IsBusy)
             {
                 _DataComm.CancelAsync();
-                Thread.Sleep(200);
+                do
+                {
+                    Application.DoEvents();
+                    Thread.Sleep(100);
+                } while (IsBusy);
             }
             _CommSP.SetPortName(CommPortName);
         }
@@ -163,6 +168,17 @@ namespace GardeRo.Calibrator
                 DataReceived(Command, CState, arguments[2]);
             }
 
+            if (_bolCloseConnection)
+            {
+                _CommSP.Close();
+            }
+        }
+
+        /// <summary>
+        ///     Ein beim Abbruch verlangtes Schliessen des Ports, auch wenn kein Fortschritt mehr gemeldet wurde
+        /// </summary>
+        private void _DataComm_RunWorkerCompleted(object sender, RunWorkerCompletedEventArgs e)
+        {
             if (_bolCloseConnection)
             {
                 _CommSP.Close();
@@ -524,6 +540,7 @@ namespace GardeRo.Calibrator
                     _intNumTries += 1;
                     return SendData(CommSP, Command, intWaitingTime, ref Data);
                 }
+                _intNumTries = 0;
                 return CommState.WrongConnected;
             }
 
@@ -699,7 +716,7 @@ namespace GardeRo.Calibrator
             {
                 if (strInterval.ToLower().EndsWith("m./s"))
                 {
-                    return 1000/Convert.ToInt32(strInterval.ToLower().Replace("m./s", ""));
+                    return 1000d/Convert.ToInt32(strInterval.ToLower().Replace("m./s", ""));
                 }
                     if (strInterval.ToLower().StartsWith("user"))
                     {

@@ -43,7 +43,8 @@ namespace GardeRo.Calibrator
 
             SavedMeasurements.AcceptChanges();
             SavedMeasurements.WriteXml(mGlobal.gl_App_DataPath + DataFileName, XmlWriteMode.WriteSchema);
-            MeasurementsSavedId = null;
+            if (MeasurementsSavedId == MeasurementsId)
+                MeasurementsSavedId = null;
         }
         public void SaveData(IDevice Device, string strUserName)
         {

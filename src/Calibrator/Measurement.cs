@@ -555,7 +555,8 @@ namespace GardeRo.Calibrator
 			RemoveMeasurement(MeasurementsId);
 			SavedMeasurements.AcceptChanges();
 			SavedMeasurements.WriteXml(mGlobal.gl_App_DataPath + DataFileName, XmlWriteMode.WriteSchema);
-			MeasurementsSavedId = null;
+			if (MeasurementsSavedId == MeasurementsId)
+				MeasurementsSavedId = null;
 		}
 		#endregion
 		

@@ -96,7 +96,7 @@ namespace GardeRo.Calibrator
             ReportParameter prmUserName = new ReportParameter("UserName", strUserName);
             ReportParameter prmRefDeviceType = new ReportParameter("RefDeviceType", DeviceRef.DeviceType);
             ReportParameter prmRefDeviceSn = new ReportParameter("RefDeviceSn", DeviceRef.SerialNo);
-            ReportParameter prmRefDeviceTolerance = new ReportParameter("RefDeviceTolerance", DeviceRef.Tolerance.Value.ToString());
+            ReportParameter prmRefDeviceTolerance = new ReportParameter("RefDeviceTolerance", Convert.ToString(DeviceRef.Tolerance));
             ReportParameter prmCopyright = new ReportParameter("Copyright", My.MyProject.Application.Info.Copyright);
             ReportParameter prmCompanyAdress1 = new ReportParameter("CompanyAdress1", strCompanyAdress1);
             ReportParameter prmCompanyAdress2 = new ReportParameter("CompanyAdress2", strCompanyAdress2);
@@ -171,6 +171,7 @@ namespace GardeRo.Calibrator
                         }
                         _ReportOutputStreams = null;
                     }
+                    PrintDoc.Dispose();
                 }
                 this.disposedValue = true;
             }
@@ -184,8 +185,10 @@ namespace GardeRo.Calibrator
 
             private void PrintDoc_PrintPage(object sender, PrintPageEventArgs e)
             {
-                Metafile PageToPrint = new Metafile(_ReportOutputStreams[_intCurrentPageIndex]);
-                e.Graphics.DrawImage(PageToPrint, e.PageBounds);
+                using (Metafile PageToPrint = new Metafile(_ReportOutputStreams[_intCurrentPageIndex]))
+                {
+                    e.Graphics.DrawImage(PageToPrint, e.PageBounds);
+                }
                 _intCurrentPageIndex += 1;
                 switch (PrintDoc.PrinterSettings.PrintRange)
                 {

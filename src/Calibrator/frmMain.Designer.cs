@@ -54,6 +54,9 @@ namespace GardeRo.Calibrator
 
 			}
 			set {
+				if (ActiveScreenModule != null) {
+					((Control)ActiveScreenModule).Dispose();
+				}
 				pnlUC.Controls.Clear();
 				pnlUC.Controls.Add((Control)value);
 			}
@@ -298,8 +301,8 @@ namespace GardeRo.Calibrator
 			mnuFile.Text = mGlobal.GetTxt("mnuFile");
 			mnuLoad.Text = mGlobal.GetTxt("mnuOpenFile");
 			mnuSave.Text = mGlobal.GetTxt("mnuSaveData");
-			mnuPreview.Text = mGlobal.GetTxt("mnuPrint");
-			mnuPrint.Text = mGlobal.GetTxt("mnuPrint");
+			mnuPreview.Text = mGlobal.GetTxt(ActiveScreenModule is ucCali ? "mnuPreviewCaliReport" : ActiveScreenModule is WinClient.HM30.Forms.ucKlima ? "mnuHM30Preview" : "mnuPreview");
+			mnuPrint.Text = mGlobal.GetTxt(ActiveScreenModule is WinClient.HM30.Forms.ucKlima ? "mnuHM30Print" : "mnuPrint");
 			mnuExit.Text = mGlobal.GetTxt("mnuProgramExit");
 			mnuExtras.Text = mGlobal.GetTxt("mnuExtras");
 			mnuConfig.Text = mGlobal.GetTxt("mnuConfig");

@@ -19,6 +19,7 @@ namespace GardeRo.Calibrator
                 InitializeComponent();
                 Value = strValue;
                 Init_Labels();
+                Text = strTitle;
             }
             catch (Exception ex)
             {

@@ -424,6 +424,7 @@ namespace GardeRo.Calibrator
                 {
                     if (MessageBox.Show(mGlobal.GetTxt("WriteOverMeasurement"), mGlobal.GetTxt("ProgramTitle"), MessageBoxButtons.YesNo, MessageBoxIcon.Warning) == DialogResult.No)
                     {
+                        ddlSteps.SelectedItem = Measurement.NumMeasurementSteps - 1;
                         return;
                     }
                 }
@@ -877,7 +878,7 @@ namespace GardeRo.Calibrator
                     if (!string.IsNullOrEmpty(txtProofToPressure.Text))
                     {
                         picExceedMaxPressure.Visible = !ValidateMaxPressure(Convert.ToInt32(txtProofToPressure.Text));
-                        ToolTip1.SetToolTip(picExceedMaxPressure, string.Format(mGlobal.GetTxt("dlgMaxRange"), lblMaxPressureUnit.Text, mGlobal.gl_ReferenceDevice.DeviceUnit));
+                        ToolTip1.SetToolTip(picExceedMaxPressure, string.Format(mGlobal.GetTxt("dlgMaxRange"), mGlobal.gl_ReferenceDevice.Range.Value, lblMaxPressureUnit.Text));
                     }
                 }
             }

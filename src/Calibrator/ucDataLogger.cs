@@ -646,18 +646,20 @@ namespace GardeRo.Calibrator
 			if (mGlobal.gl_ReferenceDevice == null || (mGlobal.gl_ReferenceDevice != null && !mGlobal.gl_ReferenceDevice.AllPropertiesReaded))
 			{
 				CancelCommunication();
-				FrmMessageBox frmMessage = new FrmMessageBox(mGlobal.GetTxt("StartConn"), mGlobal.GetTxt("ProgramTitle"), "Ok", "Offline");
-				if (frmMessage.ShowDialog() == DialogResult.OK)
+				using (FrmMessageBox frmMessage = new FrmMessageBox(mGlobal.GetTxt("StartConn"), mGlobal.GetTxt("ProgramTitle"), "Ok", "Offline"))
 				{
-					mGlobal.gl_TryConnection = true;
-					InitConnectBtn();
-					SetCommState(DeviceCommunication.CommState.NotConnected);
-					GetDeviceProperties();
-				}
-				else
-				{
-					mGlobal.gl_TryConnection = false;
-					SetCommState(DeviceCommunication.CommState.NotConnected);
+					if (frmMessage.ShowDialog() == DialogResult.OK)
+					{
+						mGlobal.gl_TryConnection = true;
+						InitConnectBtn();
+						SetCommState(DeviceCommunication.CommState.NotConnected);
+						GetDeviceProperties();
+					}
+					else
+					{
+						mGlobal.gl_TryConnection = false;
+						SetCommState(DeviceCommunication.CommState.NotConnected);
+					}
 				}
 			}
 			else
@@ -1379,7 +1381,7 @@ namespace GardeRo.Calibrator
 						txtSerNoReferenz.Text = mGlobal.gl_ReferenceDevice.SerialNo;
 						txtTempReferenz.Text = Conversions.ToString(mGlobal.gl_ReferenceDevice.Temperature.Value);
 						ddlTemUnit.SelectedItem = mGlobal.gl_ReferenceDevice.TemperatureUnit;
-						txtKlasse.Text = Conversions.ToString(mGlobal.gl_ReferenceDevice.Tolerance.Value);
+						txtKlasse.Text = Conversions.ToString(mGlobal.gl_ReferenceDevice.Tolerance);
 						txtDruckTo.Text = Conversions.ToString(mGlobal.gl_ReferenceDevice.Range.Value);
 						lblUnitDevice.Text = mGlobal.gl_ReferenceDevice.DeviceUnit;
 						txtMeasurementNum.Text = Conversions.ToString(DataLogger.Measurements.Rows.Count);

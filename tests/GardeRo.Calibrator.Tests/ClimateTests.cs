@@ -20,10 +20,11 @@ using Xunit;
 namespace GardeRo.Calibrator.Tests
 {
     /// <summary>
-    /// Answers like an HM30: "\t&lt;answer&gt;*&lt;xor checksum&gt;\r"; a command it has no answer for stays unanswered
+    /// Answers like an HM30: "\t&lt;answer&gt;*&lt;xor checksum&gt;\r" (after Lead); a command it has no answer for stays unanswered
     /// </summary>
     public class FakeHM30Connection : IDeviceConnection
     {
+        public string Lead = "";
         public readonly Dictionary<string, string> Answers = new Dictionary<string, string>
         {
             { "key hm30", "ok" }, { "readsnr", "300456" }, { "readversion", "HM30 V2.10" }, { "readbat", "3.0 V" },
@@ -48,7 +49,7 @@ namespace GardeRo.Calibrator.Tests
             string answer;
             if (!Answers.TryGetValue(command, out answer))
                 return Task.Run(new Func<string>(() => { throw new TimeoutException(); }));
-            return Task.FromResult(Frame(answer));
+            return Task.FromResult(Lead + Frame(answer));
         }
 
         public void Open() { }
@@ -79,6 +80,18 @@ namespace GardeRo.Calibrator.Tests
             Assert.False(device.GetSensor("TEMP2").Active);
             Assert.Null(await device.GetAlti());
             Assert.Equal(1013.2m, await device.GetQNH());
+
+            // a setting changed and set back is not written (the fake answers no write)
+            var unit = device.Properties.First(p => p.PropertyType == HM30DevicePropertyTypes.PressureUnit);
+            var held = unit.Value;
+            unit.Value = unit.PossibleValues.First(v => v.Code != held).Code;
+            unit.Value = held;
+            await device.SaveSettings();
+
+            // an answer with a character before its frame
+            var echoed = new HM30Device();
+            await echoed.Connect(new FakeHM30Connection() { Lead = "\r" });
+            Assert.Equal("300456", echoed.SerialNumber);
         }
 
         [Fact]

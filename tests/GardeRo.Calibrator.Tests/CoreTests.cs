@@ -129,6 +129,14 @@ namespace GardeRo.Calibrator.Tests
             var warnings = DialogAnswer.While(() => ok = loaded.GetMeasurementData(run.MeasurementsSavedId.Value, ref refDevice, ref proofDevice, ref user, ref unit), d => d.DialogResult = System.Windows.Forms.DialogResult.OK);
             Assert.False(ok);
             Assert.Single(warnings);
+
+            // a second run saved, the first deleted: saving the second again overwrites it
+            var first = run.MeasurementsSavedId.Value;
+            run.MeasurementsSavedId = null;
+            run.SaveData(reference, proof, "Tester", "mbar");
+            run.DeleteMeasurement(first);
+            run.SaveData(reference, proof, "Tester", "mbar");
+            Assert.Equal(1, run.SavedMeasurements.Tables["Properties"].Rows.Count);
         }
     }
 
@@ -159,6 +167,11 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal(297m, compensation.CompensateValue("4711", 300m, Measurement.MeasurementDirections.Up, "mbar"));
             Assert.Equal(-5m, compensation.CompensateValue("4711", -5m, Measurement.MeasurementDirections.Up, "mbar"));
             Assert.Equal(150m, compensation.CompensateValue("other", 150m, Measurement.MeasurementDirections.Up, "mbar"));
+            // a serial with one row filled in so far, and a value right on it
+            var row = compensation.GetCompDataview("4712")[0];
+            row["Messwert"] = 100m;
+            row["IstUp"] = 1m;
+            Assert.Equal(99m, compensation.CompensateValue("4712", 100m, Measurement.MeasurementDirections.Up, "mbar"));
         }
 
         [Fact]

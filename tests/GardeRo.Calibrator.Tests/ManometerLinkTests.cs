@@ -3,8 +3,11 @@ using System.Collections.Concurrent;
 using System.Collections.Generic;
 using System.Diagnostics;
 using System.IO;
+using System.IO.Ports;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using GardeRo.WinClient.Connections;
 using Xunit;
 
 namespace GardeRo.Calibrator.Tests
@@ -92,6 +95,7 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal(1000, records[0].IntervalInMS);
             Assert.Equal(10000, records[1].IntervalInMS);
             Assert.Equal("mbar", records[0].MeasuringUnit);
+            Assert.Equal(1000 / 3d, new DeviceCommunication.LoggerData() { Interval = "3m./s" }.IntervalInMS);
         }
 
         [Theory]
@@ -103,6 +107,41 @@ namespace GardeRo.Calibrator.Tests
             Run(new DeviceCommand.CommandList(DeviceCommand.Commands.GetDeviceBatterySate), () => Enumerable.Contains(states, DeviceCommunication.CommState.WrongConnected));
             Assert.Empty(received);
             Assert.Contains(DeviceCommunication.CommState.WrongConnected, states);
+        }
+
+        [Fact]
+        public void MemoryReadStoppedByClosingOrAPortChangeEndsFirst()
+        {
+            // a far end that never ends the memory dump
+            StartFarEnd("tests/GardeRo.Calibrator.Tests/same_answer.py", "1013.25*200");
+            TestSetup.Init();
+            SynchronizationContext.SetSynchronizationContext(null);
+            var communication = new DeviceCommunication(DeviceCommunication.CommPortType.Serial, port);
+            var link = (ComConnection)typeof(DeviceCommunication).GetField("_CommSP", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(communication);
+            var serial = (SerialPort)typeof(ComConnection).GetField("port", BindingFlags.NonPublic | BindingFlags.Instance).GetValue(link);
+
+            communication.StartCommQueue(new DeviceCommand.CommandList(DeviceCommand.Commands.GetLogginMemory), false);
+            Thread.Sleep(500);
+            communication.ClosePort();
+            while (communication.IsBusy)
+                Thread.Sleep(100);
+            Thread.Sleep(300);
+            Assert.False(serial.IsOpen);
+
+            communication.StartCommQueue(new DeviceCommand.CommandList(DeviceCommand.Commands.GetLogginMemory), false);
+            Thread.Sleep(500);
+            communication.SetCommPort(port + "-other");
+            Assert.False(communication.IsBusy);
+        }
+
+        [Fact]
+        public void ErrorAnswersAreRetriedAfterARunOfThem()
+        {
+            // six error answers give up the first ask; the next error answer is tried again and then answered
+            StartFarEnd("tests/GardeRo.Calibrator.Tests/same_answer.py", string.Join(" ", Enumerable.Repeat("er-001*121", 7)) + " 80*146");
+            Run(new DeviceCommand.CommandList(DeviceCommand.Commands.GetDeviceBatterySate), () => received.Count == 1);
+            Assert.Equal(80, received[DeviceCommand.Commands.GetDeviceBatterySate]);
+            Assert.Single(states, DeviceCommunication.CommState.WrongConnected);
         }
     }
 }

@@ -35,7 +35,7 @@ namespace GardeRo.Calibrator.Tests
         public void CalibrationOpensASavedRunChosenInTheList()
         {
             TestSetup.Init();
-            TestSetup.SaveCalibration();
+            TestSetup.SaveCalibration(4);
             mGlobal.gl_ReferenceDevice = null;
             var module = Open(new ucCali());
             var dialogs = DialogAnswer.While(() => module.mnuLoad_Click(null, EventArgs.Empty), Offline);
@@ -43,6 +43,14 @@ namespace GardeRo.Calibrator.Tests
             Assert.Equal("P-1", module.txtProofSerialNo.Text);
             Assert.Equal("4711", module.txtRefSerialNo.Text);
             Assert.Equal(101m, Convert.ToDecimal(module.grdMessungPruefling.Rows[1].Cells["IstUpPruef"].Value));
+            Assert.Equal(3, module.ddlSteps.SelectedItem);
+
+            // another step count refused for the unsaved run: the box shows the run's steps again
+            var flags = System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance;
+            ((Measurement)typeof(ucCali).GetField("Measurement", flags).GetValue(module)).MeasurementsSavedId = null;
+            module.ddlSteps.SelectedIndex = 2;
+            DialogAnswer.While(() => typeof(ucCali).GetMethod("ddlSteps_SelectionChangeCommitted", flags).Invoke(module, new object[] { null, EventArgs.Empty }), d => d.DialogResult = DialogResult.No);
+            Assert.Equal(3, module.ddlSteps.SelectedItem);
             module.FindForm().Dispose();
         }
 
@@ -91,7 +99,9 @@ namespace GardeRo.Calibrator.Tests
             var logger = new cLoggerData();
             for (var i = 0; i < 3; i++)
                 logger.Measurements.Rows.Add(0, i + 1, new DateTime(2026, 3, 2, 8, 0, i), "1s", 1000m + 100m * i, 1000m, 21m);
-            logger.SaveData(TestSetup.Reference(), "Tester");
+            var reference = TestSetup.Reference();
+            reference.Tolerance = null;   // a device whose class was not read
+            logger.SaveData(reference, "Tester");
 
             var module = Open(new ucDataLogger());
             DialogAnswer.While(() => module.mnuLoad_Click(null, EventArgs.Empty), Offline);
@@ -163,6 +173,16 @@ namespace GardeRo.Calibrator.Tests
                 DialogAnswer.While(() => main = new frmMain(), Offline);
                 main.Show();
                 main.Size = new System.Drawing.Size(1000, 650);
+
+                // to calibration and back: the module left is released
+                var logger = main.pnlUC.Controls[0];
+                DialogAnswer.While(main.tbrCali.PerformClick, Offline);
+                DialogAnswer.While(main.tbrLogger.PerformClick, Offline);
+                Assert.True(logger.IsDisposed);
+                // a language change keeps the data logger's preview caption
+                typeof(frmMain).GetMethod("ChangeLabels", System.Reflection.BindingFlags.NonPublic | System.Reflection.BindingFlags.Instance).Invoke(main, null);
+                Assert.Equal(mGlobal.GetTxt("mnuPreview"), main.mnuPreview.Text);
+
                 DialogAnswer.While(main.mnuExit.PerformClick, Offline);
                 Assert.True(main.IsDisposed);
                 Assert.Equal(new System.Drawing.Size(1000, 650), settings.frmMainSize);

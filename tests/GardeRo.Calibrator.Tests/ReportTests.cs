@@ -65,7 +65,9 @@ namespace GardeRo.Calibrator.Tests
             var logger = new cLoggerData();
             logger.Measurements.Rows.Add(1, 1, DateTime.Now, "1s", 1013.5m, 1013.5m, 21m);
             var report = new LocalReport();
-            new Printing().PrintDataLoggerReport(mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), logger.Measurements, DateTime.Now, TestSetup.Reference(),
+            var reference = TestSetup.Reference();
+            reference.Tolerance = null;   // a device whose class was not read
+            new Printing().PrintDataLoggerReport(mGlobal.GetReportPath(), mGlobal.GetTxt("ReportNameDataLogger"), logger.Measurements, DateTime.Now, reference,
                 "mbar", "Temperatur [°C]", "00:00:01", "ReportLogo.gif", "Line one", "Line two", "Tester", "", report);
             var text = PageText(report);
             Assert.Contains("Datenlogger-Protokoll", text);

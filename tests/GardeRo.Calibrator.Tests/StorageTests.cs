@@ -87,6 +87,11 @@ namespace GardeRo.Calibrator.Tests
             loaded.LoadAllSavedData();
             Assert.True(loaded.GetMeasurementData(logger.MeasurementsSavedId.Value, ref reference, ref user));
             Assert.Null(reference.Tolerance);
+
+            // the first run deleted: saving the second again overwrites it
+            logger.DeleteMeasurement(1);
+            logger.SaveData(device, "Tester");
+            Assert.Equal(1, logger.SavedMeasurements.Tables["Properties"].Rows.Count);
         }
     }
 }

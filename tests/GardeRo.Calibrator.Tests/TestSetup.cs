@@ -50,14 +50,14 @@ namespace GardeRo.Calibrator.Tests
             return new Device_HM35() { SerialNo = "4711", DeviceType = "HM35", DeviceUnit = "mbar", Tolerance = 0.1m, Temperature = 21m, Range = 2000m, TemperatureUnit = mGlobal.FindTempUnit(TempUnitItem.TempUnit.Celsius) };
         }
 
-        /// <summary>a two-step upward calibration run, saved to Calibration.data</summary>
-        public static Measurement SaveCalibration()
+        /// <summary>an upward calibration run (two steps unless told), saved to Calibration.data</summary>
+        public static Measurement SaveCalibration(int steps = 2)
         {
             mGlobal.gl_ReferenceDevice = Reference();
-            var run = new Measurement() { NumMeasurementSteps = 2, MeasurementDirectionToDo = Measurement.MeasurementDirections.Up, CurrentMeasurementDirection = Measurement.MeasurementDirections.Up };
+            var run = new Measurement() { NumMeasurementSteps = steps, MeasurementDirectionToDo = Measurement.MeasurementDirections.Up, CurrentMeasurementDirection = Measurement.MeasurementDirections.Up };
             run.InitMessdatenReferenz(0, 100);
             run.InitMessdatenPruefling(0, 100);
-            for (var step = 1; step <= 2; step++)
+            for (var step = 1; step <= steps; step++)
             {
                 run.CurrentMeasurementStep = step;
                 run.SetCurrentReferenzValue(step * 100m - 100m);

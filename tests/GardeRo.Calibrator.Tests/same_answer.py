@@ -1,5 +1,5 @@
 #!/usr/bin/env python3
-"""Test far end: answers every command (ended by \r) with the same text, given as the argument."""
+"""Test far end: answers the commands (ended by \r) with its arguments in turn, then with the last one for ever."""
 import os, sys
 
 buffer = b""
@@ -12,3 +12,5 @@ while True:
         command, buffer = buffer.split(b"\r", 1)
         if command.strip():
             os.write(1, sys.argv[1].encode() + b"\r")
+            if len(sys.argv) > 2:
+                sys.argv.pop(1)

@@ -181,7 +181,7 @@ namespace GardeRo.WinClient.HM30
                 if (this.value != value)
                 {
                     this.value = value;
-                    this.IsDirty = true;
+                    this.IsDirty = value != this.OriginalValue;
                 }
             }
         }

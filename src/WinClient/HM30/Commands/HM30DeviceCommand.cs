@@ -27,7 +27,7 @@ namespace GardeRo.WinClient.HM30.Commands
                 int firstTabIndex = response.IndexOf("\t");
                 int firstStarIndex = response.IndexOf("*");
 
-                return response.Substring(firstTabIndex + 1, firstStarIndex - 1);
+                return response.Substring(firstTabIndex + 1, firstStarIndex - firstTabIndex - 1);
             }
             else
             {

@@ -146,11 +146,13 @@ namespace GardeRo.WinClient.HM30.Forms
             SetDropDownValue(HM30DevicePropertyTypes.SavingIntervall, ddlRecordIntervall);
             SetDropDownValue(HM30DevicePropertyTypes.OperatingTime, ddlTimeout);
 
-            var waitingForm = new FrmWaiting(mGlobal.GetTxt("lblSaveConfigDataWait"));
-            Save(waitingForm);
-            waitingForm.Width = 405;
-            waitingForm.Height = 100;
-            waitingForm.ShowDialog();
+            using (var waitingForm = new FrmWaiting(mGlobal.GetTxt("lblSaveConfigDataWait")))
+            {
+                Save(waitingForm);
+                waitingForm.Width = 405;
+                waitingForm.Height = 100;
+                waitingForm.ShowDialog();
+            }
         }
         
         private async Task Save(FrmWaiting form)
@@ -209,11 +211,13 @@ namespace GardeRo.WinClient.HM30.Forms
 
         private void btnReset_Click(object sender, EventArgs e)
         {
-            var waitingForm = new FrmWaiting(mGlobal.GetTxt("lblResetDeviceWait"));
-            Reset(waitingForm);
-            waitingForm.Width = 405;
-            waitingForm.Height = 100;
-            waitingForm.ShowDialog();
+            using (var waitingForm = new FrmWaiting(mGlobal.GetTxt("lblResetDeviceWait")))
+            {
+                Reset(waitingForm);
+                waitingForm.Width = 405;
+                waitingForm.Height = 100;
+                waitingForm.ShowDialog();
+            }
         }
 
         protected override void Dispose(bool disposing)

@@ -194,6 +194,9 @@ namespace GardeRo.WinClient.HM30.Forms
 		async private void StartDelayed(DateTime start)
 		{
 			System.TimeSpan diff = start - DateTime.Now;
+			// a wait takes at most int.MaxValue milliseconds (about 24.8 days): a later start is waited for in steps
+			for (; diff.TotalMilliseconds > int.MaxValue; diff = start - DateTime.Now)
+				await Task.Delay(int.MaxValue);
 			var sleep = (int)diff.TotalMilliseconds;
 
 			await Task.Factory.StartNew(() => System.Threading.Thread.Sleep(sleep));

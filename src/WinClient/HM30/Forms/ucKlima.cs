@@ -55,8 +55,8 @@ namespace GardeRo.WinClient.HM30.Forms
             if (GardeRo.Calibrator.frmMain.FillCommPortList(this.ddlCommPorts))
             {
                 this.SetConnectControlState();
+                using (FrmMessageBox frmMessage = new FrmMessageBox(GardeRo.Calibrator.mGlobal.GetTxt("StartConn"), GardeRo.Calibrator.mGlobal.GetTxt("ProgramTitle"), "Ok", "Offline"))
                 {
-                    FrmMessageBox frmMessage = new FrmMessageBox(GardeRo.Calibrator.mGlobal.GetTxt("StartConn"), GardeRo.Calibrator.mGlobal.GetTxt("ProgramTitle"), "Ok", "Offline");
                     if (frmMessage.ShowDialog() == DialogResult.OK)
                     {
                         btnConnect.PerformClick();
@@ -886,7 +886,7 @@ namespace GardeRo.WinClient.HM30.Forms
 			using (MemoryStream stream = new MemoryStream())
 			{
                 chart1.SaveImage(stream, ImageFormat.Bmp);
-				var image = Image.FromStream(stream);
+				using (var image = Image.FromStream(stream))
 				using (var m = new MemoryStream())
 				{
 					image.Save(m, ImageFormat.Bmp);
